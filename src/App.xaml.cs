@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace MC406_user_interface
+{
+    public partial class App : Application
+    {
+    }
+}
