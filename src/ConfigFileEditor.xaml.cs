@@ -23,11 +23,11 @@ namespace MC406_user_interface
         #endregion
 
         #region Properities
-        public Targets_Variables.TargetVariablesFields Fields
+        public TargetVariablesFields Fields
         {
             get
             {
-                return Targets_Variables.TargetVariablesFields.Instance;
+                return TargetVariablesFields.Instance;
             }
         }
         public Skin ActiveSkin

@@ -11,8 +11,8 @@ using System.Xml;
 using System.Xml.Serialization;
 using Microsoft.Win32;
 
-using Euromag.Protocols;
-using Euromag.Protocols.StdCommands;
+using Garvavan.Protocols;
+using Garvavan.Protocols.StdCommands;
 
 using WPFLocalizeExtension.Engine;
 
@@ -830,7 +830,7 @@ namespace MC406_user_interface
             // Index 27 is a text block for a person reading the file; the loader never reads it.
             // It still has to stay in place, because later entries are found by position.
             dummyInfo.Address = TargetVariablesFields.Instance.Password.Address;
-            dummyInfo.DataType = TargetDataType.STRING;
+            dummyInfo.DataType = TargetDataType.String;
             dummyInfo.Name = "FileInfo";
             // Size here is the text length in characters, unlike the device sizes copied by
             // GetVariableParams.

@@ -365,7 +365,7 @@ namespace MC406_user_interface
                 // overwritten each time.
                 dummyInfo.ValAsString = CA;
                 dummyInfo.Address = TargetVariablesFields.Instance.Password.Address;
-                dummyInfo.DataType = Euromag.Protocols.StdCommands.TargetDataType.String;
+                dummyInfo.DataType = Garvavan.Protocols.StdCommands.TargetDataType.String;
                 dummyInfo.Name = "FileInfo";
                 // The size is the character count of the info text, which is 0 for an empty box.
                 dummyInfo.Size = infoBox.Text.Length;
@@ -418,7 +418,7 @@ namespace MC406_user_interface
 
         }
 
-        private VariableImage SetVariableParams(Euromag.Protocols.StdCommands.IEEPROMvariable ParToSave, uint Value, string ValAsString)
+        private VariableImage SetVariableParams(Garvavan.Protocols.StdCommands.IEEPROMvariable ParToSave, uint Value, string ValAsString)
         {
             VariableImage TempVariable = new VariableImage();
             TempVariable.Address = ParToSave.Address;

@@ -17,7 +17,6 @@ using Microsoft.Win32;
 using System.Windows.Media;
 
 using WPFLocalizeExtension.Engine;
-using Garvavan.Wpf.WfHost16;
 
 namespace MC406_user_interface
 {

@@ -1,4 +1,4 @@
-using Euromag.Protocols;
+using Garvavan.Protocols;
 
 namespace MC406_user_interface
 {

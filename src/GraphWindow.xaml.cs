@@ -1,8 +1,7 @@
 using System;
-using Euromag;
 using System.Windows;
-using Euromag.Protocols;
-using Euromag.Protocols.StdCommands;
+using Garvavan.Protocols;
+using Garvavan.Protocols.StdCommands;
 using System.Windows.Input;
 using ZedGraph;
 using System.Windows.Forms.Integration;
@@ -12,8 +11,6 @@ using static System.Net.Mime.MediaTypeNames;
 using System.Linq;
 using static System.Net.WebRequestMethods;
 using System.Security.Policy;
-using Xceed.Wpf.Toolkit;
-using Euromag.Forms;
 using System.Windows.Controls;
 
 namespace MC406_user_interface
@@ -114,11 +111,11 @@ namespace MC406_user_interface
         #endregion Variables
 
         #region Properties
-        public Targets_Variables.TargetVariablesFields Fields
+        public TargetVariablesFields Fields
         {
             get
             {
-                return Targets_Variables.TargetVariablesFields.Instance;
+                return TargetVariablesFields.Instance;
             }
         }
 

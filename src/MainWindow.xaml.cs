@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
-using Xceed.Wpf.Toolkit;
 using Garvavan.Protocols;
 using ZedGraph;
 using System.Diagnostics;

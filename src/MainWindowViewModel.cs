@@ -90,7 +90,7 @@ namespace MC406_user_interface
             }
 
             //if firmware update not available hide info
-            if (UpdateService.CheckFirmwareUpdate() == WebUpdateService.UpdateState.NoUpdatesAvailable)
+            if (UpdateService.CheckFirmwareUpdate() == WebUpdateService.UpdateState.Updated)
             {
                 // Reset here so that a newer firmware found later shows the popup again.
                 UpdateFWvis = Visibility.Collapsed;

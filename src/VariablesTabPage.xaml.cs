@@ -2,11 +2,9 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
-using Garvavan;
 using Garvavan.Protocols;
 using Garvavan.Protocols.StdCommands;
 using System.Windows.Threading;
-using Garvavan.Forms;
 
 namespace MC406_user_interface
 {

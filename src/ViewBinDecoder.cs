@@ -7,7 +7,6 @@ using System.Windows.Input;
 using System.Diagnostics;
 
 using Microsoft.Win32;
-using Garvavan.Memory;
 using System.Windows;
 using System.Reflection;
 
@@ -58,7 +57,7 @@ namespace MC406_user_interface
 
         public Skin ActiveSkin
         {
-            get { return Garvavan.Memory.Skin.Instance; }
+            get { return Skin.Instance; }
         }
 
         /// <summary>

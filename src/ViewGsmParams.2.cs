@@ -7,7 +7,6 @@ using System.Windows.Threading;
 using System.Security.Cryptography.X509Certificates;
 using System.Runtime.Remoting.Messaging;
 using System.Windows.Forms;
-using Garvavan.Workspace;
 using WPFLocalizeExtension.Engine;
 using System.Windows.Media.Animation;
 using System.Windows.Input;

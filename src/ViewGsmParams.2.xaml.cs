@@ -1,9 +1,4 @@
-using MC406_user_interface.Forms;
-using MC406_user_interface.GsmFuncions;
-using MC406_user_interface.GsmParamsData;
-using MC406_user_interface.Memory.Configuration;
 using System.Windows;
-using Xceed.Wpf.Toolkit;
 
 
 namespace MC406_user_interface

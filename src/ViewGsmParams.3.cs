@@ -4,17 +4,8 @@ namespace MC406_user_interface
     using System.Runtime.CompilerServices;
     using System.Windows;
     using System.Windows.Media;
-    using Garvavan.Wpf;
-    using Garvavan.Protocols.DataConverters;
-    using Garvavan.Protocols.Fields;
-    using Garvavan.Protocols.Helpers;
-    using Garvavan.Protocols.Packets;
-    using Garvavan.Protocols.Sessions;
-    using Garvavan.Protocols.Frames;
     using System.Windows.Threading;
-    using Garvavan.Memory;
     using Garvavan.Protocols;
-    using Garvavan.Protocols.Dsp01;
 
 
     /// <summary>Single responsability: "View" logic of GSM connections tab</summary>

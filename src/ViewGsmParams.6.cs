@@ -1,14 +1,7 @@
 using System.IO.Ports;
 using System.Windows.Media;
-using Euromag.Forms;
-using Euromag.Wpf;
-using Euromag.Protocols.MC406;
-using Euromag.Protocols;
+using Garvavan.Protocols;
 using ZedGraph;
-using Euromag.Memory;
-using Euromag.Wpf.Services.Printing;
-using Euromag.Wpf.Services.Snackbar;
-using Euromag.Wpf.Services.FlyoutService;
 using System.Xml.Serialization;
 using System.Windows;
 

@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using System.IO.Ports;
 using System.Windows.Threading;
 using MC406_user_interface;
-using Garvavan.Types;
 
 namespace MC406_user_interface
 {

@@ -1,13 +1,8 @@
 using System;
-using Euromag.Forms;
-using Euromag.Protocols;
-using Euromag.Protocols.Data;
-using Euromag.Protocols.StdCommands;
-using Euromag.Wpf;
+using Garvavan.Protocols;
+using Garvavan.Protocols.StdCommands;
 using System.Windows;
 using System.Windows.Threading;
-using Euromag.Protocols.Commands;
-using MC406_user_interface.ViewModel;
 
 namespace MC406_user_interface
 {

@@ -2580,7 +2580,7 @@ namespace MC406_user_interface
                 // A command that failed or returned a non-success outcome is dropped without
                 // changing any state. No retry is queued for it, so automatic pacing stops until
                 // something else sends a request.
-                if (e.Error == null && ((CommandResult)e.Result).Outcome == CommandResultOutcomes.Success)
+                if (e.Error == null && ((CommandResult)e.Result).Outcome == CommandResultOutcomes.Passed)
                 {
                     // FrameAsk is taken as "no file at this index". The connection and buttons are
                     // restored and FirstSend is rearmed, so the next manual download starts a

@@ -11,7 +11,7 @@ namespace MC406_user_interface
         /// </summary>
         public ZeroCalibrationViewModel()
         {
-            Brush brandBrush = ActiveSkin.BrandMainColor;
+            var brandBrush = ActiveSkin.BrandMainColor;
         }
 
 

@@ -1,0 +1,4 @@
+namespace Garvavan.Protocols
+{
+    public delegate void CommandCompletedEventHandler(object sender, CommandCompletedEventArgs e);
+}

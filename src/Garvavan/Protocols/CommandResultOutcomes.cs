@@ -1,0 +1,8 @@
+namespace Garvavan.Protocols
+{
+    public enum CommandResultOutcomes
+    {
+        Passed,
+        Failed
+    }
+}

@@ -1,0 +1,95 @@
+using Garvavan.Protocols.StdCommands;
+using System;
+using System.Text;
+using Xunit;
+
+namespace MC406_user_interface.Tests
+{
+    public class BoardVariablesTests
+    {
+        private static TargetVariablesFields Fields { get { return TargetVariablesFields.Instance; } }
+
+        [Fact]
+        public void PollingFillsTheFieldsAndReportsChanges()
+        {
+            using (var board = new Board())
+            {
+                Fields.FwVersion.Value = 0;
+                ConnectionManager.Instance.Start();
+                Board.Until(() => Fields.FwVersion.Value == 1 && Fields.FlowRateTU.Value > 0);
+                Assert.Equal(2, Fields.FwRevision.Value);
+
+                bool changed = false;
+                Fields.PulseLength.PropertyChanged += (s, e) => changed |= e.PropertyName == "Value";
+                BitConverter.GetBytes((ushort)777).CopyTo(board.StandIn.Memory, (int)Fields.PulseLength.Address);
+                Board.Until(() => changed);
+                Assert.Equal(777, Fields.PulseLength.Value);
+            }
+        }
+
+        [Fact]
+        public void WriteEepromVariableOfEachKindChangesTheBoard()
+        {
+            using (var board = new Board())
+            {
+                byte[] memory = board.StandIn.Memory;
+
+                Fields.FlowrateTechUnit.Value = 2;
+                Assert.True(Fields.WriteEepromVariable(Fields.FlowrateTechUnit));
+                Assert.Equal(2, memory[Fields.FlowrateTechUnit.Address]);
+                Assert.Equal("Cubic meters [m³]", Fields.FlowrateTechUnit.ValAsString);
+
+                Fields.Cutoff.Value = 1234;
+                Assert.True(Fields.WriteEepromVariable(Fields.Cutoff));
+                Assert.Equal(1234, BitConverter.ToUInt16(memory, (int)Fields.Cutoff.Address));
+
+                Fields.KaRatio.ValAsString = "1,25";
+                Assert.True(Fields.WriteEepromVariable(Fields.KaRatio));
+                Assert.Equal(1.25f, BitConverter.ToSingle(memory, (int)Fields.KaRatio.Address));
+
+                Fields.DeviceName.Value = "PLANT-7";
+                Assert.True(Fields.WriteEepromVariable(Fields.DeviceName));
+                Assert.Equal("PLANT-7", Encoding.ASCII.GetString(memory, (int)Fields.DeviceName.Address, 7));
+            }
+        }
+
+        [Fact]
+        public void WriteEepromVariableAnswersFalseWhenTheBoardDoesNotAnswer()
+        {
+            using (var board = new Board())
+            {
+                board.StandIn.Silent = true;
+                Fields.Cutoff.Value = 9;
+                Assert.False(Fields.WriteEepromVariable(Fields.Cutoff));
+            }
+        }
+
+        [Fact]
+        public void OptionTextSetsTheByteValue()
+        {
+            Fields.FlowrateTimeBase.ValAsString = "Hour [h]";
+            Assert.Equal(2, Fields.FlowrateTimeBase.Value);
+        }
+
+        [Fact]
+        public void SettingsListsHoldTheLiveVariables()
+        {
+            var lists = new ViewParametersLists();
+            Assert.Contains(Fields.FlowrateTechUnit, lists.FlowrateMeasOption);
+            Assert.Contains(Fields.Password, lists.TimeoutAndPassword);
+        }
+
+        [Fact]
+        public void SysFlagJobIsSeenDoneByPolling()
+        {
+            using (var board = new Board())
+            {
+                ConnectionManager.Instance.Start();
+                Fields.Utility_SysFlags.Value |= 0x0002;
+                Assert.True(Fields.WriteEepromVariable(Fields.Utility_SysFlags));
+                Board.Until(() => (Fields.Utility_SysFlags.Value & 0x0002) == 0);
+                Assert.True(System.IO.File.Exists(System.IO.Path.Combine(board.Folder, "CONFIG.BIN")));
+            }
+        }
+    }
+}
