@@ -20,6 +20,7 @@ namespace MC406_user_interface
         public AboutWindow()
         {
             InitializeComponent();
+            DataContext = new AboutWindowInfo();
 
             DownloadingGrid.Visibility = Visibility.Collapsed;
             UpdateBtn.Visibility = Visibility.Collapsed;

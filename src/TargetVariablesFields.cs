@@ -77,6 +77,10 @@ namespace MC406_user_interface
         public TargetVariable<float> TemperatureT1 = new TargetVariable<float>("TemperatureT1", 0x01F, 4, TargetDataType.Float);
         public TargetVariable<float> TemperatureT2 = new TargetVariable<float>("TemperatureT2", 0x023, 4, TargetDataType.Float);
         public TargetVariable<float> PressureProbe = new TargetVariable<float>("PressureProbe", 0x027, 4, TargetDataType.Float);
+        public TargetVariable<float> BoardTemperature = new TargetVariable<float>("BoardTemperature", 0x030, 4, TargetDataType.Float);
+        public TargetVariable<float> TotalPositive = new TargetVariable<float>("TotalPositive", 0x034, 4, TargetDataType.Float);
+        /// <summary>The board's clock, in seconds from 2000-01-01.</summary>
+        public TargetVariable<uint> TimeStamp = new TargetVariable<uint>("TimeStamp", 0x038, 4, TargetDataType.UInt32);
 
         // Requests to the IO board: the board clears a bit when its job is done.
         public WritableUInt16TargetVariable Utility_SysFlags = new WritableUInt16TargetVariable("Utility_SysFlags", 0x02B);

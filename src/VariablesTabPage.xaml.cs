@@ -28,6 +28,7 @@ namespace MC406_user_interface
         public VariablesTabPage()
         {
             InitializeComponent();
+            DataContext = new ViewParametersLists();
             RetryTimerInit();
             // Stays disabled until a successful status read, so the toggle never acts on the
             // default TestStatus.

@@ -27,6 +27,7 @@ namespace MC406_user_interface
         public ZeroCalibration()
         {
             InitializeComponent();
+            DataContext = new ZeroCalibrationViewModel();
             Skin.Instance.InitSkin();
 
             Brush brandBrush = new SolidColorBrush(Color.FromArgb(Skin.Instance.BrandMainColorAlfa,

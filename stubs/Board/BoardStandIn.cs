@@ -18,6 +18,7 @@ namespace Stubs.Board
         public const int FileCount = 0x004, TaskStates = 0x005, TaskErrors = 0x007, IPAddress = 0x009, MACAddress = 0x00D;
         public const int FlowRateTU = 0x013, FlowRateMS = 0x017, FlowRatePERC = 0x01B, TemperatureT1 = 0x01F, TemperatureT2 = 0x023, PressureProbe = 0x027;
         public const int SysFlags = 0x02B, TaskReset = 0x02D, VirtualKeys = 0x02F;
+        public const int BoardTemperature = 0x030, TotalPositive = 0x034, TimeStamp = 0x038;
         /// <summary>The settings, which the user and factory copies hold.</summary>
         public const int Settings = 0x040;
         public const int MemorySize = 0x300;
@@ -31,6 +32,8 @@ namespace Stubs.Board
         private readonly string folder;
         private byte[] userCopy, factoryCopy;
         private DateTime flagsDoneAt;
+        private DateTime lastUpdate = DateTime.Now, clockSetAt = DateTime.Now;
+        private float total;
         private int downloadIndex;
         private long downloadOffset = -1;
 
@@ -55,7 +58,7 @@ namespace Stubs.Board
         public bool Suspended { get; private set; }
         public int Resets { get; private set; }
         public int ZeroCompensations { get; private set; }
-        public DateTime Clock { get; private set; }
+        public DateTime Clock { get; private set; } = DateTime.Now;
         public bool TestMode { get; private set; }
         public float TestFlowLevel { get; private set; }
         public List<byte> KeysPressed { get; } = new List<byte>();
@@ -122,6 +125,7 @@ namespace Stubs.Board
                 case 0x04: Resets++; TestMode = false; Suspended = false; return new byte[] { 0 };
                 case 0x05:
                     Clock = new DateTime(request[0] | (request[1] << 8), request[2], request[3], request[4], request[5], request[6]);
+                    clockSetAt = DateTime.Now;
                     return new byte[] { 0 };
                 case 0x06: Suspended = true; return new byte[] { 0 };
                 case 0x07: return new byte[] { 0, (byte)(TestMode ? 1 : 0) };
@@ -181,6 +185,11 @@ namespace Stubs.Board
             Put(TemperatureT1, BitConverter.GetBytes((float)(21 + Math.Sin(t / 10))));
             Put(TemperatureT2, BitConverter.GetBytes((float)(18 + Math.Cos(t / 10))));
             Put(PressureProbe, BitConverter.GetBytes((float)(2.5 + 0.1 * Math.Sin(t))));
+            Put(BoardTemperature, BitConverter.GetBytes((float)(30 + Math.Sin(t / 20))));
+            total += flow * (float)(DateTime.Now - lastUpdate).TotalHours;
+            lastUpdate = DateTime.Now;
+            Put(TotalPositive, BitConverter.GetBytes(total));
+            Put(TimeStamp, BitConverter.GetBytes((uint)(Clock + (DateTime.Now - clockSetAt) - new DateTime(2000, 1, 1)).TotalSeconds));
             Memory[FileCount] = (byte)Math.Min(255, Files().Length);
 
             ushort flags = BitConverter.ToUInt16(Memory, SysFlags);

@@ -1,0 +1,48 @@
+using Garvavan.Protocols.StdCommands;
+using System;
+using System.IO;
+using System.Xml.Serialization;
+using Xunit;
+
+namespace MC406_user_interface.Tests
+{
+    public class MainWindowTests
+    {
+        [Fact]
+        public void SavedOptionsAreTheFileLoadIniFileReads()
+        {
+            var resources = CommonResources.Instance;
+            resources.DataSolutionInit();
+            string file = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + resources.DataSolutionPath + resources.IniFileName;
+            resources.UserCommPort = "COM7";
+            resources.ConnectionWorkingInterval = 750;
+            resources.GraphSeparator = ',';
+            resources.TempUnit = true;
+
+            resources.SaveIniFile();
+
+            CommonResources.ConfigFile saved;
+            using (var reader = new StreamReader(file))
+                saved = (CommonResources.ConfigFile)new XmlSerializer(typeof(CommonResources.ConfigFile)).Deserialize(reader);
+            Assert.Equal("COM7", saved._UserCommPort);
+            Assert.Equal(750, saved._ConnectionWorkingInterval);
+            Assert.Equal(',', saved._GraphSeparator);
+            Assert.True(saved._TempUnit);
+            Assert.Equal(resources.DownloadFolder, saved._DownloadFolder);
+            Assert.Equal("COM7", ConnectionManager.Instance.PortName);
+        }
+
+        [Fact]
+        public void MainBoardShowsTheBoardsClock()
+        {
+            using (var board = new Board())
+            {
+                var model = new MainBoardViewModel();
+                ConnectionManager.Instance.Start();
+                var clock = new DateTime(2026, 3, 4, 5, 6, 7);
+                Board.Run(new SetDateTime { DateTimeToSet = clock }, c => ConnectionManager.Instance.AddCommand(c, ConnectionManager.CommandsIntervals.Once));
+                Board.Until(() => model.TimeStamp >= clock && model.TimeStamp < clock.AddMinutes(1));
+            }
+        }
+    }
+}
