@@ -46,6 +46,7 @@ namespace MC406_user_interface
             // InitializeComponent builds the XAML tree and assigns the named buttons and labels,
             // so any code touching them must come after this call.
             InitializeComponent();
+            DataContext = new ViewGsmParams();
         }
    }
     
