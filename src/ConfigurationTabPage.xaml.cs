@@ -17,8 +17,16 @@ namespace MC406_user_interface
             DataContext = new ConfigParametersLists();
         }
 
-        /// <summary>An edited value is written to the board once confirmed, as on the Variables page.</summary>
         private void DataGrid_SourceUpdated(object sender, DataTransferEventArgs e)
+        {
+            WriteEditedValue(sender);
+        }
+
+        /// <summary>
+        /// An edited value is written to the board once confirmed, as on the Variables page; the
+        /// IO board page's grids use it too.
+        /// </summary>
+        internal static void WriteEditedValue(object sender)
         {
             IEEPROMvariable variable = ((DataGrid)sender).CurrentItem as IEEPROMvariable;
             if (variable == null) return;

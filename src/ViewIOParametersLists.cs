@@ -2650,14 +2650,14 @@ namespace MC406_user_interface
                         try
                         {
                             
-                            using (StreamWriter file = File.AppendText(DownloadFileName))
+                            using (FileStream file = new FileStream(DownloadFileName, FileMode.Append))
                             {
-                                // Writes exactly DataLenght entries of FileData, one char per
-                                // byte, in arrival order. Blocks are appended in the order their
-                                // replies complete.
+                                // Writes exactly DataLenght bytes of FileData as they came, in
+                                // arrival order. Blocks are appended in the order their replies
+                                // complete.
                                 for (int i = 0; i < cmd.DataLenght; i++)
                                 {
-                                    file.Write((char)cmd.FileData[i]);
+                                    file.WriteByte(cmd.FileData[i]);
                                 }
                                 DownloadMsg = "Downloading...";
                             }
@@ -2719,11 +2719,11 @@ namespace MC406_user_interface
                         try
                         {
                             
-                            using (StreamWriter file = File.AppendText(DownloadFileName))
+                            using (FileStream file = new FileStream(DownloadFileName, FileMode.Append))
                             {
                                 for (int i = 0; i < cmd.DataLenght; i++)
                                 {
-                                    file.Write((char)cmd.FileData[i]);
+                                    file.WriteByte(cmd.FileData[i]);
                                 }
                                 DownloadMsg = "";
                             }

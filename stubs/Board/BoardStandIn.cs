@@ -155,26 +155,14 @@ namespace Stubs.Board
             return new byte[] { 0 };
         }
 
-        /// <summary>A write to the IO board's request variables starts their jobs.</summary>
+        /// <summary>A write to the IO board's request variables starts their jobs, done a moment later.</summary>
         private void Requested(int address, int size)
         {
-            if (address <= SysFlags && SysFlags < address + size)
+            if (address <= VirtualKeys && SysFlags < address + size)
                 flagsDoneAt = DateTime.Now.AddMilliseconds(300);
-            if (address <= TaskReset && TaskReset < address + size)
-            {
-                ushort reset = BitConverter.ToUInt16(Memory, TaskReset);
-                Put(TaskErrors, BitConverter.GetBytes((ushort)(BitConverter.ToUInt16(Memory, TaskErrors) & ~reset)));
-                Put(TaskStates, BitConverter.GetBytes((ushort)(BitConverter.ToUInt16(Memory, TaskStates) | reset)));
-                Put(TaskReset, new byte[2]);
-            }
-            if (address <= VirtualKeys && VirtualKeys < address + size && Memory[VirtualKeys] != 0)
-            {
-                KeysPressed.Add(Memory[VirtualKeys]);
-                Memory[VirtualKeys] = 0;
-            }
         }
 
-        /// <summary>Measurements as time passes, the file count, and the flag jobs that are done.</summary>
+        /// <summary>Measurements as time passes, the file count, and the requested jobs that are done.</summary>
         private void UpdateLive()
         {
             double t = (DateTime.Now - started).TotalSeconds;
@@ -201,6 +189,18 @@ namespace Stubs.Board
                 if ((flags & FlagDefaultRecall) != 0) factoryCopy.CopyTo(Memory, Settings);
                 flags &= unchecked((ushort)~(FlagDefaultRecall | FlagSaveCfg | FlagLoadCfg));
                 Put(SysFlags, BitConverter.GetBytes(flags));
+            }
+            ushort reset = BitConverter.ToUInt16(Memory, TaskReset);
+            if (reset != 0 && DateTime.Now >= flagsDoneAt)
+            {
+                Put(TaskErrors, BitConverter.GetBytes((ushort)(BitConverter.ToUInt16(Memory, TaskErrors) & ~reset)));
+                Put(TaskStates, BitConverter.GetBytes((ushort)(BitConverter.ToUInt16(Memory, TaskStates) | reset)));
+                Put(TaskReset, new byte[2]);
+            }
+            if (Memory[VirtualKeys] != 0 && DateTime.Now >= flagsDoneAt)
+            {
+                KeysPressed.Add(Memory[VirtualKeys]);
+                Memory[VirtualKeys] = 0;
             }
         }
 

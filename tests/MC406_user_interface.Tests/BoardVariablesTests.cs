@@ -80,15 +80,25 @@ namespace MC406_user_interface.Tests
         }
 
         [Fact]
-        public void SysFlagJobIsSeenDoneByPolling()
+        public void IoBoardRequestsAreSeenDoneByPolling()
         {
             using (var board = new Board())
             {
+                BitConverter.GetBytes((ushort)0x0040).CopyTo(board.StandIn.Memory, (int)Fields.System_TaskErrors.Address);
                 ConnectionManager.Instance.Start();
+                Board.Until(() => Fields.System_TaskErrors.Value == 0x0040);
+
                 Fields.Utility_SysFlags.Value |= 0x0002;
                 Assert.True(Fields.WriteEepromVariable(Fields.Utility_SysFlags));
-                Board.Until(() => (Fields.Utility_SysFlags.Value & 0x0002) == 0);
+                Fields.Utility_TaskReset.Value = 0x0040;
+                Assert.True(Fields.WriteEepromVariable(Fields.Utility_TaskReset));
+                Fields.Utility_VirtualKeys.Value = 4;
+                Assert.True(Fields.WriteEepromVariable(Fields.Utility_VirtualKeys));
+
+                Board.Until(() => (Fields.Utility_SysFlags.Value & 0x0002) == 0 && Fields.System_TaskErrors.Value == 0 && Fields.Utility_VirtualKeys.Value == 0);
                 Assert.True(System.IO.File.Exists(System.IO.Path.Combine(board.Folder, "CONFIG.BIN")));
+                Assert.Equal(0, Fields.Utility_TaskReset.Value);
+                Assert.Equal(new byte[] { 4 }, board.StandIn.KeysPressed);
             }
         }
     }
