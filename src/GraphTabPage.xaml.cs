@@ -1278,7 +1278,7 @@ namespace MC406_user_interface
                         switch (CommonResources.Instance.ImportGraphDataType)
                         {
                             case CommonResources.GraphImportType.FlowrateData:
-                                if (LineSeparators.Length > 2)
+                                if (LineSeparators.Length > 3)
                                 {
                                     FlowUnit = LineSeparators[3];
                                 }
@@ -1289,7 +1289,7 @@ namespace MC406_user_interface
                                 readingsPane.YAxis.Title.Text = "Flow rate";
                                 break;
                             case CommonResources.GraphImportType.TotalizerData:
-                                if (LineSeparators.Length > 2)
+                                if (LineSeparators.Length > 5)
                                 {
                                     FlowUnit = LineSeparators[5];
                                 }
@@ -1363,7 +1363,10 @@ namespace MC406_user_interface
                                     {
                                         UnitSplit = stringSeparators[8].Split(' ');
                                     }
-                                    FlowUnit = "°" + UnitSplit[1];
+                                    if (CommonResources.Instance.ImportGraphDataType == CommonResources.GraphImportType.BoardTempData ||
+                                        CommonResources.Instance.ImportGraphDataType == CommonResources.GraphImportType.Aux1Data ||
+                                        CommonResources.Instance.ImportGraphDataType == CommonResources.GraphImportType.Aux2Data)
+                                        FlowUnit = "°" + UnitSplit[1];
                                     switch (CommonResources.Instance.ImportGraphDataType)
                                     {
                                         case CommonResources.GraphImportType.FlowrateData:

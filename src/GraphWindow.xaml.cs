@@ -548,7 +548,7 @@ namespace MC406_user_interface
                         // unit, [5] the totalizer unit, [7] the temperature unit.
                         string[] HeaderRow = (await csvReader.ReadLineAsync()).Split(Delimiter[0]);      // Logs Dta
                         double LogNumbers = Convert.ToDouble(HeaderRow[1]);         // Number of logs
-                        if (HeaderRow.Count() > 2)                                   // Flow units
+                        if (HeaderRow.Count() > 3)                                   // Flow units
                         { 
                             FlowUnit = "[ " + HeaderRow[3] + " ]";
                         }
@@ -556,7 +556,7 @@ namespace MC406_user_interface
                         {
                             FlowUnit = "[ m³/h ]";
                         }
-                        if (HeaderRow.Count() > 4)                                    // Totalizer units
+                        if (HeaderRow.Count() > 5)                                    // Totalizer units
                         {
                             TotalizerUnit = "[ " + HeaderRow[5] + " ]";
                         }
@@ -564,7 +564,7 @@ namespace MC406_user_interface
                         {
                             TotalizerUnit = "[ m³ ]";
                         }
-                        if (HeaderRow.Count() > 6)                                    // Tempereture units
+                        if (HeaderRow.Count() > 7)                                    // Tempereture units
                         {
                             TempUnit = "[ " + HeaderRow[7] + " ]";
                         }

@@ -425,7 +425,7 @@ namespace MC406_user_interface
                     LongFileName = System.IO.Path.GetDirectoryName(LogBin) + "\\" + CsvFileName;
                     char[] CrtLfData = new char[2];
                     CrtLfData = reader.ReadChars(2);
-                    countPos += 29;
+                    countPos += 31;
 
                 }
                 else
@@ -636,7 +636,7 @@ namespace MC406_user_interface
 
             if (CommonResources.Instance.TempUnit == true)
             {
-                temper = CommonResources.Instance.CelsiusToFahreneith(row.PCBtemperature).ToString()
+                temper = row.PCBtemperature.ToString()
                     + " " + CommonResources.Instance.TemperatureUnitConverter(CommonResources.Instance.TempUnit);
             }
             else

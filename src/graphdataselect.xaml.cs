@@ -9,6 +9,9 @@ namespace MC406_user_interface
 		public GraphDataSelect()
 		{
 			this.InitializeComponent();
+			// Reads the file chosen for import (CommonResources.ImportGraphFileName) and offers
+			// its quantities and time range.
+			DataContext = new ViewGraphDataSelect();
 		}
 
        private void ImportBtn_Click(object sender, RoutedEventArgs e)
