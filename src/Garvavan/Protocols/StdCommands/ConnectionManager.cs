@@ -171,12 +171,18 @@ namespace Garvavan.Protocols.StdCommands
                     }
                 }
 
-                // Queued commands run on the link; without one they complete with an error.
+                // Queued commands run on the link, opened again if a failure dropped it; without
+                // one they complete with an error.
                 Command cmd;
                 while (running && commands.TryDequeue(out cmd))
                 {
                     lock (linkLock)
                     {
+                        if (link == null)
+                        {
+                            try { link = OpenLink(PortName); }
+                            catch (Exception) { }
+                        }
                         cmd.Run(link);
                     }
                 }
