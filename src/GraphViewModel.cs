@@ -1,5 +1,3 @@
-using Garvavan.Protocols;
-
 namespace MC406_user_interface
 {
     /// <summary>

@@ -1,7 +1,5 @@
 using System;
 using System.Windows;
-using Garvavan.Protocols;
-using Garvavan.Protocols.StdCommands;
 using System.Windows.Input;
 using ZedGraph;
 using System.Windows.Forms.Integration;

@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using Garvavan.Protocols;
 
 namespace MC406_user_interface
 {

@@ -5,7 +5,6 @@ namespace MC406_user_interface
     using System.Windows;
     using System.Windows.Media;
     using System.Windows.Threading;
-    using Garvavan.Protocols;
 
 
     /// <summary>Single responsability: "View" logic of GSM connections tab</summary>

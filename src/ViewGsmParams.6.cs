@@ -1,6 +1,5 @@
 using System.IO.Ports;
 using System.Windows.Media;
-using Garvavan.Protocols;
 using ZedGraph;
 using System.Xml.Serialization;
 using System.Windows;

@@ -1,6 +1,4 @@
 using System;
-using Garvavan.Protocols;
-using Garvavan.Protocols.StdCommands;
 using System.Windows;
 using System.Windows.Threading;
 

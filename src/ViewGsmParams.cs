@@ -6,7 +6,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
-using Garvavan.Protocols;
 using Microsoft.Win32;
 using ZedGraph;
 using System.Windows.Forms.Integration;
