@@ -189,21 +189,11 @@ namespace MC406_user_interface
         /// <summary>Copies the contacts as the page shows them into the configuration.</summary>
         private void StoreContacts()
         {
-            string[][] phones =
-            {
-                new[] { Phone1_Name, CommonResources.Instance.AreaCode1, Phone1_Number },
-                new[] { Phone2_Name, CommonResources.Instance.AreaCode2, Phone2_Number },
-                new[] { Phone3_Name, CommonResources.Instance.AreaCode3, Phone3_Number },
-                new[] { Phone4_Name, CommonResources.Instance.AreaCode4, Phone4_Number },
-                new[] { Phone5_Name, CommonResources.Instance.AreaCode5, Phone5_Number }
-            };
-            GSM_Phone_Contact[] contacts = { Phone1, Phone2, Phone3, Phone4, Phone5 };
-            for (int i = 0; i < contacts.Length; i++)
-            {
-                contacts[i].Name = phones[i][0];
-                contacts[i].Prefix = phones[i][1];
-                contacts[i].Number = phones[i][2];
-            }
+            Phone1.Name = Phone1_Name; Phone1.Prefix = CommonResources.Instance.AreaCode1; Phone1.Number = Phone1_Number;
+            Phone2.Name = Phone2_Name; Phone2.Prefix = CommonResources.Instance.AreaCode2; Phone2.Number = Phone2_Number;
+            Phone3.Name = Phone3_Name; Phone3.Prefix = CommonResources.Instance.AreaCode3; Phone3.Number = Phone3_Number;
+            Phone4.Name = Phone4_Name; Phone4.Prefix = CommonResources.Instance.AreaCode4; Phone4.Number = Phone4_Number;
+            Phone5.Name = Phone5_Name; Phone5.Prefix = CommonResources.Instance.AreaCode5; Phone5.Number = Phone5_Number;
             Email1.Name = Email1_Name; Email1.Address = Email1_Address;
             Email2.Name = Email2_Name; Email2.Address = Email2_Address;
             Email3.Name = Email3_Name; Email3.Address = Email3_Address;

@@ -141,11 +141,7 @@ namespace Garvavan.Protocols.StdCommands
                     lock (linkLock)
                     {
                         if (running && link == null && DateTime.Now >= nextPing)
-                        {
-                            nextPing = DateTime.Now.AddMilliseconds(PingInterval);
                             link = OpenLink(PortName);
-                            nextPing = DateTime.MinValue;
-                        }
                     }
                     if (link != null && DateTime.Now >= nextPing)
                     {
@@ -165,6 +161,7 @@ namespace Garvavan.Protocols.StdCommands
                     // No port, no board or a broken link: the link is dropped and opened again at
                     // the next ping.
                     connected = false;
+                    nextPing = DateTime.Now.AddMilliseconds(PingInterval);
                     lock (linkLock)
                     {
                         CloseLink();
