@@ -21,7 +21,7 @@ namespace MC406_user_interface.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("(Default)")]
         public global::System.Globalization.CultureInfo CurrentCulture {
             get {
                 return ((global::System.Globalization.CultureInfo)(this["CurrentCulture"]));

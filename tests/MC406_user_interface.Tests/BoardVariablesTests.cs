@@ -1,6 +1,9 @@
 using Garvavan.Protocols.StdCommands;
+using Stubs.Board;
 using System;
+using System.ComponentModel;
 using System.Text;
+using System.Threading;
 using Xunit;
 
 namespace MC406_user_interface.Tests
@@ -24,6 +27,37 @@ namespace MC406_user_interface.Tests
                 BitConverter.GetBytes((ushort)777).CopyTo(board.StandIn.Memory, (int)Fields.PulseLength.Address);
                 Board.Until(() => changed);
                 Assert.Equal(777, Fields.PulseLength.Value);
+            }
+        }
+
+        [Fact]
+        public void PollingKeepsAnUnwrittenEditAndNotifiesAfterTheWholeRead()
+        {
+            using (var board = new Board())
+            {
+                BitConverter.GetBytes((ushort)10).CopyTo(board.StandIn.Memory, (int)Fields.Cutoff.Address);
+                board.StandIn.Memory[BoardStandIn.InfoFwVersion] = 5;
+                board.StandIn.Memory[BoardStandIn.InfoFwRevision] = 6;
+                string seen = null;
+                PropertyChangedEventHandler handler = (s, e) => seen = Fields.Info_FwVersion.Value + "." + Fields.Info_FwRevision.Value;
+                Fields.Info_FwVersion.PropertyChanged += handler;
+                try
+                {
+                    ConnectionManager.Instance.Start();
+                    Board.Until(() => Fields.Cutoff.Value == 10 && seen != null);
+                    Assert.Equal("5.6", seen);
+
+                    Fields.Cutoff.Value = 20;
+                    Thread.Sleep(600);
+                    Assert.Equal(20, Fields.Cutoff.Value);
+
+                    BitConverter.GetBytes((ushort)30).CopyTo(board.StandIn.Memory, (int)Fields.Cutoff.Address);
+                    Board.Until(() => Fields.Cutoff.Value == 30);
+                }
+                finally
+                {
+                    Fields.Info_FwVersion.PropertyChanged -= handler;
+                }
             }
         }
 

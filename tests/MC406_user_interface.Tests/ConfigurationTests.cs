@@ -22,7 +22,7 @@ namespace MC406_user_interface.Tests
             foreach (VariableImage entry in entries)
             {
                 if (entry.Name == "FileInfo") continue;
-                var variable = (IEEPROMvariable)typeof(TargetVariablesFields).GetField(entry.Name).GetValue(fields);
+                var variable = (IEEPROMvariable)typeof(TargetVariablesFields).GetProperty(entry.Name).GetValue(fields);
                 Assert.Equal(variable.Address, entry.Address);
                 Assert.Equal(variable.DataType, entry.DataType);
                 var options = variable as WritableByteTargetVariable;

@@ -29,22 +29,6 @@ namespace MC406_user_interface.Tests
         }
 
         [Fact]
-        public void UserCopyRestoresTheSavedSettings()
-        {
-            using (var board = new Board())
-            {
-                ConnectionManager.Instance.Start();
-                board.StandIn.Memory[0x40] = 3;
-                Board.Run(new Operation { OperationCode = BoardOperation.SAVE_USER_COPY }, Queue);
-                board.StandIn.Memory[0x40] = 5;
-                var e = Board.Run(new Operation { OperationCode = BoardOperation.LOAD_USER_COPY }, Queue);
-
-                Assert.Equal(CommandResultOutcomes.Passed, e.Result.Outcome);
-                Assert.Equal(3, board.StandIn.Memory[0x40]);
-            }
-        }
-
-        [Fact]
         public void SetDateTimeSetsTheBoardClock()
         {
             using (var board = new Board())

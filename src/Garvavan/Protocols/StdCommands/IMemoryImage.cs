@@ -6,6 +6,7 @@ namespace Garvavan.Protocols.StdCommands
         uint Address { get; }
         int Size { get; }
         byte[] Encode();
-        void Decode(byte[] memory, int offset);
+        bool Decode(byte[] memory, int offset);
+        void NotifyChanged();
     }
 }

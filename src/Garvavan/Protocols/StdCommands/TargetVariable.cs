@@ -9,8 +9,8 @@ namespace Garvavan.Protocols.StdCommands
 {
     /// <summary>
     /// A variable of the board: its value as the program holds it. Setting Value changes only that
-    /// copy; reading from the board (Decode) sets it, and both raise PropertyChanged("Value") on a
-    /// change.
+    /// copy and raises PropertyChanged("Value") on a change; reading from the board (Decode) puts
+    /// the value in place, and NotifyChanged then raises the same notifications.
     /// </summary>
     public class TargetVariable<T> : ITargetVariable, IMemoryImage
     {
@@ -40,10 +40,15 @@ namespace Garvavan.Protocols.StdCommands
                 if (!EqualityComparer<T>.Default.Equals(_value, value))
                 {
                     _value = value;
-                    PropertyChanged?.Invoke(this, new PropertyChangedEventArgs("Value"));
-                    PropertyChanged?.Invoke(this, new PropertyChangedEventArgs("ValAsString"));
+                    NotifyChanged();
                 }
             }
+        }
+
+        public void NotifyChanged()
+        {
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs("Value"));
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs("ValAsString"));
         }
 
         /// <summary>The value as text: numbers in the current culture, strings as they are.</summary>
@@ -77,7 +82,8 @@ namespace Garvavan.Protocols.StdCommands
             return bytes;
         }
 
-        public void Decode(byte[] memory, int offset)
+        /// <summary>Puts the value read from the board in place, raising nothing: true when it changed.</summary>
+        public bool Decode(byte[] memory, int offset)
         {
             object v;
             switch (DataType)
@@ -90,11 +96,13 @@ namespace Garvavan.Protocols.StdCommands
                 case TargetDataType.String: v = Encoding.ASCII.GetString(memory, offset, Size).TrimEnd('\0'); break;
                 default:
                     List<byte> bytes = memory.Skip(offset).Take(Size).ToList();
-                    if (_value != null && ((List<byte>)(object)_value).SequenceEqual(bytes)) return;
+                    if (_value != null && ((List<byte>)(object)_value).SequenceEqual(bytes)) return false;
                     v = bytes;
                     break;
             }
-            Value = (T)v;
+            if (EqualityComparer<T>.Default.Equals(_value, (T)v)) return false;
+            _value = (T)v;
+            return true;
         }
     }
 }
