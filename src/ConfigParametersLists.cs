@@ -104,14 +104,13 @@ namespace MC406_user_interface
 
         /// <summary>
         /// Unlocks the new-password field only when the typed text equals the device password as
-        /// text. On a mismatch it shows the localized error and leaves the field disabled.
+        /// a number. On a mismatch it shows the localized error and leaves the field disabled.
         /// </summary>
         void CheckOldPassword()
         { string strNotMatchingPassword = WPFLocalizeExtension.Engine.LocalizeDictionary.Instance.GetLocalizedObject("wrongPassword", null, LocalizeDictionary.Instance.Culture).ToString();
        
-            // String.Compare is case-sensitive and culture-aware. Zero means equal text, so "0123"
-            // does not match a device value shown as "123".
-            if (String.Compare(OldPassword, Fields.Password.ValAsString ) == 0)        
+            uint typedPassword;
+            if (uint.TryParse(OldPassword, out typedPassword) && typedPassword == Fields.Password.Value)
             { NewPasswordEnabled = true; }
             else
             {

@@ -378,11 +378,12 @@ namespace MC406_user_interface
                 DeviceSettings.Add(SetVariableParams(TargetVariablesFields.Instance.SpecialVisualization, SpecialVisualizationOptionsConverter((string)SpecVisualizationsBox.SelectedItem), (string)SpecVisualizationsBox.SelectedItem));
 
                 // The 4-20 mA and negative-pulse entries, indices 29 to 37, are kept as text with
-                // Value 0, except the two selector combos. Upload does not send them.
+                // Value 0, except the two selector combos and the reverse flow number. Upload does
+                // not send them.
                 DeviceSettings.Add(SetVariableParams(TargetVariablesFields.Instance.CalLev4mA, 0, CalLev4mABox.Text));// calibration level for 4mA
                 DeviceSettings.Add(SetVariableParams(TargetVariablesFields.Instance.CalLev20mA, 0, CalLev20mABox.Text)); //calibration level for 20mA
                 DeviceSettings.Add(SetVariableParams(TargetVariablesFields.Instance.MeasFor420mA, MeasFor420mAConverter((string)MeasFor420mABox.SelectedItem), (string)MeasFor420mABox.SelectedItem)); //measurement for 4-20mA output
-                DeviceSettings.Add(SetVariableParams(TargetVariablesFields.Instance.EnableRevFlowOn420mA, 0, EnableRevFlowOn420mABox.Text)); //enable reverse flow in 4-20mA output
+                DeviceSettings.Add(SetVariableParams(TargetVariablesFields.Instance.EnableRevFlowOn420mA, Convert.ToUInt32(EnableRevFlowOn420mABox.Text), EnableRevFlowOn420mABox.Text)); //enable reverse flow in 4-20mA output
                 DeviceSettings.Add(SetVariableParams(TargetVariablesFields.Instance.VelLevFor4mA, 0, VelLevFor4mABox.Text)); //velocity level for 4mA
                 DeviceSettings.Add(SetVariableParams(TargetVariablesFields.Instance.VelLevFor20mA, 0, VelLevFor20mABox.Text)); //velocity level for 20mA
                 DeviceSettings.Add(SetVariableParams(TargetVariablesFields.Instance.OutLowerLimit420mA, 0, OutLowerLimit420mABox.Text)); //output lower limit on 4-20mA
@@ -1393,10 +1394,8 @@ namespace MC406_user_interface
                     {
                         if (TargetVariablesFields.Instance.WakeupPoweroff.Value != (byte)DeviceSettings[24].Value) return false;
                         if (TargetVariablesFields.Instance.PasswordTimeout.Value != (ushort)DeviceSettings[25].Value) return false;
-                        // This compares the password even when it was not written because advanced
-                        // mode was off, so the result depends on the value already in the
-                        // instance.
-                        if (TargetVariablesFields.Instance.Password.Value != (uint)DeviceSettings[26].Value) return false;
+                        // The password is compared only in advanced mode, where the upload writes it.
+                        if (CommonResources.Instance.AdvancedMode && TargetVariablesFields.Instance.Password.Value != (uint)DeviceSettings[26].Value) return false;
                     }
 
                     return true;

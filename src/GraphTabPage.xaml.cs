@@ -1681,6 +1681,7 @@ namespace MC406_user_interface
             samplingPercent.Items.Add(samplingPercentValues[1]);
             samplingPercent.Items.Add(samplingPercentValues[2]);
             samplingPercent.Items.Add(samplingPercentValues[3]);
+            samplingPercent.SelectedIndex = 0;
         }
 
         private void graphTime_SelectionChanged(object sender, SelectionChangedEventArgs e)

@@ -1025,25 +1025,25 @@ namespace MC406_user_interface
                     TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.SpecialVisualization);
                 }
 
-                // The 4-20 mA group, indices 83 to 90, is read from the numeric Value, so only the
-                // whole-number part saved in the file is restored.
+                // The 4-20 mA group, indices 83 to 90: the floats are restored from their text, as
+                // the other floats are.
                 if (variables.Count >= 84)
                 {
-                    ((WritableFloatTargetVariable)TargetVariablesFields.Instance.CalLev4mA).Value = (float)variables[83].Value;
+                    ((WritableFloatTargetVariable)TargetVariablesFields.Instance.CalLev4mA).Value = (float)Convert.ToDouble(variables[83].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture);
                     TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.CalLev4mA);
-                    ((WritableFloatTargetVariable)TargetVariablesFields.Instance.CalLev20mA).Value = (float)variables[84].Value;
+                    ((WritableFloatTargetVariable)TargetVariablesFields.Instance.CalLev20mA).Value = (float)Convert.ToDouble(variables[84].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture);
                     TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.CalLev20mA);
                     ((WritableByteTargetVariable)TargetVariablesFields.Instance.MeasFor420mA).Value = (byte)variables[85].Value;
                     TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.MeasFor420mA);
                     ((WritableByteTargetVariable)TargetVariablesFields.Instance.EnableRevFlowOn420mA).Value = (byte)variables[86].Value;
                     TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.EnableRevFlowOn420mA);
-                    ((WritableFloatTargetVariable)TargetVariablesFields.Instance.VelLevFor4mA).Value = (float)variables[87].Value;
+                    ((WritableFloatTargetVariable)TargetVariablesFields.Instance.VelLevFor4mA).Value = (float)Convert.ToDouble(variables[87].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture);
                     TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.VelLevFor4mA);
-                    ((WritableFloatTargetVariable)TargetVariablesFields.Instance.VelLevFor20mA).Value = (float)variables[88].Value;
+                    ((WritableFloatTargetVariable)TargetVariablesFields.Instance.VelLevFor20mA).Value = (float)Convert.ToDouble(variables[88].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture);
                     TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.VelLevFor20mA);
-                    ((WritableFloatTargetVariable)TargetVariablesFields.Instance.OutLowerLimit420mA).Value = (float)variables[89].Value;
+                    ((WritableFloatTargetVariable)TargetVariablesFields.Instance.OutLowerLimit420mA).Value = (float)Convert.ToDouble(variables[89].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture);
                     TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.OutLowerLimit420mA);
-                    ((WritableFloatTargetVariable)TargetVariablesFields.Instance.OutUpperLimit420mA).Value = (float)variables[90].Value;
+                    ((WritableFloatTargetVariable)TargetVariablesFields.Instance.OutUpperLimit420mA).Value = (float)Convert.ToDouble(variables[90].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture);
                     TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.OutUpperLimit420mA);
                 }
 

@@ -489,8 +489,6 @@ namespace MC406_user_interface
                     logPositionData.Month = reader.ReadByte();
                     logPositionData.Year = reader.ReadByte();
                     logPositionData.Temp = reader.ReadByte();
-                    // Temperature is stored with an offset of 50, so a stored 70 stands for 20.
-                    logPositionData.Temp -= 50;
                     logPositionData.Voltage = reader.ReadByte();
                     logPositionData.Errors = reader.ReadByte();
                     logPositionData.Free16 = reader.ReadInt16();
@@ -532,7 +530,8 @@ namespace MC406_user_interface
                     row.LogType = (DataLogLine.DataLogType)logPositionData.ExpType;
                     row.AuxFloat1 = logPositionData.EXP2;
                     row.AuxFloat2 = logPositionData.EXP3;
-                    row.PCBtemperature = logPositionData.Temp;
+                    // Temperature is stored with an offset of 50, so a stored 70 stands for 20.
+                    row.PCBtemperature = logPositionData.Temp - 50;
 
                     if (CommonResources.Instance.TempUnit == true)
                     {

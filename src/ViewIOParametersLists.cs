@@ -2592,13 +2592,14 @@ namespace MC406_user_interface
                         ToggleEnableButton();
                         FirstSend = true;
                         this.Downloading = false;
+                        wDlg.Close();
+                        return;
                     }
                     else if (cmd.AnswerFrame == cmd.FrameStart)
                     {
                         DownloadMsg = "Start...";
-                        // The save dialog opens only on the start frame, so a user who cancels
-                        // leaves Downloading true. No further request is sent and the transfer
-                        // stays idle until another path resets it.
+                        // The save dialog opens only on the start frame; a user who cancels ends
+                        // the download as "no file" does.
                         SaveFileDialog dlg = new SaveFileDialog();
                         dlg.OverwritePrompt = true;
                         dlg.InitialDirectory = CommonResources.Instance.DownloadFolder;
@@ -2636,6 +2637,15 @@ namespace MC406_user_interface
                                 FirstSend = true;
                                 this.Downloading = false;
                             }
+                        }
+                        else
+                        {
+                            ToggleConnection();
+                            ToggleEnableButton();
+                            FirstSend = true;
+                            this.Downloading = false;
+                            wDlg.Close();
+                            return;
                         }
                     }
                     else if (cmd.AnswerFrame == cmd.FrameOk)
