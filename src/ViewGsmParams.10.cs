@@ -253,6 +253,22 @@ namespace MC406_user_interface
             get { return _gsmTestCmd ?? (_gsmTestCmd = new RelayCommand(param => ShowWindow(ref GsmTestWindow, () => new GSMTest()))); }
         }
 
+        /// <summary>Writes the four GSM identification parameters, one at each tick of DataDownloadTimer.</summary>
+        public ICommand UploadParamFile_Cmd
+        {
+            get
+            {
+                return _uploadParamFile_Cmd ?? (_uploadParamFile_Cmd = new RelayCommand(param =>
+                {
+                    PAR_Read_Index = 0;
+                    PAR_Read_MaxIndex = 4;
+                    DownloadBarVis = Visibility.Visible;
+                    DataTabEnabled = false;
+                    DataDownloadTimer.Start();
+                }));
+            }
+        }
+
         /// <summary>One window of each kind: a new one once the previous was closed.</summary>
         private static void ShowWindow(ref Window window, Func<Window> create)
         {

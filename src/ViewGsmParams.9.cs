@@ -15,9 +15,11 @@ namespace MC406_user_interface
             }
             else
             {
+                DataDownloadTimer.Stop();
                 DownloadBarVis = Visibility.Hidden;
                 DataTabEnabled = true;
                 MessageBox.Show("Update Params Completed");
+                return;
             }
             switch (PAR_Read_Index)
             {
@@ -61,16 +63,16 @@ namespace MC406_user_interface
     //Phone contact
     public class GSM_Phone_Contact
     {
-        public string Name;
-        public string Prefix;
-        public string Number;
+        public string Name = "";
+        public string Prefix = "";
+        public string Number = "";
     }
 
     //Email contact
     public class GSM_Email_Contact
     {
-        public string Name;
-        public string Address;
+        public string Name = "";
+        public string Address = "";
     }
 
     //Send Schedule
