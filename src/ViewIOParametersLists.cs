@@ -2560,6 +2560,19 @@ namespace MC406_user_interface
         }
 
         /// <summary>
+        /// Ends a download that brings no file: restores the connection and the buttons, rearms
+        /// FirstSend and closes the wait dialog.
+        /// </summary>
+        private void EndDownload()
+        {
+            ToggleConnection();
+            ToggleEnableButton();
+            FirstSend = true;
+            this.Downloading = false;
+            wDlg.Close();
+        }
+
+        /// <summary>
         /// Handles every reply of the serial file download and moves through the transfer by its
         /// answer frame: FrameAsk means there is no file, FrameStart opens the target file, FrameOk
         /// carries a data block, FrameWait means the board is not ready, and FrameEnd carries the
@@ -2588,11 +2601,7 @@ namespace MC406_user_interface
                     if (cmd.AnswerFrame == cmd.FrameAsk)
                     {
                         DownloadMsg = "No File";
-                        ToggleConnection();
-                        ToggleEnableButton();
-                        FirstSend = true;
-                        this.Downloading = false;
-                        wDlg.Close();
+                        EndDownload();
                         return;
                     }
                     else if (cmd.AnswerFrame == cmd.FrameStart)
@@ -2640,11 +2649,7 @@ namespace MC406_user_interface
                         }
                         else
                         {
-                            ToggleConnection();
-                            ToggleEnableButton();
-                            FirstSend = true;
-                            this.Downloading = false;
-                            wDlg.Close();
+                            EndDownload();
                             return;
                         }
                     }
