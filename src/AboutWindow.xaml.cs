@@ -51,7 +51,7 @@ namespace MC406_user_interface
                 }
 
                 String[] Version = files[counter + 1].Split('.');
-                String[] LocalVersion = (System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString().Substring(0, 5)).Split('.');
+                String[] LocalVersion = (System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString(3)).Split('.');
                 ServerSWVersion = Convert.ToByte(Version[0]);
                 ServerSWRevisionH = Convert.ToByte(Version[1]);
                 ServerSWRevisionL = Convert.ToByte(Version[2]);
@@ -60,8 +60,8 @@ namespace MC406_user_interface
                 LocalSWRevisionH = Convert.ToByte(LocalVersion[1]);
                 LocalSWRevisionL = Convert.ToByte(LocalVersion[2]);
 
-                int Atual = (ServerSWVersion * 100) + (ServerSWRevisionH * 10) + ServerSWRevisionL;
-                int Actual = (LocalSWVersion * 100) + (LocalSWRevisionH * 10) + LocalSWRevisionL;
+                int Atual = (ServerSWVersion * 1000000) + (ServerSWRevisionH * 1000) + ServerSWRevisionL;
+                int Actual = (LocalSWVersion * 1000000) + (LocalSWRevisionH * 1000) + LocalSWRevisionL;
 
                 if (Atual > Actual) {
                     UpdateMessage.Text = "New Version Avaiable: " + ServerSWVersion + "." + ServerSWRevisionH + "." + ServerSWRevisionL;
@@ -96,7 +96,9 @@ namespace MC406_user_interface
         }
 
         private void Client_DownloadFileCompleted(object sender, System.ComponentModel.AsyncCompletedEventArgs e) {
-            if (MessageBox.Show("Install now?", "Download Copleted",MessageBoxButton.YesNo,MessageBoxImage.Question) == MessageBoxResult.Yes)
+            if (e.Error != null)
+                MessageBox.Show(e.Error.Message);
+            if (e.Error == null && MessageBox.Show("Install now?", "Download Copleted",MessageBoxButton.YesNo,MessageBoxImage.Question) == MessageBoxResult.Yes)
                 UnzipFileAndRun();
             else {
                 DownloadingGrid.Visibility = Visibility.Collapsed;

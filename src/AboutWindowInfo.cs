@@ -65,7 +65,7 @@ namespace MC406_user_interface
         {
             get
             {
-                return GetExecutingAssemblyAttribute<AssemblyDescriptionAttribute>(a => a.Description);
+                return GetExecutingAssemblyAttribute<AssemblyConfigurationAttribute>(a => a.Configuration);
             }
         }
 

@@ -743,7 +743,7 @@ namespace MC406_user_interface
             // The name is ConverterId_DeviceName_SerialNumber_timestamp, with the timestamp as
             // year, month, day, hour, minute, second. The dialog appends .cfg when the user types
             // no extension.
-            SaveFile.FileName = string.Format("{0}_{1}_{2}_{3}", Fields.ConverterId.ValAsString, Fields.DeviceName.ValAsString, Fields.ConverterSerialNumber.ValAsString, DateTime.Now.ToString("yyyyMMddhhmmss"));
+            SaveFile.FileName = string.Format("{0}_{1}_{2}_{3}", Fields.ConverterId.ValAsString, Fields.DeviceName.ValAsString, Fields.ConverterSerialNumber.ValAsString, DateTime.Now.ToString("yyyyMMddHHmmss"));
 
            SaveFile.Filter = "Configuration file (*.cfg)|*.cfg|All files (*.*)|*.*";
            if (SaveFile.ShowDialog() == true)
@@ -764,9 +764,10 @@ namespace MC406_user_interface
         // written below, and LoadParametersFromFile reads them by the same numbers. Inserting or
         // reordering entries shifts every later index.
         System.Xml.Serialization.XmlSerializer exch = new System.Xml.Serialization.XmlSerializer(typeof(List<VariableImage>));
+        TextWriter tw = null;
         try
         {
-            TextWriter tw = new StreamWriter(filename);
+            tw = new StreamWriter(filename);
             List<VariableImage> tmwrite = new List<VariableImage>();
 
             // Indexes 0 to 5 hold flow-rate and accumulator display options, 6 and 7 acquisition
@@ -824,7 +825,7 @@ namespace MC406_user_interface
                                     "FILE DATE -------------------------------------------" + '\r' +
                                     "   " + DateTime.Now.ToString("MM/dd/yyyy HH:mm.ss") + '\r' + 
                                     "MC406 User Interface version----------------------" + '\r' +
-                                    "   " + System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString().Substring(0, 5);
+                                    "   " + System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString(3);
 
             // Index 27 is a text block for a person reading the file; the loader never reads it.
             // It still has to stay in place, because later entries are found by position.
@@ -863,7 +864,7 @@ namespace MC406_user_interface
         }
         catch (Exception ex)
         {
-
+            if (tw != null) tw.Close();
             MessageBox.Show(ex.Message);
         }
     }

@@ -36,6 +36,8 @@ namespace MC406_user_interface
         public bool LoadPressureMeasure;
         public bool LoadTemperatureAndEnergyMeter;
         public bool LoadTimeoutAndPassword;
+        // Set by UploadParametersFile: true while every write of the upload was taken.
+        private bool OpCompleted;
 
         public uint NewPassvordValue;
 
@@ -94,7 +96,7 @@ namespace MC406_user_interface
 
             // The default name is ConverterId_DeviceName_timestamp. The "hh" gives a 12-hour
             // clock, so 14:05:09 on a given day shows as 02 in the hour part.
-            OpenFileName = CommonResources.Instance.ConfFolder + "/" + string.Format("{0}_{1}_{2}", TargetVariablesFields.Instance.ConverterId.ValAsString, TargetVariablesFields.Instance.DeviceName.ValAsString, DateTime.Now.ToString("yyyyMMddhhmmss"));
+            OpenFileName = CommonResources.Instance.ConfFolder + "/" + string.Format("{0}_{1}_{2}", TargetVariablesFields.Instance.ConverterId.ValAsString, TargetVariablesFields.Instance.DeviceName.ValAsString, DateTime.Now.ToString("yyyyMMddHHmmss"));
 
         }
 
@@ -209,7 +211,7 @@ namespace MC406_user_interface
                         string tester = "FILE DATE -------------------------------------------" + newLine +
                                         "   " + DateTime.Now.ToString("MM/dd/yyyy HH:mm.ss") + newLine +
                                         "MC406 User Interface version----------------------" + newLine +
-                                        "   " + Assembly.GetExecutingAssembly().GetName().Version.ToString().Substring(0, 5); 
+                                        "   " + Assembly.GetExecutingAssembly().GetName().Version.ToString(3); 
                         infoBox.Text = tester;
                     }
                     else
@@ -436,8 +438,9 @@ namespace MC406_user_interface
         /// Maps a display string back to its option index by trying index values on the shared
         /// FlowrateTechUnit variable and comparing its ValAsString. Indices 0 to Options.Count are
         /// tried, and exceptions from indices the variable rejects are ignored. On a match the
-        /// variable's previous Value is restored before returning. When nothing matches, the result
-        /// is 0. All the converters below follow this same pattern.
+        /// variable's previous Value is restored before returning. When nothing matches, the
+        /// previous Value is restored too and the result is 0. All the converters below follow
+        /// this same pattern.
         /// </summary>
         private uint FlowrateTechUnitConverter(string ValAsString)
         {
@@ -460,6 +463,7 @@ namespace MC406_user_interface
                 }
             }
 
+            TargetVariablesFields.Instance.FlowrateTechUnit.Value = TempValue;
             return 0;
         }
 
@@ -484,6 +488,7 @@ namespace MC406_user_interface
                 }
             }
 
+            TargetVariablesFields.Instance.FlowrateTimeBase.Value = TempValue;
             return 0;
         }
 
@@ -509,6 +514,7 @@ namespace MC406_user_interface
                 }
             }
 
+            TargetVariablesFields.Instance.AccumulatorsTechUnit.Value = TempValue;
             return 0;
         }
 
@@ -533,6 +539,7 @@ namespace MC406_user_interface
                 }
             }
 
+            TargetVariablesFields.Instance.MainsLineFrequency.Value = TempValue;
             return 0;
         }
 
@@ -557,6 +564,7 @@ namespace MC406_user_interface
                 }
             }
 
+            TargetVariablesFields.Instance.SpecialVisualization.Value = TempValue;
             return 0;
         }
         private uint PulseOutputTechUnitConverter(string ValAsString)
@@ -580,6 +588,7 @@ namespace MC406_user_interface
                 }
             }
 
+            TargetVariablesFields.Instance.PulseOutputTechUnit.Value = TempValue;
             return 0;
         }
         private uint EmptyPipeCfgConverter(string ValAsString)
@@ -603,6 +612,7 @@ namespace MC406_user_interface
                 }
             }
 
+            TargetVariablesFields.Instance.EmptyPipeCfg.Value = TempValue;
             return 0;
         }
 
@@ -627,6 +637,7 @@ namespace MC406_user_interface
                 }
             }
 
+            TargetVariablesFields.Instance.WaterDetectMeasEnable.Value = TempValue;
             return 0;
         }
 
@@ -651,6 +662,7 @@ namespace MC406_user_interface
                 }
             }
 
+            TargetVariablesFields.Instance.WakeupPoweroff.Value = TempValue;
             return 0;
         }
 
@@ -675,6 +687,7 @@ namespace MC406_user_interface
                 }
             }
 
+            TargetVariablesFields.Instance.MeasFor420mA.Value = TempValue;
             return 0;
         }
         private uint NegPulseOutModeConverter(string ValAsString)
@@ -698,6 +711,7 @@ namespace MC406_user_interface
                 }
             }
 
+            TargetVariablesFields.Instance.NegPulseOutMode.Value = TempValue;
             return 0;
         }
 
@@ -1015,8 +1029,8 @@ namespace MC406_user_interface
        //Upload File
        private void UploadFile_Click(object sender, RoutedEventArgs e)
         {
-              // Upload then check always run together. The check re-reads the same file and
-              // compares it with the values just set.
+              // Upload then check always run together. The check fails if a write was refused, then
+              // re-reads the same file and compares it with the values just set.
               UploadParametersFile(OpenFileName);
 
               if (CheckParameters(OpenFileName))
@@ -1173,6 +1187,7 @@ namespace MC406_user_interface
         public void UploadParametersFile(string File)
         {
             List<VariableImage> DeviceSettings = new List<VariableImage>();
+            OpCompleted = true;
 
 #region Load Configuration
 
@@ -1195,58 +1210,58 @@ namespace MC406_user_interface
                         // cast to byte becomes 44, and 70000 cast to ushort becomes 4464. Values
                         // that fit the variable's width pass unchanged.
                         TargetVariablesFields.Instance.FlowrateTechUnit.Value = (byte)DeviceSettings[0].Value;
-                        // The result of each write is kept in OpCompleted but not checked here.
-                        // CheckParameters is the only pass/fail signal the user sees.
-                        bool OpCompleted = TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.FlowrateTechUnit);
+                        // Each write's result is ANDed into OpCompleted, which CheckParameters
+                        // tests first, so a refused or unanswered write fails the upload.
+                        OpCompleted &= TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.FlowrateTechUnit);
 
                         TargetVariablesFields.Instance.FlowrateTimeBase.Value = (byte)DeviceSettings[1].Value;
-                        OpCompleted = TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.FlowrateTimeBase);
+                        OpCompleted &= TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.FlowrateTimeBase);
 
                         TargetVariablesFields.Instance.AccumulatorsTechUnit.Value = (byte)DeviceSettings[2].Value;
-                        OpCompleted = TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.AccumulatorsTechUnit);
+                        OpCompleted &= TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.AccumulatorsTechUnit);
 
                         TargetVariablesFields.Instance.FlowrateNdigit.Value = (byte)DeviceSettings[3].Value;
-                        OpCompleted = TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.FlowrateNdigit);
+                        OpCompleted &= TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.FlowrateNdigit);
 
                         TargetVariablesFields.Instance.AccumulatorNdigit.Value = (byte)DeviceSettings[4].Value;
-                        OpCompleted = TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.AccumulatorNdigit);
+                        OpCompleted &= TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.AccumulatorNdigit);
 
                         TargetVariablesFields.Instance.ProcessLogPeriod.Value = (byte)DeviceSettings[5].Value;
-                        OpCompleted = TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.ProcessLogPeriod);
+                        OpCompleted &= TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.ProcessLogPeriod);
                     }
                     if (LoadFlowMeasAcquisitionSetup) 
                         {
                         TargetVariablesFields.Instance.LowPowerMeasurePeriod.Value = (byte)DeviceSettings[6].Value;
-                        bool OpCompleted = TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.LowPowerMeasurePeriod);
+                        OpCompleted &= TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.LowPowerMeasurePeriod);
 
                         TargetVariablesFields.Instance.MainsLineFrequency.Value = (byte)DeviceSettings[7].Value;
-                        OpCompleted = TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.MainsLineFrequency);
+                        OpCompleted &= TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.MainsLineFrequency);
                     }
                     if (LoadFlowMeasConditioning)
                         {
                         TargetVariablesFields.Instance.Cutoff.Value = (ushort)DeviceSettings[8].Value;
-                        bool OpCompleted = TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.Cutoff);
+                        OpCompleted &= TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.Cutoff);
 
                         TargetVariablesFields.Instance.Damping.Value = (ushort)DeviceSettings[9].Value;
-                        OpCompleted = TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.Damping);
+                        OpCompleted &= TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.Damping);
 
                         TargetVariablesFields.Instance.DampingSlow.Value = (ushort)DeviceSettings[10].Value;
-                        OpCompleted = TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.DampingSlow);
+                        OpCompleted &= TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.DampingSlow);
 
                         TargetVariablesFields.Instance.Bypass.Value = (byte)DeviceSettings[11].Value;
-                        OpCompleted = TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.Bypass);
+                        OpCompleted &= TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.Bypass);
 
                         TargetVariablesFields.Instance.BypassCount.Value = (byte)DeviceSettings[12].Value;
-                        OpCompleted = TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.BypassCount);
+                        OpCompleted &= TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.BypassCount);
 
                         TargetVariablesFields.Instance.Peakcut.Value = (byte)DeviceSettings[13].Value;
-                        OpCompleted = TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.Peakcut);
+                        OpCompleted &= TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.Peakcut);
 
                         TargetVariablesFields.Instance.PeakcutCount.Value = (byte)DeviceSettings[14].Value;
-                        OpCompleted = TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.PeakcutCount);
+                        OpCompleted &= TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.PeakcutCount);
 
                         TargetVariablesFields.Instance.FlowrateFullscale.Value = (byte)DeviceSettings[15].Value;
-                        OpCompleted = TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.FlowrateFullscale);
+                        OpCompleted &= TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.FlowrateFullscale);
                     }
                     // Sensor values are written only in advanced mode, even when the Sensor group
                     // is checked.
@@ -1257,47 +1272,47 @@ namespace MC406_user_interface
                         // the invariant culture, so "1,25" and "1.25" both give 1.25 whatever the
                         // PC's locale.
                         TargetVariablesFields.Instance.KaRatio.Value = (float)Convert.ToDouble(DeviceSettings[16].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture);
-                        bool OpCompleted = TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.KaRatio);
+                        OpCompleted &= TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.KaRatio);
 
                         TargetVariablesFields.Instance.SensorDiameter.Value = (ushort)DeviceSettings[17].Value;
-                        OpCompleted = TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.SensorDiameter);
+                        OpCompleted &= TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.SensorDiameter);
                     }
                     if (LoadPulseOutput)
                     {
                         TargetVariablesFields.Instance.PulseLength.Value = (ushort)DeviceSettings[18].Value;
-                        bool OpCompleted = TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.PulseLength);
+                        OpCompleted &= TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.PulseLength);
 
                         TargetVariablesFields.Instance.PulseOutputTechUnit.Value = (byte)DeviceSettings[19].Value;
-                        OpCompleted = TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.PulseOutputTechUnit);
+                        OpCompleted &= TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.PulseOutputTechUnit);
 
                         TargetVariablesFields.Instance.PulseOutputVolume.Value = (ushort)DeviceSettings[20].Value;
-                        OpCompleted = TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.PulseOutputVolume);
+                        OpCompleted &= TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.PulseOutputVolume);
                     }
                     if (LoadEmptyPipeDetection)
                     {
                         TargetVariablesFields.Instance.EmptyPipeCfg.Value = (byte)DeviceSettings[21].Value;
-                        bool OpCompleted = TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.EmptyPipeCfg);
+                        OpCompleted &= TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.EmptyPipeCfg);
 
                         TargetVariablesFields.Instance.EmptyPipeThreshold.Value = (ushort)DeviceSettings[22].Value;
-                        OpCompleted = TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.EmptyPipeThreshold);
+                        OpCompleted &= TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.EmptyPipeThreshold);
 
                         TargetVariablesFields.Instance.WaterDetectMeasEnable.Value = (byte)DeviceSettings[23].Value;
-                        OpCompleted = TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.WaterDetectMeasEnable);
+                        OpCompleted &= TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.WaterDetectMeasEnable);
                     }
                     if (LoadTimeoutAndPassword)
                     {
                         TargetVariablesFields.Instance.WakeupPoweroff.Value = (byte)DeviceSettings[24].Value;
-                        bool OpCompleted = TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.WakeupPoweroff);
+                        OpCompleted &= TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.WakeupPoweroff);
 
                         TargetVariablesFields.Instance.PasswordTimeout.Value = (ushort)DeviceSettings[25].Value;
-                        OpCompleted = TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.PasswordTimeout);
+                        OpCompleted &= TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.PasswordTimeout);
 
                         // The password is written only in advanced mode. Timeout and wakeup values
                         // in the same group are written in either mode.
                         if (CommonResources.Instance.AdvancedMode)
                         {
                             TargetVariablesFields.Instance.Password.Value = (uint)DeviceSettings[26].Value;
-                            OpCompleted = TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.Password);
+                            OpCompleted &= TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.Password);
                         }
                     }
                     // Files with 28 entries or fewer have no SpecialVisualization entry. The count
@@ -1305,7 +1320,7 @@ namespace MC406_user_interface
                     if (LoadVisualizationOptions && DeviceSettings.Count >= 29)
                     {
                         TargetVariablesFields.Instance.SpecialVisualization.Value = (byte)DeviceSettings[28].Value;
-                        bool OpCompleted = TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.SpecialVisualization);
+                        OpCompleted &= TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.SpecialVisualization);
                     }
                 }
                 catch (Exception E)
@@ -1322,7 +1337,8 @@ namespace MC406_user_interface
         }
 
         /// <summary>
-        /// Returns true only when every value in the checked groups equals the matching file entry.
+        /// Returns true only when every write of the last upload was taken and every value in the
+        /// checked groups equals the matching file entry.
         /// It uses the same casts and indices as UploadParametersFile, so any change there must be
         /// mirrored here. It compares against the Value fields held by
         /// TargetVariablesFields.Instance.
@@ -1330,6 +1346,7 @@ namespace MC406_user_interface
         public bool CheckParameters(string File)
         {
             List<VariableImage> DeviceSettings = new List<VariableImage>();
+            if (!OpCompleted) return false;
 
 #region Check Parameters
 
@@ -1368,10 +1385,8 @@ namespace MC406_user_interface
                         if (TargetVariablesFields.Instance.PeakcutCount.Value != (byte)DeviceSettings[14].Value) return false;
                         if (TargetVariablesFields.Instance.FlowrateFullscale.Value != (byte)DeviceSettings[15].Value) return false;
                     }
-                    // Unlike the upload, this check does not test AdvancedMode. With Sensor
-                    // checked outside advanced mode, the comparison uses whatever KaRatio and
-                    // SensorDiameter the instance already holds.
-                    if (LoadSensor)
+                    // Sensor values are compared only in advanced mode, where the upload writes them.
+                    if (LoadSensor && CommonResources.Instance.AdvancedMode)
                     {
                         // This is an exact float comparison. It matches only because both sides go
                         // through the same double-to-float conversion of the same text.

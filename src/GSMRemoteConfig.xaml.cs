@@ -33,7 +33,7 @@ namespace MC406_user_interface
 
             // UploadValues blocks the calling thread until the reply arrives and throws
             // WebException on network or HTTP errors.
-            byte[] response = client.UploadValues("http://params.example/send_param.php", "POST", nvc);
+            byte[] response = client.UploadValues("https://params.example/send_param.php", "POST", nvc);
 
             string recived = System.Text.Encoding.UTF8.GetString(response);
         }
@@ -49,7 +49,7 @@ namespace MC406_user_interface
             nvc.Add("password", "PASSWORD_PLACEHOLDER");
             nvc.Add("device_sn", "TST10090");
 
-            byte[] response = client.UploadValues("http://params.example/get_param.php", "POST", nvc);
+            byte[] response = client.UploadValues("https://params.example/get_param.php", "POST", nvc);
 
             string recived = System.Text.Encoding.UTF8.GetString(response);
 

@@ -75,6 +75,7 @@ namespace MC406_user_interface
 
         /*Clocks*/
         public static double GraphStartTime;
+        private DateTime LastGraphPoint;
         public static double GInterval;
 
         /*Flow simulation Test*/
@@ -373,6 +374,8 @@ namespace MC406_user_interface
                 }
                 graphTime.IsEnabled = true;
                 graphTimeMin.IsEnabled = true;
+                samplingPercent.IsEnabled = true;
+                SelectUnit.IsEnabled = true;
 
                 graphStart.IsEnabled = false;
                 graphPause.IsEnabled = true;
@@ -397,8 +400,11 @@ namespace MC406_user_interface
         {
             float GraphTU_Value = TargetVariablesFields.Instance.FlowRateTU.Value;
 
-            if (e.PropertyName == "Value" && AcquireEnabled)
+            // The four variables change in the same read of the board: the first change of a read
+            // adds the points and the record row, the others of that read are skipped.
+            if (e.PropertyName == "Value" && AcquireEnabled && (DateTime.Now - LastGraphPoint).TotalMilliseconds >= ConnectionManager.Instance.WorkingInterval / 2)
             {
+                LastGraphPoint = DateTime.Now;
                 XDate xdate = new XDate(DateTime.Now);
                 flowTUCurve.Label.Text = "Flow rate [ " + CommonResources.Instance.ParDescripionToUnitConverter(TargetVariablesFields.Instance.FlowrateTechUnit.ValAsString) + "/" +
                 CommonResources.Instance.ParDescripionToUnitConverter(TargetVariablesFields.Instance.FlowrateTimeBase.ValAsString) + " ]";
@@ -431,7 +437,7 @@ namespace MC406_user_interface
                 PressureCurve.AddPoint(xdate, TargetVariablesFields.Instance.PressureProbe.Value);
 
                 //max min value
-                if (MaxFlowValue == 0)
+                if (MaxFlow.Points.Count == 0)
                 {
                     MaxFlowValue = GraphTU_Value;
                     CommonResources.Instance.FlowMaxStr = CommonResources.Instance.FlowTUStr;
@@ -443,7 +449,7 @@ namespace MC406_user_interface
                 }
                 MaxFlow.AddPoint(xdate, MaxFlowValue);
 
-                if (MinFlowValue == 0)
+                if (MinFlow.Points.Count == 0)
                 {
                     MinFlowValue = GraphTU_Value;
                     CommonResources.Instance.FlowMinStr = CommonResources.Instance.FlowTUStr;
@@ -725,7 +731,9 @@ namespace MC406_user_interface
         private void GraphStart() {
             if (ConnDisabled)
             {
+                ConnEnabled = true;
                 ConnectionManager.Instance.Start();
+                restartConn.Visibility = Visibility.Collapsed;
             }
             graphControlsBox.Visibility = Visibility.Visible;
             recordDataBox.Visibility = Visibility.Hidden;
@@ -751,6 +759,9 @@ namespace MC406_user_interface
                 flowMSCurve.Clear();
                 flowPERCCurve.Clear();
                 flowTUCurve.Clear();
+                TempT1Curve.Clear();
+                TempT2Curve.Clear();
+                PressureCurve.Clear();
                 MaxFlow.Clear();
                 MinFlow.Clear();
                 GraphFirstPoint = true;
@@ -897,7 +908,7 @@ namespace MC406_user_interface
                     saveDlg.OverwritePrompt = true;
                     saveDlg.InitialDirectory = CommonResources.Instance.GraphFolder;
                     saveDlg.DefaultExt = "." + CommonResources.Instance.GraphFileType;
-                    saveDlg.FileName = "Graph_" + TargetVariablesFields.Instance.ConverterSerialNumber.ValAsString + "_" +System.DateTime.Now.ToString("yyyyMMddhhmmss");
+                    saveDlg.FileName = "Graph_" + TargetVariablesFields.Instance.ConverterSerialNumber.ValAsString + "_" +System.DateTime.Now.ToString("yyyyMMddHHmmss");
                     saveDlg.Filter = CommonResources.Instance.GraphFileType + " file (*." + CommonResources.Instance.GraphFileType + ")| *." + CommonResources.Instance.GraphFileType + "| All files (*.*)|*.*";
                     if (saveDlg.ShowDialog() == true)
                     {
@@ -959,7 +970,7 @@ namespace MC406_user_interface
             writer.WriteLine("Converter {0} [s/n:{1}] [fw v.{2}.{3}].", target.DeviceName.ValAsString, target.ConverterSerialNumber.ValAsString, target.FwVersion.Value.ToString("D2"), target.FwRevision.Value.ToString("D2"));
             writer.WriteLine("Sensor {0} [s/n:{1}].", target.SensorModel.ValAsString, target.SensorId.ValAsString);
 
-            writer.WriteLine("File created on {0} by {1} v.{2}.", DateTime.Now, Assembly.GetExecutingAssembly().GetName().Name, Assembly.GetExecutingAssembly().GetName().Version.ToString().Substring(0, 5));
+            writer.WriteLine("File created on {0} by {1} v.{2}.", DateTime.Now, Assembly.GetExecutingAssembly().GetName().Name, Assembly.GetExecutingAssembly().GetName().Version.ToString(3));
             writer.WriteLine("Date" + CommonResources.Instance.GraphSeparator + "m/s" + CommonResources.Instance.GraphSeparator + CommonResources.Instance.ParDescripionToUnitConverter(target.FlowrateTechUnit.ValAsString) + "/" +
                 CommonResources.Instance.ParDescripionToUnitConverter(target.FlowrateTimeBase.ValAsString)+ CommonResources.Instance.GraphSeparator + "%" + CommonResources.Instance.GraphSeparator + "T1 [°C]" +
                 CommonResources.Instance.GraphSeparator + "T2 [°C]" + CommonResources.Instance.GraphSeparator + "Pressure [bar]");
@@ -1099,7 +1110,7 @@ namespace MC406_user_interface
                                 }
 
                                 //max min value
-                                if (MaxFlowValue == 0)
+                                if (MaxFlow.Points.Count == 0)
                                 {
                                     MaxFlowValue = (float)curveTU_Value;
                                 }
@@ -1109,7 +1120,7 @@ namespace MC406_user_interface
                                 }
                                 MaxFlow.AddPoint(GraphFileTime, MaxFlowValue);
 
-                                if (MinFlowValue == 0)
+                                if (MinFlow.Points.Count == 0)
                                 {
                                     MinFlowValue = (float)curveTU_Value;
                                 }
@@ -1405,7 +1416,7 @@ namespace MC406_user_interface
 
                                     String StrValue = graph_Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
                                     //Max Min Value
-                                    if (MaxFlowValue == 0)
+                                    if (MaxFlow.Points.Count == 0)
                                     {
                                         MaxFlowValue = (float)graph_Value;
                                         CommonResources.Instance.FlowMaxStr = StrValue;
@@ -1417,7 +1428,7 @@ namespace MC406_user_interface
                                     }
                                     MaxFlow.AddPoint(GraphFileTime, MaxFlowValue);
 
-                                    if (MinFlowValue == 0)
+                                    if (MinFlow.Points.Count == 0)
                                     {
                                         MinFlowValue = (float)graph_Value;
                                         CommonResources.Instance.FlowMinStr = StrValue;
@@ -1571,7 +1582,7 @@ namespace MC406_user_interface
                                         }
                                         String StrValue = Graph_Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
                                         //Max Min Value
-                                        if (MaxFlowValue == 0)
+                                        if (MaxFlow.Points.Count == 0)
                                         {
                                             MaxFlowValue = (float)Graph_Value;
                                             CommonResources.Instance.FlowMaxStr = StrValue;
@@ -1583,7 +1594,7 @@ namespace MC406_user_interface
                                         }
                                         MaxFlow.AddPoint(GraphFileTime, MaxFlowValue);
 
-                                        if (MinFlowValue == 0)
+                                        if (MinFlow.Points.Count == 0)
                                         {
                                             MinFlowValue = (float)Graph_Value;
                                             CommonResources.Instance.FlowMinStr = StrValue;

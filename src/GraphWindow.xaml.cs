@@ -674,6 +674,7 @@ namespace MC406_user_interface
                                             StartDateTime = LogDtTime;
                                             MinDateTime = LogDtTime;
                                             Loc_StopDateTime = LogDtTime;
+                                            MaxDateTime = LogDtTime;
                                         }
                                         else                     // It isn't the first row
                                         {

@@ -215,7 +215,7 @@ namespace MC406_user_interface
         {
             get
             {
-                return Assembly.GetExecutingAssembly().GetName().Version.ToString().Substring(0, 5);
+                return Assembly.GetExecutingAssembly().GetName().Version.ToString(3);
                 
             }
         }
@@ -348,8 +348,8 @@ namespace MC406_user_interface
             }
         }
         /// <summary>
-        /// Launches the external verificator and then releases the serial port. Stop runs even if
-        /// the launch fails, because the empty catch swallows every launch error.
+        /// Launches the external verificator and then releases the serial port. A failed launch
+        /// shows its message and keeps the connection.
         /// </summary>
         private void StartVerificatorApp()
         {
@@ -358,8 +358,10 @@ namespace MC406_user_interface
                 //Start verificator executable
                 Process.Start(CommonResources.Instance.VerificatorPath);
             }
-            catch 
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
+                return;
             }
 
             //close port so verificator can access port
@@ -387,7 +389,7 @@ namespace MC406_user_interface
             dlg.DefaultExt = ".bkp"; // Default file extension
             // The default name is ConverterId_SensorId_timestamp. For example, ids "A1" and "S7"
             // give "A1_S7_20240102030405".
-            dlg.FileName = string.Format("{0}_{1}_{2}", ((WritableStringTargetVariable)TargetVariablesFields.Instance.ConverterId).ValAsString, ((WritableStringTargetVariable)TargetVariablesFields.Instance.SensorId).ValAsString, DateTime.Now.ToString("yyyyMMddhhmmss"));
+            dlg.FileName = string.Format("{0}_{1}_{2}", ((WritableStringTargetVariable)TargetVariablesFields.Instance.ConverterId).ValAsString, ((WritableStringTargetVariable)TargetVariablesFields.Instance.SensorId).ValAsString, DateTime.Now.ToString("yyyyMMddHHmmss"));
 
             dlg.Filter = "Backup file (*.bkp)|*.bkp|All files (*.*)|*.*"; // Filter files by extension
 
@@ -1491,7 +1493,7 @@ namespace MC406_user_interface
                           "   KA: " + HTAB3 + ((WritableFloatTargetVariable)TargetVariablesFields.Instance.KaRatio).ValAsString + LFEED +
                           "   Diameter: " + HTAB2 + ((WritableUInt16TargetVariable)TargetVariablesFields.Instance.SensorDiameter).ValAsString + LFEED +
                           "   Calibration Date: " + HTAB + ((WritableStringTargetVariable)TargetVariablesFields.Instance.CalibrationDate).Value + LFEED + LFEED +
-                          "MC406 User Interface Version---------------------- " + Assembly.GetExecutingAssembly().GetName().Version.ToString().Substring(0, 5);
+                          "MC406 User Interface Version---------------------- " + Assembly.GetExecutingAssembly().GetName().Version.ToString(3);
 
             try
             {

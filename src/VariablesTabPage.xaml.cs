@@ -231,9 +231,9 @@ namespace MC406_user_interface
             {
                 SetFlowLevelBtn.IsEnabled = true;
                 Test420mAFlowLevel = cmd.FlowLevel;
-                // Format ".##" drops the leading zero and trailing zeros, so 0.5 shows as ".5" and
-                // 12 as "12".
-                FlowLevTest420mA.Text = Test420mAFlowLevel.ToString(".##");
+                // Format "0.##" keeps the units digit and drops trailing zeros, so 0 shows as "0",
+                // 0.5 as "0.5" and 12 as "12".
+                FlowLevTest420mA.Text = Test420mAFlowLevel.ToString("0.##");
 
             }
             else

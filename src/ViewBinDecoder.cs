@@ -322,6 +322,8 @@ namespace MC406_user_interface
         /// </summary>
         private async void DecodeLogBin(string FileName)
         {
+            // The bar is shown while a conversion runs: a second start waits for its end.
+            if (ConvertBarVis == Visibility.Visible) return;
             await Decode(FileName);
         }
 
@@ -365,8 +367,8 @@ namespace MC406_user_interface
             readCharData = reader.ReadChars(29);
             string NameData = new string(readCharData);
             // Substring(25) of a 29-character string leaves exactly 4 characters to compare with
-            // ".bin".
-            string ExtCheck = NameData.Substring(25);
+            // ".bin"; a file shorter than that has no name in it.
+            string ExtCheck = NameData.Substring(Math.Min(25, NameData.Length));
             fileBin.Close();
             reader.Close();
 
@@ -461,6 +463,10 @@ namespace MC406_user_interface
                 catch (Exception mess)
                 {
                     MessageBox.Show(mess.Message);
+                    ConvertBarVis = Visibility.Hidden;
+                    reader.Close();
+                    fileBin.Close();
+                    return false;
                 }
 
                 byte[] Flowrate = new byte[4];
@@ -471,8 +477,8 @@ namespace MC406_user_interface
                 StopLogsDateTime = string.Empty;
 
                 // One pass decodes one 34-byte record: 3 floats (12), 8 single bytes (20), Int16
-                // (22), 2 UInt32 (30), 4 single bytes (34).
-                while ((countPos + 8) < lengthFile)
+                // (22), 2 UInt32 (30), 4 single bytes (34). A trailing partial record is left out.
+                while ((countPos + LOGROW_SIZE_DATA) <= lengthFile)
                 {
                     Flowrate = reader.ReadBytes(4);
                     logPositionData.Flowrate = BitConverter.ToSingle(Flowrate, 0);
@@ -620,7 +626,7 @@ namespace MC406_user_interface
             writer.WriteLine("File created on {0} by {1} v.{2}.",
                             DateTime.Now,
                             Assembly.GetExecutingAssembly().GetName().Name,
-                            Assembly.GetExecutingAssembly().GetName().Version.ToString().Substring(0, 5));
+                            Assembly.GetExecutingAssembly().GetName().Version.ToString(3));
             writer.WriteLine("Logs number:"+CommonResources.Instance.LogsSeparator + size);
             DataLogLine logline = new DataLogLine();
             // The column names come from DataLogLine, so they must stay in the same order as the

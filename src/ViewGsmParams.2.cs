@@ -118,8 +118,8 @@ namespace MC406_user_interface
             {
                 Loc_SMS_DayOfMonth |= CommonResources.Instance.SMS_DayOfMonth;
             }
-            // An hour is ORed in rather than assigned. Starting from 0, an add of hour 5 gives 5;
-            // a later add of 3 then gives 7.
+            // An hour mask (bit n = hour n) is ORed in rather than assigned. Starting from 0, an
+            // add of 05:00 gives 0x20; a later add of 03:00 then gives 0x28, both hours.
             if (CommonResources.Instance.SMS_HourTxt != string.Empty)
             {
                 // daily, every day of month. 

@@ -854,7 +854,7 @@ namespace MC406_user_interface
 
             if (result == true)
             {
-                Update_fw_name = Path.GetFileName(dlg.FileName);
+                Update_fw_name = dlg.FileName;
                 this.Bootloader_Buttons_enabled = true;
             }
         }
@@ -897,9 +897,8 @@ namespace MC406_user_interface
             }
         }
         /// <summary>
-        /// Runs dfuprog from the firmware folder, passing the chosen file name in quotes so names
-        /// with spaces stay one argument. Because only the file name is kept, the file is expected
-        /// to be in FirmwareFolder.
+        /// Runs dfuprog from the firmware folder, passing the chosen file's full path in quotes so
+        /// paths with spaces stay one argument; the file may be in any folder.
         /// </summary>
         private void Start_update()
         {
@@ -2290,9 +2289,10 @@ namespace MC406_user_interface
                 Downloading = true;
                 SendDownloadCmd();
             }
-            catch
+            catch (System.Exception ex)
             {
-                this.ToggleConnection();
+                System.Windows.MessageBox.Show(ex.Message);
+                EndDownload();
             }
         }
 
@@ -2560,13 +2560,13 @@ namespace MC406_user_interface
         }
 
         /// <summary>
-        /// Ends a download that brings no file: restores the connection and the buttons, rearms
-        /// FirstSend and closes the wait dialog.
+        /// Ends a download that brings no file or fails: restores the connection and enables the
+        /// buttons, rearms FirstSend and closes the wait dialog.
         /// </summary>
         private void EndDownload()
         {
             ToggleConnection();
-            ToggleEnableButton();
+            this.IsEnabled = true;
             FirstSend = true;
             this.Downloading = false;
             wDlg.Close();
@@ -2590,9 +2590,9 @@ namespace MC406_user_interface
                 if (sender == null)
                     return;
 
-                // A command that failed or returned a non-success outcome is dropped without
-                // changing any state. No retry is queued for it, so automatic pacing stops until
-                // something else sends a request.
+                // A command that failed or returned a non-success outcome ends the download with
+                // "Download Failed" while the buttons are locked (timer pacing, or a manual
+                // download before its start frame); with the buttons enabled the user asks again.
                 if (e.Error == null && ((CommandResult)e.Result).Outcome == CommandResultOutcomes.Passed)
                 {
                     // FrameAsk is taken as "no file at this index". The connection and buttons are
@@ -2706,12 +2706,10 @@ namespace MC406_user_interface
                         {
                             wDlg.Close();
                             System.Windows.MessageBox.Show("Download Failed");
-                            ToggleEnableButton();
-                            // Only timer mode restarts the connection manager here.
-                            if (FirstSend == true)
-                            {
-                                ToggleConnection();
-                            }
+                            // Both modes stopped the connection manager and end with the buttons
+                            // enabled.
+                            this.IsEnabled = true;
+                            ToggleConnection();
                             FirstSend = true;
                             this.Downloading = false;
                             // Returns early so the progress message below does not update a dialog
@@ -2761,6 +2759,7 @@ namespace MC406_user_interface
                             {
                                 ToggleEnableButton();
                             }
+                            FirstSend = true;
                             System.Windows.MessageBox.Show(ex.Message);
                         }
                         // The connection manager is restarted on both the success path and the
@@ -2774,6 +2773,11 @@ namespace MC406_user_interface
                     // "4096/10000".
                     String s = LocalizeDictionary.Instance.GetLocalizedObject("pleaseWaitDownloadingFile", null, WPFLocalizeExtension.Engine.LocalizeDictionary.Instance.Culture).ToString();
                     wDlg.Message = String.Format(s, DownloadDataCount, File_Dwn_Size);
+                }
+                else if (this.IsDisabled)
+                {
+                    System.Windows.MessageBox.Show("Download Failed");
+                    EndDownload();
                 }
             }
         }

@@ -204,7 +204,7 @@ namespace MC406_user_interface
                 if (UpdateSWAvaiable)
                 {
                     string[] serverVer = SWServerVersion.Split('.');
-                    string[] assemblyVer = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString().Substring(0, 5).Split('.');
+                    string[] assemblyVer = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString(3).Split('.');
 
                     byte serverSwVer = Convert.ToByte(serverVer[0]);
                     byte serverSwRev = Convert.ToByte(serverVer[1]);
@@ -214,8 +214,8 @@ namespace MC406_user_interface
                     byte assemblySwRev = Convert.ToByte(assemblyVer[1]);
                     byte assemblySwSubRev = Convert.ToByte(assemblyVer[2]);
 
-                    int serverSwVerRevNumber = serverSwVer * 100 + serverSwRev * 10 + serverSwSubRev;
-                    int assemblySwVerRevNumber = assemblySwVer * 100 + assemblySwRev * 10 + assemblySwSubRev;
+                    int serverSwVerRevNumber = serverSwVer * 1000000 + serverSwRev * 1000 + serverSwSubRev;
+                    int assemblySwVerRevNumber = assemblySwVer * 1000000 + assemblySwRev * 1000 + assemblySwSubRev;
 
                     if (serverSwVerRevNumber > assemblySwVerRevNumber)
                     {

@@ -27,6 +27,7 @@ namespace MC406_user_interface.Tests
             Assert.Equal(WebUpdateService.UpdateState.NewVerisonAvaiable, Check("SOFTWARE_MC406_UI;1.0.1;2026-12-01;", service.CheckSoftwareUpdate));
             Assert.Equal("2026-12-01", service.SWServerDate);
             Assert.Equal(WebUpdateService.UpdateState.Updated, Check("SOFTWARE_MC406_UI;1.0.0;2026-01-01;", service.CheckSoftwareUpdate));
+            Assert.Equal(WebUpdateService.UpdateState.Updated, Check("SOFTWARE_MC406_UI;0.11.0;2026-01-01;", service.CheckSoftwareUpdate));
             Assert.Equal(WebUpdateService.UpdateState.Unavaiabled, Check("OTHER_PRODUCT;9.9.9;2026-01-01;", service.CheckSoftwareUpdate));
         }
 
