@@ -405,7 +405,7 @@ namespace MC406_user_interface
             if (e.PropertyName == "Value" && AcquireEnabled && (DateTime.Now - LastGraphPoint).TotalMilliseconds >= ConnectionManager.Instance.WorkingInterval / 2)
             {
                 LastGraphPoint = DateTime.Now;
-                XDate xdate = new XDate(DateTime.Now);
+                XDate xdate = new XDate(LastGraphPoint);
                 flowTUCurve.Label.Text = "Flow rate [ " + CommonResources.Instance.ParDescripionToUnitConverter(TargetVariablesFields.Instance.FlowrateTechUnit.ValAsString) + "/" +
                 CommonResources.Instance.ParDescripionToUnitConverter(TargetVariablesFields.Instance.FlowrateTimeBase.ValAsString) + " ]";
 

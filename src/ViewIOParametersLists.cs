@@ -2704,14 +2704,8 @@ namespace MC406_user_interface
                         WaitCounter += 1;
                         if (WaitCounter >= 20)
                         {
-                            wDlg.Close();
                             System.Windows.MessageBox.Show("Download Failed");
-                            // Both modes stopped the connection manager and end with the buttons
-                            // enabled.
-                            this.IsEnabled = true;
-                            ToggleConnection();
-                            FirstSend = true;
-                            this.Downloading = false;
+                            EndDownload();
                             // Returns early so the progress message below does not update a dialog
                             // that has just been closed.
                             return;
