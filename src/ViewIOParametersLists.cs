@@ -2641,10 +2641,8 @@ namespace MC406_user_interface
                             catch (System.Exception ex)
                             {
                                 System.Windows.MessageBox.Show(ex.Message);
-                                ToggleConnection();
-                                ToggleEnableButton();
-                                FirstSend = true;
-                                this.Downloading = false;
+                                EndDownload();
+                                return;
                             }
                         }
                         else
@@ -2683,16 +2681,11 @@ namespace MC406_user_interface
                         }
                         catch (System.Exception ex)
                         {
+                            // Ends the download and closes the wait box; in manual mode the
+                            // buttons were already re-enabled after the start frame.
                             System.Windows.MessageBox.Show(ex.Message);
-                            ToggleConnection();
-                            // The buttons are toggled back only in timer mode. In manual mode they
-                            // were already re-enabled after the start frame.
-                            if (FirstSend == true)
-                            {
-                                ToggleEnableButton();
-                            }
-                            FirstSend = true;
-                            this.Downloading = false;
+                            EndDownload();
+                            return;
                         }
                     }
                     else if (cmd.AnswerFrame == cmd.FrameWait)
