@@ -26,16 +26,14 @@ namespace MC406_user_interface
 
             NameValueCollection nvc = new NameValueCollection();
             nvc.Add("password", "PASSWORD_PLACEHOLDER");
-            string SN = "TST10090";
-            nvc.Add("device_sn", SN);
-            string cfg = "A50A1000000001000000E85A";
-            nvc.Add("param_configuration", cfg);//Ready string!!!
+            nvc.Add("device_sn", "TST10090");
+            nvc.Add("param_configuration", "A50A1000000001000000E85A");//Ready string!!!
 
             // UploadValues blocks the calling thread until the reply arrives and throws
             // WebException on network or HTTP errors.
             byte[] response = client.UploadValues("https://params.example/send_param.php", "POST", nvc);
 
-            string recived = System.Text.Encoding.UTF8.GetString(response);
+            string received = System.Text.Encoding.UTF8.GetString(response);
         }
 
         /// <summary>
@@ -51,7 +49,7 @@ namespace MC406_user_interface
 
             byte[] response = client.UploadValues("https://params.example/get_param.php", "POST", nvc);
 
-            string recived = System.Text.Encoding.UTF8.GetString(response);
+            string received = System.Text.Encoding.UTF8.GetString(response);
 
         }
     }

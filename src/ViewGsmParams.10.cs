@@ -850,7 +850,7 @@ namespace MC406_user_interface
             EMAIL_Day8_cell_bkg = new SolidColorBrush(Color.FromArgb(255, 240, 240, 240));
             EMAIL_Day8_cell_select = false;
 
-            EMAIL_Day9cell_bkg = Brushes.White;
+            EMAIL_Day9_cell_bkg = Brushes.White;
             EMAIL_Day9_cell_select = false;
 
             EMAIL_Day10_cell_bkg = new SolidColorBrush(Color.FromArgb(255, 240, 240, 240));
@@ -938,7 +938,6 @@ namespace MC406_user_interface
             get { return _EMAIL_sunday_cell_select; }
             set
             {
-                bool val = true;
                 if (value != _EMAIL_sunday_cell_select)
                 {
                     _EMAIL_sunday_cell_select = value;
@@ -947,7 +946,7 @@ namespace MC406_user_interface
                         EMAIL_Sunday_cell_bkg = new SolidColorBrush(Color.FromArgb(255, 240, 240, 240));
                         Loc_EMAIL_DayOfWeek &= 0x7F & ~(1 << 0);
                     }
-                    else if (value == val) { EMAIL_Sunday_cell_bkg = Brushes.LightBlue;
+                    else if (value == true) { EMAIL_Sunday_cell_bkg = Brushes.LightBlue;
                         Loc_EMAIL_DayOfWeek |= (1 << 0);
                     }
                     OnPropertyChanged("EMAIL_Sunday_cell_select");
@@ -973,7 +972,6 @@ namespace MC406_user_interface
             get { return _EMAIL_monday_cell_select; }
             set
             {
-                bool val = true;
                 if (value != _EMAIL_monday_cell_select)
                 {
                     _EMAIL_monday_cell_select = value;
@@ -982,7 +980,7 @@ namespace MC406_user_interface
                         EMAIL_Monday_cell_bkg = new SolidColorBrush(Color.FromArgb(255, 240, 240, 240));
                         Loc_EMAIL_DayOfWeek &= 0x7F & ~(1 << 1);
                     }
-                    else if (value == val) { EMAIL_Monday_cell_bkg = Brushes.LightBlue;
+                    else if (value == true) { EMAIL_Monday_cell_bkg = Brushes.LightBlue;
                         Loc_EMAIL_DayOfWeek |= (1 << 1);
                     }
                     OnPropertyChanged("EMAIL_Monday_cell_select");
@@ -1008,7 +1006,6 @@ namespace MC406_user_interface
             get { return _EMAIL_tuesday_cell_select; }
             set
             {
-                bool val = true;
                 if (value != _EMAIL_tuesday_cell_select)
                 {
                     _EMAIL_tuesday_cell_select = value;
@@ -1017,7 +1014,7 @@ namespace MC406_user_interface
                        EMAIL_Tuesday_cell_bkg = Brushes.White;
                        Loc_EMAIL_DayOfWeek &= 0x7F & ~(1 << 2);
                     }
-                    else if (value == val) { EMAIL_Tuesday_cell_bkg = Brushes.LightBlue;
+                    else if (value == true) { EMAIL_Tuesday_cell_bkg = Brushes.LightBlue;
                         Loc_EMAIL_DayOfWeek |= (1 << 2);
                     }
                     OnPropertyChanged("EMAIL_Tuesday_cell_select");
@@ -1043,7 +1040,6 @@ namespace MC406_user_interface
             get { return _EMAIL_wednesday_cell_select; }
             set
             {
-                bool val = true;
                 if (value != _EMAIL_wednesday_cell_select)
                 {
                     _EMAIL_wednesday_cell_select = value;
@@ -1052,7 +1048,7 @@ namespace MC406_user_interface
                         EMAIL_Wednesday_cell_bkg = new SolidColorBrush(Color.FromArgb(255, 240, 240, 240));
                         Loc_EMAIL_DayOfWeek &= 0x7F & ~(1 << 3);
                     }
-                    else if (value == val) { EMAIL_Wednesday_cell_bkg = Brushes.LightBlue;
+                    else if (value == true) { EMAIL_Wednesday_cell_bkg = Brushes.LightBlue;
                         Loc_EMAIL_DayOfWeek |= (1 << 3);
                     }
                     OnPropertyChanged("EMAIL_Wednesday_cell_select");
@@ -1078,7 +1074,6 @@ namespace MC406_user_interface
             get { return _EMAIL_thursday_cell_select; }
             set
             {
-                bool val = true;
                 if (value != _EMAIL_thursday_cell_select)
                 {
                     _EMAIL_thursday_cell_select = value;
@@ -1087,7 +1082,7 @@ namespace MC406_user_interface
                        EMAIL_Thursday_cell_bkg = Brushes.White;
                        Loc_EMAIL_DayOfWeek &= 0x7F & ~(1 << 4);
                     }
-                    else if (value == val) { EMAIL_Thursday_cell_bkg = Brushes.LightBlue;
+                    else if (value == true) { EMAIL_Thursday_cell_bkg = Brushes.LightBlue;
                         Loc_EMAIL_DayOfWeek |= (1 << 4);
                     }
                     OnPropertyChanged("EMAIL_Thursday_cell_select");
@@ -1113,7 +1108,6 @@ namespace MC406_user_interface
             get { return _EMAIL_friday_cell_select; }
             set
             {
-                bool val = true;
                 if (value != _EMAIL_friday_cell_select)
                 {
                     _EMAIL_friday_cell_select = value;
@@ -1122,7 +1116,7 @@ namespace MC406_user_interface
                         EMAIL_Friday_cell_bkg = new SolidColorBrush(Color.FromArgb(255, 240, 240, 240));
                         Loc_EMAIL_DayOfWeek &= 0x7F & ~(1 << 5);
                     }
-                    else if (value == val) { EMAIL_Friday_cell_bkg = Brushes.LightBlue;
+                    else if (value == true) { EMAIL_Friday_cell_bkg = Brushes.LightBlue;
                         Loc_EMAIL_DayOfWeek |= (1 << 5);
                     }
                     OnPropertyChanged("EMAIL_Friday_cell_select");
@@ -1148,7 +1142,6 @@ namespace MC406_user_interface
             get { return _EMAIL_saturday_cell_select; }
             set
             {
-                bool val = true;
                 if (value != _EMAIL_saturday_cell_select)
                 {
                     _EMAIL_saturday_cell_select = value;
@@ -1157,7 +1150,7 @@ namespace MC406_user_interface
                         EMAIL_Saturday_cell_bkg = Brushes.White;
                         Loc_EMAIL_DayOfWeek &= 0x7F & ~(1 << 6);
                     }
-                    else if (value == val) { EMAIL_Saturday_cell_bkg = Brushes.LightBlue;
+                    else if (value == true) { EMAIL_Saturday_cell_bkg = Brushes.LightBlue;
                         Loc_EMAIL_DayOfWeek |= (1 << 6);
                     }
                     OnPropertyChanged("EMAIL_Saturday_cell_select");
@@ -1494,7 +1487,6 @@ namespace MC406_user_interface
             get { return _ELOG_sunday_cell_select; }
             set
             {
-                bool val = true;
                 if (value != _ELOG_sunday_cell_select)
                 {
                     _ELOG_sunday_cell_select = value;
@@ -1503,7 +1495,7 @@ namespace MC406_user_interface
                         ELOG_Sunday_cell_bkg = new SolidColorBrush(Color.FromArgb(255, 240, 240, 240));
                         Loc_ELOG_DayOfWeek &= 0x7F & ~(1 << 0);
                     }
-                    else if (value == val) { ELOG_Sunday_cell_bkg = Brushes.LightBlue;
+                    else if (value == true) { ELOG_Sunday_cell_bkg = Brushes.LightBlue;
                         Loc_ELOG_DayOfWeek |= (1 << 0);
                     }
                     OnPropertyChanged("ELOG_Sunday_cell_select");
@@ -1529,7 +1521,6 @@ namespace MC406_user_interface
             get { return _ELOG_monday_cell_select; }
             set
             {
-                bool val = true;
                 if (value != _ELOG_monday_cell_select)
                 {
                     _ELOG_monday_cell_select = value;
@@ -1538,7 +1529,7 @@ namespace MC406_user_interface
                         ELOG_Monday_cell_bkg = new SolidColorBrush(Color.FromArgb(255, 240, 240, 240));
                         Loc_ELOG_DayOfWeek &= 0x7F & ~(1 << 1);
                     }
-                    else if (value == val) { ELOG_Monday_cell_bkg = Brushes.LightBlue;
+                    else if (value == true) { ELOG_Monday_cell_bkg = Brushes.LightBlue;
                         Loc_ELOG_DayOfWeek |= (1 << 1);
                     }
                     OnPropertyChanged("ELOG_Monday_cell_select");
@@ -1564,7 +1555,6 @@ namespace MC406_user_interface
             get { return _ELOG_tuesday_cell_select; }
             set
             {
-                bool val = true;
                 if (value != _ELOG_tuesday_cell_select)
                 {
                     _ELOG_tuesday_cell_select = value;
@@ -1573,7 +1563,7 @@ namespace MC406_user_interface
                        ELOG_Tuesday_cell_bkg = Brushes.White;
                        Loc_ELOG_DayOfWeek &= 0x7F & ~(1 << 2);
                     }
-                    else if (value == val) { ELOG_Tuesday_cell_bkg = Brushes.LightBlue;
+                    else if (value == true) { ELOG_Tuesday_cell_bkg = Brushes.LightBlue;
                         Loc_ELOG_DayOfWeek |= (1 << 2);
                     }
                     OnPropertyChanged("ELOG_Tuesday_cell_select");
@@ -1599,7 +1589,6 @@ namespace MC406_user_interface
             get { return _ELOG_wednesday_cell_select; }
             set
             {
-                bool val = true;
                 if (value != _ELOG_wednesday_cell_select)
                 {
                     _ELOG_wednesday_cell_select = value;
@@ -1608,7 +1597,7 @@ namespace MC406_user_interface
                         ELOG_Wednesday_cell_bkg = new SolidColorBrush(Color.FromArgb(255, 240, 240, 240));
                         Loc_ELOG_DayOfWeek &= 0x7F & ~(1 << 3);
                     }
-                    else if (value == val) { ELOG_Wednesday_cell_bkg = Brushes.LightBlue;
+                    else if (value == true) { ELOG_Wednesday_cell_bkg = Brushes.LightBlue;
                         Loc_ELOG_DayOfWeek |= (1 << 3);
                     }
                     OnPropertyChanged("ELOG_Wednesday_cell_select");
@@ -1634,7 +1623,6 @@ namespace MC406_user_interface
             get { return _ELOG_thursday_cell_select; }
             set
             {
-                bool val = true;
                 if (value != _ELOG_thursday_cell_select)
                 {
                     _ELOG_thursday_cell_select = value;
@@ -1643,7 +1631,7 @@ namespace MC406_user_interface
                        ELOG_Thursday_cell_bkg = Brushes.White;
                        Loc_ELOG_DayOfWeek &= 0x7F & ~(1 << 4);
                     }
-                    else if (value == val) { ELOG_Thursday_cell_bkg = Brushes.LightBlue;
+                    else if (value == true) { ELOG_Thursday_cell_bkg = Brushes.LightBlue;
                         Loc_ELOG_DayOfWeek |= (1 << 4);
                     }
                     OnPropertyChanged("ELOG_Thursday_cell_select");
@@ -1669,7 +1657,6 @@ namespace MC406_user_interface
             get { return _ELOG_friday_cell_select; }
             set
             {
-                bool val = true;
                 if (value != _ELOG_friday_cell_select)
                 {
                     _ELOG_friday_cell_select = value;
@@ -1678,7 +1665,7 @@ namespace MC406_user_interface
                         ELOG_Friday_cell_bkg = new SolidColorBrush(Color.FromArgb(255, 240, 240, 240));
                         Loc_ELOG_DayOfWeek &= 0x7F & ~(1 << 5);
                     }
-                    else if (value == val) { ELOG_Friday_cell_bkg = Brushes.LightBlue;
+                    else if (value == true) { ELOG_Friday_cell_bkg = Brushes.LightBlue;
                         Loc_ELOG_DayOfWeek |= (1 << 5);
                     }
                     OnPropertyChanged("ELOG_Friday_cell_select");
@@ -1704,7 +1691,6 @@ namespace MC406_user_interface
             get { return _ELOG_saturday_cell_select; }
             set
             {
-                bool val = true;
                 if (value != _ELOG_saturday_cell_select)
                 {
                     _ELOG_saturday_cell_select = value;
@@ -1713,7 +1699,7 @@ namespace MC406_user_interface
                         ELOG_Saturday_cell_bkg = Brushes.White;
                         Loc_ELOG_DayOfWeek &= 0x7F & ~(1 << 6);
                     }
-                    else if (value == val) { ELOG_Saturday_cell_bkg = Brushes.LightBlue;
+                    else if (value == true) { ELOG_Saturday_cell_bkg = Brushes.LightBlue;
                         Loc_ELOG_DayOfWeek |= (1 << 6);
                     }
                     OnPropertyChanged("ELOG_Saturday_cell_select");

@@ -353,7 +353,6 @@ namespace MC406_user_interface
             get { return _SMS_sunday_cell_select; }
             set
             {
-                bool val = true;
                 if (value != _SMS_sunday_cell_select)
                 {
                     _SMS_sunday_cell_select = value;                    
@@ -364,7 +363,7 @@ namespace MC406_user_interface
                         // 0x7F & ~1 = 0x7E, which clears only Sunday.
                         Loc_SMS_DayOfWeek &= 0x7F & ~(1 << 0);
                     }
-                    else if (value == val) { SMS_Sunday_cell_bkg = Brushes.LightBlue;
+                    else if (value == true) { SMS_Sunday_cell_bkg = Brushes.LightBlue;
                         Loc_SMS_DayOfWeek |= (1 << 0);
                     }
                     OnPropertyChanged("SMS_Sunday_cell_select");
@@ -390,7 +389,6 @@ namespace MC406_user_interface
             get { return _SMS_monday_cell_select; }
             set
             {
-                bool val = true;
                 if (value != _SMS_monday_cell_select)
                 {
                     _SMS_monday_cell_select = value;
@@ -399,7 +397,7 @@ namespace MC406_user_interface
                         SMS_Monday_cell_bkg = new SolidColorBrush(Color.FromArgb(255, 240, 240, 240));
                         Loc_SMS_DayOfWeek &= 0x7F & ~(1 << 1);
                     }
-                    else if (value == val) { SMS_Monday_cell_bkg = Brushes.LightBlue;
+                    else if (value == true) { SMS_Monday_cell_bkg = Brushes.LightBlue;
                         Loc_SMS_DayOfWeek |= (1 << 1);
                     }
                     OnPropertyChanged("SMS_Monday_cell_select");
@@ -425,7 +423,6 @@ namespace MC406_user_interface
             get { return _SMS_tuesday_cell_select; }
             set
             {
-                bool val = true;
                 if (value != _SMS_tuesday_cell_select)
                 {
                     _SMS_tuesday_cell_select = value;
@@ -434,7 +431,7 @@ namespace MC406_user_interface
                        SMS_Tuesday_cell_bkg = Brushes.White;
                        Loc_SMS_DayOfWeek &= 0x7F & ~(1 << 2);
                     }
-                    else if (value == val) { SMS_Tuesday_cell_bkg = Brushes.LightBlue;
+                    else if (value == true) { SMS_Tuesday_cell_bkg = Brushes.LightBlue;
                         Loc_SMS_DayOfWeek |= (1 << 2);
                     }
                     OnPropertyChanged("SMS_Tuesday_cell_select");
@@ -460,7 +457,6 @@ namespace MC406_user_interface
             get { return _SMS_wednesday_cell_select; }
             set
             {
-                bool val = true;
                 if (value != _SMS_wednesday_cell_select)
                 {
                     _SMS_wednesday_cell_select = value;
@@ -469,7 +465,7 @@ namespace MC406_user_interface
                         SMS_Wednesday_cell_bkg = new SolidColorBrush(Color.FromArgb(255, 240, 240, 240));
                         Loc_SMS_DayOfWeek &= 0x7F & ~(1 << 3);
                     }
-                    else if (value == val) { SMS_Wednesday_cell_bkg = Brushes.LightBlue;
+                    else if (value == true) { SMS_Wednesday_cell_bkg = Brushes.LightBlue;
                         Loc_SMS_DayOfWeek |= (1 << 3);
                     }
                     OnPropertyChanged("SMS_Wednesday_cell_select");
@@ -495,7 +491,6 @@ namespace MC406_user_interface
             get { return _SMS_thursday_cell_select; }
             set
             {
-                bool val = true;
                 if (value != _SMS_thursday_cell_select)
                 {
                     _SMS_thursday_cell_select = value;
@@ -504,7 +499,7 @@ namespace MC406_user_interface
                        SMS_Thursday_cell_bkg = Brushes.White;
                        Loc_SMS_DayOfWeek &= 0x7F & ~(1 << 4);
                     }
-                    else if (value == val) { SMS_Thursday_cell_bkg = Brushes.LightBlue;
+                    else if (value == true) { SMS_Thursday_cell_bkg = Brushes.LightBlue;
                         Loc_SMS_DayOfWeek |= (1 << 4);
                     }
                     OnPropertyChanged("SMS_Thursday_cell_select");
@@ -530,7 +525,6 @@ namespace MC406_user_interface
             get { return _SMS_friday_cell_select; }
             set
             {
-                bool val = true;
                 if (value != _SMS_friday_cell_select)
                 {
                     _SMS_friday_cell_select = value;
@@ -539,7 +533,7 @@ namespace MC406_user_interface
                         SMS_Friday_cell_bkg = new SolidColorBrush(Color.FromArgb(255, 240, 240, 240));
                         Loc_SMS_DayOfWeek &= 0x7F & ~(1 << 5);
                     }
-                    else if (value == val) { SMS_Friday_cell_bkg = Brushes.LightBlue;
+                    else if (value == true) { SMS_Friday_cell_bkg = Brushes.LightBlue;
                         Loc_SMS_DayOfWeek |= (1 << 5);
                     }
                     OnPropertyChanged("SMS_Friday_cell_select");
@@ -567,7 +561,6 @@ namespace MC406_user_interface
             get { return _SMS_saturday_cell_select; }
             set
             {
-                bool val = true;
                 if (value != _SMS_saturday_cell_select)
                 {
                     _SMS_saturday_cell_select = value;
@@ -576,7 +569,7 @@ namespace MC406_user_interface
                         SMS_Saturday_cell_bkg = Brushes.White;
                         Loc_SMS_DayOfWeek &= 0x7F & ~(1 << 6);
                     }
-                    else if (value == val) { SMS_Saturday_cell_bkg = Brushes.LightBlue;
+                    else if (value == true) { SMS_Saturday_cell_bkg = Brushes.LightBlue;
                         Loc_SMS_DayOfWeek |= (1 << 6);
                     }
                     OnPropertyChanged("SMS_Saturday_cell_select");
@@ -752,7 +745,7 @@ namespace MC406_user_interface
             SMS_Day8_cell_bkg = new SolidColorBrush(Color.FromArgb(255, 240, 240, 240));
             SMS_Day8_cell_select = false;
 
-            SMS_Day9cell_bkg = Brushes.White;
+            SMS_Day9_cell_bkg = Brushes.White;
             SMS_Day9_cell_select = false;
 
             SMS_Day10_cell_bkg = new SolidColorBrush(Color.FromArgb(255, 240, 240, 240));
@@ -840,7 +833,6 @@ namespace MC406_user_interface
             get { return _SMS_Day1_cell_select; }
             set
             {
-                bool val = true;
                 if (value != _SMS_Day1_cell_select)
                 {
                     _SMS_Day1_cell_select = value;
@@ -851,7 +843,7 @@ namespace MC406_user_interface
                         // uint mask. Example: ~(1u<<0) = 0xFFFFFFFE, which clears only day 1.
                         Loc_SMS_DayOfMonth &= ~(1u << 0);
                     }
-                    else if (value == val)
+                    else if (value == true)
                     {
                         SMS_Day1_cell_bkg = Brushes.LightBlue;
                         // Selecting sets bit 0 for day 1. Loc_SMS_DayOfMonth then calls
@@ -882,7 +874,6 @@ namespace MC406_user_interface
             get { return _SMS_Day2_cell_select; }
             set
             {
-                bool val = true;
                 if (value != _SMS_Day2_cell_select)
                 {
                     _SMS_Day2_cell_select = value;
@@ -891,7 +882,7 @@ namespace MC406_user_interface
                         SMS_Day2_cell_bkg = Brushes.White;
                         Loc_SMS_DayOfMonth &= ~(1u << 1);
                     }
-                    else if (value == val)
+                    else if (value == true)
                     {
                         SMS_Day2_cell_bkg = Brushes.LightBlue;
                         Loc_SMS_DayOfMonth |= (1 << 1);
@@ -919,7 +910,6 @@ namespace MC406_user_interface
             get { return _SMS_Day3_cell_select; }
             set
             {
-                bool val = true;
                 if (value != _SMS_Day3_cell_select)
                 {
                     _SMS_Day3_cell_select = value;
@@ -928,7 +918,7 @@ namespace MC406_user_interface
                         SMS_Day3_cell_bkg = new SolidColorBrush(Color.FromArgb(255, 240, 240, 240));
                         Loc_SMS_DayOfMonth &= ~(1u << 2);
                     }
-                    else if (value == val)
+                    else if (value == true)
                     {
                         SMS_Day3_cell_bkg = Brushes.LightBlue;
                         Loc_SMS_DayOfMonth |= (1 << 2);
@@ -955,7 +945,6 @@ namespace MC406_user_interface
             get { return _SMS_Day4_cell_select; }
             set
             {
-                bool val = true;
                 if (value != _SMS_Day4_cell_select)
                 {
                     _SMS_Day4_cell_select = value;
@@ -964,7 +953,7 @@ namespace MC406_user_interface
                         SMS_Day4_cell_bkg = Brushes.White;
                         Loc_SMS_DayOfMonth &= ~(1u << 3);
                     }
-                    else if (value == val)
+                    else if (value == true)
                     {
                         SMS_Day4_cell_bkg = Brushes.LightBlue;
                         Loc_SMS_DayOfMonth |= (1 << 3);

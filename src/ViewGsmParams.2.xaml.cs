@@ -296,10 +296,10 @@ namespace MC406_user_interface
         /// Background brush for the day 9 cell. The day 9 select setter below writes to this
         /// property, so the names must stay paired if either is renamed.
         /// </summary>
-        public System.Windows.Media.Brush EMAIL_Day9cell_bkg
+        public System.Windows.Media.Brush EMAIL_Day9_cell_bkg
         {
-            get { return _EMAIL_Day9cell_bkg; }
-            set { if (value != _EMAIL_Day9cell_bkg) { _EMAIL_Day9cell_bkg = value; OnPropertyChanged("EMAIL_Day9cell_bkg"); } }
+            get { return _EMAIL_Day9_cell_bkg; }
+            set { if (value != _EMAIL_Day9_cell_bkg) { _EMAIL_Day9_cell_bkg = value; OnPropertyChanged("EMAIL_Day9_cell_bkg"); } }
         }
 
         /// <summary>
@@ -316,15 +316,15 @@ namespace MC406_user_interface
 
                     if (value == false)
                     {
-                        // The brush goes through EMAIL_Day9cell_bkg, so the notification raised is
-                        // "EMAIL_Day9cell_bkg". Bindings for this cell's colour must use that
+                        // The brush goes through EMAIL_Day9_cell_bkg, so the notification raised is
+                        // "EMAIL_Day9_cell_bkg". Bindings for this cell's colour must use that
                         // name.
-                        EMAIL_Day9cell_bkg = System.Windows.Media.Brushes.White; // clWhite
+                        EMAIL_Day9_cell_bkg = System.Windows.Media.Brushes.White; // clWhite
                         Loc_EMAIL_DayOfMonth &= 0xFFFFFEFF;
                     }
                     else if (value == true)
                     {
-                        EMAIL_Day9cell_bkg = System.Windows.Media.Brushes.LightBlue;
+                        EMAIL_Day9_cell_bkg = System.Windows.Media.Brushes.LightBlue;
                         Loc_EMAIL_DayOfMonth |= 0x100;
                     }
                     OnPropertyChanged("EMAIL_Day9_cell_select");

@@ -34,7 +34,7 @@ namespace MC406_user_interface
                     // visually distinct.
                     if (_SMS_Day5_cell_select == false)
                     {
-                        SMS_Day5_cell_bkg = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromArgb((byte)255, (byte)240, (byte)240, (byte)240));
+                        SMS_Day5_cell_bkg = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromArgb(255, 240, 240, 240));
 
                         // Day 5 maps to bit 4 (0x00000010). The general rule is that day N uses
                         // bit N-1. Clearing with AND-NOT leaves every other day's bit as it was.
@@ -202,7 +202,7 @@ namespace MC406_user_interface
 
                     if (_SMS_Day8_cell_select == false)
                     {
-                        SMS_Day8_cell_bkg = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromArgb((byte)255, (byte)240, (byte)240, (byte)240));
+                        SMS_Day8_cell_bkg = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromArgb(255, 240, 240, 240));
 
                         Loc_SMS_DayOfMonth = Loc_SMS_DayOfMonth & ~(UInt32)0x00000080;
                     }
@@ -224,19 +224,19 @@ namespace MC406_user_interface
         /// by this exact name, and its notification string uses the same spelling, so a binding
         /// must use that spelling too.
         /// </summary>
-        public Brush SMS_Day9cell_bkg
+        public Brush SMS_Day9_cell_bkg
         {
             get
             {
-                return _SMS_Day9cell_bkg;
+                return _SMS_Day9_cell_bkg;
             }
             set
             {
-                if (value != _SMS_Day9cell_bkg)
+                if (value != _SMS_Day9_cell_bkg)
                 {
-                    _SMS_Day9cell_bkg = value;
+                    _SMS_Day9_cell_bkg = value;
 
-                    OnPropertyChanged("SMS_Day9cell_bkg");
+                    OnPropertyChanged("SMS_Day9_cell_bkg");
                 }
             }
         }
@@ -259,13 +259,13 @@ namespace MC406_user_interface
 
                     if (_SMS_Day9_cell_select == false)
                     {
-                        SMS_Day9cell_bkg = System.Windows.Media.Brushes.White;
+                        SMS_Day9_cell_bkg = System.Windows.Media.Brushes.White;
 
                         Loc_SMS_DayOfMonth = Loc_SMS_DayOfMonth & ~(UInt32)0x00000100;
                     }
                     else if (_SMS_Day9_cell_select == true)
                     {
-                        SMS_Day9cell_bkg = System.Windows.Media.Brushes.LightBlue;
+                        SMS_Day9_cell_bkg = System.Windows.Media.Brushes.LightBlue;
 
                         Loc_SMS_DayOfMonth = Loc_SMS_DayOfMonth | (UInt32)0x00000100;
                     }
@@ -310,7 +310,7 @@ namespace MC406_user_interface
 
                     if (_SMS_Day10_cell_select == false)
                     {
-                        SMS_Day10_cell_bkg = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromArgb((byte)255, (byte)240, (byte)240, (byte)240));
+                        SMS_Day10_cell_bkg = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromArgb(255, 240, 240, 240));
 
                         Loc_SMS_DayOfMonth = Loc_SMS_DayOfMonth & ~(UInt32)0x00000200;
                     }
@@ -413,7 +413,7 @@ namespace MC406_user_interface
 
                     if (_SMS_Day12_cell_select == false)
                     {
-                        SMS_Day12_cell_bkg = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromArgb((byte)255, (byte)240, (byte)240, (byte)240));
+                        SMS_Day12_cell_bkg = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromArgb(255, 240, 240, 240));
 
                         Loc_SMS_DayOfMonth = Loc_SMS_DayOfMonth & ~(UInt32)0x00000800;
                     }
@@ -465,7 +465,7 @@ namespace MC406_user_interface
 
                     if (_SMS_Day13_cell_select == false)
                     {
-                        SMS_Day13_cell_bkg = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromArgb((byte)255, (byte)240, (byte)240, (byte)240));
+                        SMS_Day13_cell_bkg = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromArgb(255, 240, 240, 240));
 
                         Loc_SMS_DayOfMonth = Loc_SMS_DayOfMonth & ~(UInt32)0x00001000;
                     }
@@ -568,7 +568,7 @@ namespace MC406_user_interface
 
                     if (_SMS_Day15_cell_select == false)
                     {
-                        SMS_Day15_cell_bkg = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromArgb((byte)255, (byte)240, (byte)240, (byte)240));
+                        SMS_Day15_cell_bkg = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromArgb(255, 240, 240, 240));
 
                         Loc_SMS_DayOfMonth = Loc_SMS_DayOfMonth & ~(UInt32)0x00004000;
                     }
@@ -669,7 +669,7 @@ namespace MC406_user_interface
 
                     if (_SMS_Day17_cell_select == false)
                     {
-                        SMS_Day17_cell_bkg = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromArgb((byte)255, (byte)240, (byte)240, (byte)240));
+                        SMS_Day17_cell_bkg = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromArgb(255, 240, 240, 240));
 
                         Loc_SMS_DayOfMonth = Loc_SMS_DayOfMonth & ~(UInt32)0x00010000;
                     }
@@ -820,7 +820,7 @@ namespace MC406_user_interface
 
                     if (_SMS_Day20_cell_select == false)
                     {
-                        SMS_Day20_cell_bkg = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromArgb((byte)255, (byte)240, (byte)240, (byte)240)); ;
+                        SMS_Day20_cell_bkg = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromArgb(255, 240, 240, 240)); ;
 
                         Loc_SMS_DayOfMonth = Loc_SMS_DayOfMonth & ~(UInt32)0x00080000;
                     }
@@ -921,7 +921,7 @@ namespace MC406_user_interface
 
                     if (_SMS_Day22_cell_select == false)
                     {
-                        SMS_Day22_cell_bkg = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromArgb((byte)255, (byte)240, (byte)240, (byte)240));
+                        SMS_Day22_cell_bkg = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromArgb(255, 240, 240, 240));
 
                         Loc_SMS_DayOfMonth = Loc_SMS_DayOfMonth & ~(UInt32)0x00200000;
                     }
@@ -1023,7 +1023,7 @@ namespace MC406_user_interface
 
                     if (_SMS_Day24_cell_select == false)
                     {
-                        SMS_Day24_cell_bkg = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromArgb((byte)255, (byte)240, (byte)240, (byte)240));
+                        SMS_Day24_cell_bkg = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromArgb(255, 240, 240, 240));
 
                         Loc_SMS_DayOfMonth = Loc_SMS_DayOfMonth & ~(UInt32)0x00800000;
                     }
@@ -1074,7 +1074,7 @@ namespace MC406_user_interface
 
                     if (_SMS_Day25_cell_select == false)
                     {
-                        SMS_Day25_cell_bkg = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromArgb((byte)255, (byte)240, (byte)240, (byte)240));
+                        SMS_Day25_cell_bkg = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromArgb(255, 240, 240, 240));
 
                         Loc_SMS_DayOfMonth = Loc_SMS_DayOfMonth & ~(UInt32)0x01000000;
                     }
@@ -1176,7 +1176,7 @@ namespace MC406_user_interface
 
                     if (_SMS_Day27_cell_select == false)
                     {
-                        SMS_Day27_cell_bkg = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromArgb((byte)255, (byte)240, (byte)240, (byte)240));
+                        SMS_Day27_cell_bkg = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromArgb(255, 240, 240, 240));
 
                         Loc_SMS_DayOfMonth = Loc_SMS_DayOfMonth & ~(UInt32)0x04000000;
                     }
@@ -1279,7 +1279,7 @@ namespace MC406_user_interface
 
                     if (_SMS_Day29_cell_select == false)
                     {
-                        SMS_Day29_cell_bkg = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromArgb((byte)255, (byte)240, (byte)240, (byte)240));
+                        SMS_Day29_cell_bkg = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromArgb(255, 240, 240, 240));
 
                         Loc_SMS_DayOfMonth = Loc_SMS_DayOfMonth & ~(UInt32)0x10000000;
                     }

@@ -215,9 +215,9 @@ namespace MC406_user_interface
             ELOG_Day7_cell_select = false;
             ELOG_Day8_cell_bkg = new SolidColorBrush(Color.FromArgb(255, 240, 240, 240));
             ELOG_Day8_cell_select = false;
-            // Day 9's background property is named ELOG_Day9cell_bkg, without the underscore the
+            // Day 9's background property is named ELOG_Day9_cell_bkg, without the underscore the
             // other days use. Any binding or code that refers to it must use that exact name.
-            ELOG_Day9cell_bkg = Brushes.White;
+            ELOG_Day9_cell_bkg = Brushes.White;
             ELOG_Day9_cell_select = false;
             ELOG_Day10_cell_bkg = new SolidColorBrush(Color.FromArgb(255, 240, 240, 240));
             ELOG_Day10_cell_select = false;
@@ -297,9 +297,6 @@ namespace MC406_user_interface
             get { return _ELOG_Day1_cell_select; }
             set
             {
-                const bool false_val = false;
-                const bool true_val = true;
-
                 // Only a real change does any work. Assigning the current value leaves the colour
                 // and mask untouched and raises no notification. This is why ELOG_DayOfMonthClear
                 // sets the colour itself.
@@ -307,14 +304,14 @@ namespace MC406_user_interface
                 {
                     _ELOG_Day1_cell_select = value;
 
-                    if (value == false_val)
+                    if (value == false)
                     {
                         ELOG_Day1_cell_bkg = new SolidColorBrush(Color.FromArgb(255, 240, 240, 240));
                         // 0xfffffffe is every bit except bit 0, so only day 1 is cleared and the
                         // other days' bits stay as they are.
                         Loc_ELOG_DayOfMonth &= 0xfffffffe;
                     }
-                    else if (value == true_val)
+                    else if (value == true)
                     {
                         ELOG_Day1_cell_bkg = Brushes.LightBlue;
                         // Selected cells are always light blue, whatever their resting colour.
@@ -346,14 +343,11 @@ namespace MC406_user_interface
             get { return _ELOG_Day2_cell_select; }
             set
             {
-                const bool false_val = false;
-                const bool true_val = true;
-
                 if (value != _ELOG_Day2_cell_select)
                 {
                     _ELOG_Day2_cell_select = value;
 
-                    if (value == false_val)
+                    if (value == false)
                     {
                         // Day 2 rests on white, not grey. Its colour in ELOG_DayOfMonthClear is
                         // white as well.
@@ -362,7 +356,7 @@ namespace MC406_user_interface
                         // 0x00000003 becomes 0x00000001.
                         Loc_ELOG_DayOfMonth &= 0xfffffffd;
                     }
-                    else if (value == true_val)
+                    else if (value == true)
                     {
                         ELOG_Day2_cell_bkg = Brushes.LightBlue;
                         Loc_ELOG_DayOfMonth |= 0x00000002;
@@ -390,19 +384,16 @@ namespace MC406_user_interface
             get { return _ELOG_Day3_cell_select; }
             set
             {
-                const bool false_val = false;
-                const bool true_val = true;
-
                 if (value != _ELOG_Day3_cell_select)
                 {
                     _ELOG_Day3_cell_select = value;
 
-                    if (value == false_val)
+                    if (value == false)
                     {
                         ELOG_Day3_cell_bkg = new SolidColorBrush(Color.FromArgb(255, 240, 240, 240));
                         Loc_ELOG_DayOfMonth &= 0xfffffffb;
                     }
-                    else if (value == true_val)
+                    else if (value == true)
                     {
                         ELOG_Day3_cell_bkg = Brushes.LightBlue;
                         Loc_ELOG_DayOfMonth |= 0x00000004;
@@ -430,19 +421,16 @@ namespace MC406_user_interface
             get { return _ELOG_Day4_cell_select; }
             set
             {
-                const bool false_val = false;
-                const bool true_val = true;
-
                 if (value != _ELOG_Day4_cell_select)
                 {
                     _ELOG_Day4_cell_select = value;
 
-                    if (value == false_val)
+                    if (value == false)
                     {
                         ELOG_Day4_cell_bkg = Brushes.White;
                         Loc_ELOG_DayOfMonth &= 0xfffffff7;
                     }
-                    else if (value == true_val)
+                    else if (value == true)
                     {
                         ELOG_Day4_cell_bkg = Brushes.LightBlue;
                         Loc_ELOG_DayOfMonth |= 0x00000008;
@@ -471,20 +459,17 @@ namespace MC406_user_interface
             get { return _ELOG_Day5_cell_select; }
             set
             {
-                const bool false_val = false;
-                const bool true_val = true;
-
                 if (value != _ELOG_Day5_cell_select)
                 {
                     _ELOG_Day5_cell_select = value;
 
-                    if (value == false_val)
+                    if (value == false)
                     {
                         ELOG_Day5_cell_bkg = new SolidColorBrush(Color.FromArgb(255, 240, 240, 240));
                         // Day 5 is bit 4: 0x10 to set, 0xffffffef to clear.
                         Loc_ELOG_DayOfMonth &= 0xffffffef;
                     }
-                    else if (value == true_val)
+                    else if (value == true)
                     {
                         ELOG_Day5_cell_bkg = Brushes.LightBlue;
                         Loc_ELOG_DayOfMonth |= 0x00000010;
@@ -513,21 +498,18 @@ namespace MC406_user_interface
             get { return _ELOG_Day6_cell_select; }
             set
             {
-                const bool false_val = false;
-                const bool true_val = true;
-
                 if (value != _ELOG_Day6_cell_select)
                 {
                     _ELOG_Day6_cell_select = value;
 
-                    if (value == false_val)
+                    if (value == false)
                     {
                         ELOG_Day6_cell_bkg = Brushes.White;
                         // Days 6 and 7 both rest on white, breaking the strict grey and white
                         // alternation. The mask below still follows the plain rule of bit N-1.
                         Loc_ELOG_DayOfMonth &= 0xffffffdf;
                     }
-                    else if (value == true_val)
+                    else if (value == true)
                     {
                         ELOG_Day6_cell_bkg = Brushes.LightBlue;
                         Loc_ELOG_DayOfMonth |= 0x00000020;
@@ -556,19 +538,16 @@ namespace MC406_user_interface
             get { return _ELOG_Day7_cell_select; }
             set
             {
-                const bool false_val = false;
-                const bool true_val = true;
-
                 if (value != _ELOG_Day7_cell_select)
                 {
                     _ELOG_Day7_cell_select = value;
 
-                    if (value == false_val)
+                    if (value == false)
                     {
                         ELOG_Day7_cell_bkg = Brushes.White;
                         Loc_ELOG_DayOfMonth &= 0xffffffbf;
                     }
-                    else if (value == true_val)
+                    else if (value == true)
                     {
                         ELOG_Day7_cell_bkg = Brushes.LightBlue;
                         Loc_ELOG_DayOfMonth |= 0x00000040;
@@ -597,20 +576,17 @@ namespace MC406_user_interface
             get { return _ELOG_Day8_cell_select; }
             set
             {
-                const bool false_val = false;
-                const bool true_val = true;
-
                 if (value != _ELOG_Day8_cell_select)
                 {
                     _ELOG_Day8_cell_select = value;
 
-                    if (value == false_val)
+                    if (value == false)
                     {
                         ELOG_Day8_cell_bkg = new SolidColorBrush(Color.FromArgb(255, 240, 240, 240));
                         // Day 8 is bit 7: 0x80 to set, 0xffffff7f to clear.
                         Loc_ELOG_DayOfMonth &= 0xffffff7f;
                     }
-                    else if (value == true_val)
+                    else if (value == true)
                     {
                         ELOG_Day8_cell_bkg = Brushes.LightBlue;
                         Loc_ELOG_DayOfMonth |= 0x00000080;
@@ -621,15 +597,15 @@ namespace MC406_user_interface
             }
         }
 
-        public Brush ELOG_Day9cell_bkg
+        public Brush ELOG_Day9_cell_bkg
         {
-            get { return _ELOG_Day9cell_bkg; }
+            get { return _ELOG_Day9_cell_bkg; }
             set
             {
-                if (value != _ELOG_Day9cell_bkg)
+                if (value != _ELOG_Day9_cell_bkg)
                 {
-                    _ELOG_Day9cell_bkg = value;
-                    OnPropertyChanged("ELOG_Day9cell_bkg");
+                    _ELOG_Day9_cell_bkg = value;
+                    OnPropertyChanged("ELOG_Day9_cell_bkg");
                 }
             }
         }
@@ -639,24 +615,21 @@ namespace MC406_user_interface
             get { return _ELOG_Day9_cell_select; }
             set
             {
-                const bool false_val = false;
-                const bool true_val = true;
-
                 if (value != _ELOG_Day9_cell_select)
                 {
                     _ELOG_Day9_cell_select = value;
 
-                    if (value == false_val)
+                    if (value == false)
                     {
-                        // This goes through the ELOG_Day9cell_bkg property name, without the
+                        // This goes through the ELOG_Day9_cell_bkg property name, without the
                         // underscore, so it must stay in step with that property.
-                        ELOG_Day9cell_bkg = Brushes.White;
+                        ELOG_Day9_cell_bkg = Brushes.White;
                         // Day 9 is bit 8: 0x100 to set, 0xfffffeff to clear.
                         Loc_ELOG_DayOfMonth &= 0xfffffeff;
                     }
-                    else if (value == true_val)
+                    else if (value == true)
                     {
-                        ELOG_Day9cell_bkg = Brushes.LightBlue;
+                        ELOG_Day9_cell_bkg = Brushes.LightBlue;
                         Loc_ELOG_DayOfMonth |= 0x00000100;
                     }
 
@@ -682,19 +655,16 @@ namespace MC406_user_interface
             get { return _ELOG_Day10_cell_select; }
             set
             {
-                const bool false_val = false;
-                const bool true_val = true;
-
                 if (value != _ELOG_Day10_cell_select)
                 {
                     _ELOG_Day10_cell_select = value;
 
-                    if (value == false_val)
+                    if (value == false)
                     {
                         ELOG_Day10_cell_bkg = new SolidColorBrush(Color.FromArgb(255, 240, 240, 240));
                         Loc_ELOG_DayOfMonth &= 0xfffffdff;
                     }
-                    else if (value == true_val)
+                    else if (value == true)
                     {
                         ELOG_Day10_cell_bkg = Brushes.LightBlue;
                         Loc_ELOG_DayOfMonth |= 0x00000200;
@@ -722,19 +692,16 @@ namespace MC406_user_interface
             get { return _ELOG_Day11_cell_select; }
             set
             {
-                const bool false_val = false;
-                const bool true_val = true;
-
                 if (value != _ELOG_Day11_cell_select)
                 {
                     _ELOG_Day11_cell_select = value;
 
-                    if (value == false_val)
+                    if (value == false)
                     {
                         ELOG_Day11_cell_bkg = Brushes.White;
                         Loc_ELOG_DayOfMonth &= 0xfffffbff;
                     }
-                    else if (value == true_val)
+                    else if (value == true)
                     {
                         ELOG_Day11_cell_bkg = Brushes.LightBlue;
                         Loc_ELOG_DayOfMonth |= 0x00000400;
@@ -762,19 +729,16 @@ namespace MC406_user_interface
             get { return _ELOG_Day12_cell_select; }
             set
             {
-                const bool false_val = false;
-                const bool true_val = true;
-
                 if (value != _ELOG_Day12_cell_select)
                 {
                     _ELOG_Day12_cell_select = value;
 
-                    if (value == false_val)
+                    if (value == false)
                     {
                         ELOG_Day12_cell_bkg = new SolidColorBrush(Color.FromArgb(255, 240, 240, 240));
                         Loc_ELOG_DayOfMonth &= 0xfffff7ff;
                     }
-                    else if (value == true_val)
+                    else if (value == true)
                     {
                         ELOG_Day12_cell_bkg = Brushes.LightBlue;
                         Loc_ELOG_DayOfMonth |= 0x00000800;
@@ -803,21 +767,18 @@ namespace MC406_user_interface
             get { return _ELOG_Day13_cell_select; }
             set
             {
-                const bool false_val = false;
-                const bool true_val = true;
-
                 if (value != _ELOG_Day13_cell_select)
                 {
                     _ELOG_Day13_cell_select = value;
 
-                    if (value == false_val)
+                    if (value == false)
                     {
                         // Days 12 and 13 both rest on grey. Keep this colour in step with the
                         // Day13 line in ELOG_DayOfMonthClear.
                         ELOG_Day13_cell_bkg = new SolidColorBrush(Color.FromArgb(255, 240, 240, 240));
                         Loc_ELOG_DayOfMonth &= 0xffffefff;
                     }
-                    else if (value == true_val)
+                    else if (value == true)
                     {
                         ELOG_Day13_cell_bkg = Brushes.LightBlue;
                         Loc_ELOG_DayOfMonth |= 0x00001000;
@@ -846,19 +807,16 @@ namespace MC406_user_interface
             get { return _ELOG_Day14_cell_select; }
             set
             {
-                const bool false_val = false;
-                const bool true_val = true;
-
                 if (value != _ELOG_Day14_cell_select)
                 {
                     _ELOG_Day14_cell_select = value;
 
-                    if (value == false_val)
+                    if (value == false)
                     {
                         ELOG_Day14_cell_bkg = Brushes.White;
                         Loc_ELOG_DayOfMonth &= 0xffffdfff;
                     }
-                    else if (value == true_val)
+                    else if (value == true)
                     {
                         ELOG_Day14_cell_bkg = Brushes.LightBlue;
                         Loc_ELOG_DayOfMonth |= 0x00002000;
@@ -887,19 +845,16 @@ namespace MC406_user_interface
             get { return _ELOG_Day15_cell_select; }
             set
             {
-                const bool false_val = false;
-                const bool true_val = true;
-
                 if (value != _ELOG_Day15_cell_select)
                 {
                     _ELOG_Day15_cell_select = value;
 
-                    if (value == false_val)
+                    if (value == false)
                     {
                         ELOG_Day15_cell_bkg = new SolidColorBrush(Color.FromArgb(255, 240, 240, 240));
                         Loc_ELOG_DayOfMonth &= 0xffffbfff;
                     }
-                    else if (value == true_val)
+                    else if (value == true)
                     {
                         ELOG_Day15_cell_bkg = Brushes.LightBlue;
                         Loc_ELOG_DayOfMonth |= 0x00004000;
@@ -928,21 +883,18 @@ namespace MC406_user_interface
             get { return _ELOG_Day16_cell_select; }
             set
             {
-                const bool false_val = false;
-                const bool true_val = true;
-
                 if (value != _ELOG_Day16_cell_select)
                 {
                     _ELOG_Day16_cell_select = value;
 
-                    if (value == false_val)
+                    if (value == false)
                     {
                         ELOG_Day16_cell_bkg = Brushes.White;
                         // Day 16 is bit 15, the top bit of the low 16 bits: 0x8000 to set,
                         // 0xffff7fff to clear.
                         Loc_ELOG_DayOfMonth &= 0xffff7fff;
                     }
-                    else if (value == true_val)
+                    else if (value == true)
                     {
                         ELOG_Day16_cell_bkg = Brushes.LightBlue;
                         Loc_ELOG_DayOfMonth |= 0x00008000;
@@ -971,21 +923,18 @@ namespace MC406_user_interface
             get { return _ELOG_Day17_cell_select; }
             set
             {
-                const bool false_val = false;
-                const bool true_val = true;
-
                 if (value != _ELOG_Day17_cell_select)
                 {
                     _ELOG_Day17_cell_select = value;
 
-                    if (value == false_val)
+                    if (value == false)
                     {
                         ELOG_Day17_cell_bkg = new SolidColorBrush(Color.FromArgb(255, 240, 240, 240));
                         // Day 17 is bit 16, the first bit of the upper half word: 0x10000 to set,
                         // 0xfffeffff to clear.
                         Loc_ELOG_DayOfMonth &= 0xfffeffff;
                     }
-                    else if (value == true_val)
+                    else if (value == true)
                     {
                         ELOG_Day17_cell_bkg = Brushes.LightBlue;
                         Loc_ELOG_DayOfMonth |= 0x00010000;
@@ -1014,19 +963,16 @@ namespace MC406_user_interface
             get { return _ELOG_Day18_cell_select; }
             set
             {
-                const bool false_val = false;
-                const bool true_val = true;
-
                 if (value != _ELOG_Day18_cell_select)
                 {
                     _ELOG_Day18_cell_select = value;
 
-                    if (value == false_val)
+                    if (value == false)
                     {
                         ELOG_Day18_cell_bkg = Brushes.White;
                         Loc_ELOG_DayOfMonth &= 0xfffdffff;
                     }
-                    else if (value == true_val)
+                    else if (value == true)
                     {
                         ELOG_Day18_cell_bkg = Brushes.LightBlue;
                         Loc_ELOG_DayOfMonth |= 0x00020000;
@@ -1055,20 +1001,17 @@ namespace MC406_user_interface
             get { return _ELOG_Day19_cell_select; }
             set
             {
-                const bool false_val = false;
-                const bool true_val = true;
-
                 if (value != _ELOG_Day19_cell_select)
                 {
                     _ELOG_Day19_cell_select = value;
 
-                    if (value == false_val)
+                    if (value == false)
                     {
                         // Days 18 and 19 both rest on white.
                         ELOG_Day19_cell_bkg = Brushes.White;
                         Loc_ELOG_DayOfMonth &= 0xfffbffff;
                     }
-                    else if (value == true_val)
+                    else if (value == true)
                     {
                         ELOG_Day19_cell_bkg = Brushes.LightBlue;
                         Loc_ELOG_DayOfMonth |= 0x00040000;
@@ -1096,21 +1039,18 @@ namespace MC406_user_interface
             get { return _ELOG_Day20_cell_select; }
             set
             {
-                const bool false_val = false;
-                const bool true_val = true;
-
                 if (value != _ELOG_Day20_cell_select)
                 {
                     _ELOG_Day20_cell_select = value;
 
-                    if (value == false_val)
+                    if (value == false)
                     {
                         ELOG_Day20_cell_bkg = new SolidColorBrush(Color.FromArgb(255, 240, 240, 240));
                         // Day 20 is bit 19: 0x80000 to set, 0xfff7ffff to clear. For example,
                         // selecting days 1 and 20 gives a mask of 0x00080001.
                         Loc_ELOG_DayOfMonth &= 0xfff7ffff;
                     }
-                    else if (value == true_val)
+                    else if (value == true)
                     {
                         ELOG_Day20_cell_bkg = Brushes.LightBlue;
                         Loc_ELOG_DayOfMonth |= 0x00080000;

@@ -23,7 +23,6 @@ namespace MC406_user_interface
             }
             set
             {
-                bool IsTrue = true; // it is needed because warning occours if if condition is value==true
                 if (value != this._ELOG_Day21_cell_select)
                 {
                     this._ELOG_Day21_cell_select = value;
@@ -39,7 +38,7 @@ namespace MC406_user_interface
                         // days keep their state.
                         Loc_ELOG_DayOfMonth &= 0xFFEFFFFF; // mask out day bits 0 - 30
                     }
-                    else if (value == IsTrue)
+                    else if (value == true)
                     {
                         this.ELOG_Day21_cell_bkg = Brushes.LightBlue;
                         // Sets bit 20 only. If the bit is already set, the mask does not change.
@@ -82,7 +81,6 @@ namespace MC406_user_interface
             }
             set
             {
-                bool IsTrue = true; // it is needed because warning occours if if condition is value==true
                 if (value != this._ELOG_Day22_cell_select)
                 {
                     this._ELOG_Day22_cell_select = value;
@@ -93,7 +91,7 @@ namespace MC406_user_interface
                         // 0xFFDFFFFF is the complement of 1 << 21, so only day 22 is cleared.
                         Loc_ELOG_DayOfMonth &= 0xFFDFFFFF; // mask out day bits 0 - 30
                     }
-                    else if (value == IsTrue)
+                    else if (value == true)
                     {
                         this.ELOG_Day22_cell_bkg = Brushes.LightBlue;
                         // Example: with days 21 and 22 both selected, bits 20 and 21 are set. That
@@ -130,7 +128,6 @@ namespace MC406_user_interface
             }
             set
             {
-                bool IsTrue = true; // it is needed because warning occours if if condition is value==true
                 if (value != this._ELOG_Day23_cell_select)
                 {
                     this._ELOG_Day23_cell_select = value;
@@ -142,7 +139,7 @@ namespace MC406_user_interface
                         // would also clear a neighbouring day.
                         Loc_ELOG_DayOfMonth &= 0xFFBFFFFF; // mask out day bits 0 - 30
                     }
-                    else if (value == IsTrue)
+                    else if (value == true)
                     {
                         this.ELOG_Day23_cell_bkg = Brushes.LightBlue;
                         Loc_ELOG_DayOfMonth |= 1 << 22; // set day bits 0 - 30
@@ -177,7 +174,6 @@ namespace MC406_user_interface
             }
             set
             {
-                bool IsTrue = true; // it is needed because warning occours if if condition is value==true
                 if (value != this._ELOG_Day24_cell_select)
                 {
                     this._ELOG_Day24_cell_select = value;
@@ -188,7 +184,7 @@ namespace MC406_user_interface
                         // 0xFF7FFFFF is the complement of 1 << 23, which is 0x00800000.
                         Loc_ELOG_DayOfMonth &= 0xFF7FFFFF; // mask out day bits 0 - 30
                     }
-                    else if (value == IsTrue)
+                    else if (value == true)
                     {
                         this.ELOG_Day24_cell_bkg = Brushes.LightBlue;
                         Loc_ELOG_DayOfMonth |= 1 << 23; // set day bits 0 - 30
@@ -223,7 +219,6 @@ namespace MC406_user_interface
             }
             set
             {
-                bool IsTrue = true; // it is needed because warning occours if if condition is value==true
                 if (value != this._ELOG_Day25_cell_select)
                 {
                     this._ELOG_Day25_cell_select = value;
@@ -234,7 +229,7 @@ namespace MC406_user_interface
                         // 0xFEFFFFFF is the complement of 1 << 24, which is 0x01000000.
                         Loc_ELOG_DayOfMonth &= 0xFEFFFFFF; // mask out day bits 0 - 30
                     }
-                    else if (value == IsTrue)
+                    else if (value == true)
                     {
                         this.ELOG_Day25_cell_bkg = Brushes.LightBlue;
                         Loc_ELOG_DayOfMonth |= 1 << 24; // set day bits 0 - 30
@@ -269,7 +264,6 @@ namespace MC406_user_interface
             }
             set
             {
-                bool IsTrue = true; // it is needed because warning occours if if condition is value==true
                 if (value != this._ELOG_Day26_cell_select)
                 {
                     this._ELOG_Day26_cell_select = value;
@@ -280,7 +274,7 @@ namespace MC406_user_interface
                         // 0xFDFFFFFF is the complement of 1 << 25, which is 0x02000000.
                         Loc_ELOG_DayOfMonth &= 0xFDFFFFFF; // mask out day bits 0 - 30
                     }
-                    else if (value == IsTrue)
+                    else if (value == true)
                     {
                         this.ELOG_Day26_cell_bkg = Brushes.LightBlue;
                         Loc_ELOG_DayOfMonth |= 1 << 25; // set day bits 0 - 30
@@ -315,7 +309,6 @@ namespace MC406_user_interface
             }
             set
             {
-                bool IsTrue = true; // it is needed because warning occours if if condition is value==true
                 if (value != this._ELOG_Day27_cell_select)
                 {
                     this._ELOG_Day27_cell_select = value;
@@ -326,7 +319,7 @@ namespace MC406_user_interface
                         // 0xFBFFFFFF is the complement of 1 << 26, which is 0x04000000.
                         Loc_ELOG_DayOfMonth &= 0xFBFFFFFF; // mask out day bits 0 - 30
                     }
-                    else if (value == IsTrue)
+                    else if (value == true)
                     {
                         this.ELOG_Day27_cell_bkg = Brushes.LightBlue;
                         Loc_ELOG_DayOfMonth |= 1 << 26; // set day bits 0 - 30
@@ -361,7 +354,6 @@ namespace MC406_user_interface
             }
             set
             {
-                bool IsTrue = true; // it is needed because warning occours if if condition is value==true
                 if (value != this._ELOG_Day28_cell_select)
                 {
                     this._ELOG_Day28_cell_select = value;
@@ -372,7 +364,7 @@ namespace MC406_user_interface
                         // 0xF7FFFFFF is the complement of 1 << 27, which is 0x08000000.
                         Loc_ELOG_DayOfMonth &= 0xF7FFFFFF; // mask out day bits 0 - 30
                     }
-                    else if (value == IsTrue)
+                    else if (value == true)
                     {
                         this.ELOG_Day28_cell_bkg = Brushes.LightBlue;
                         Loc_ELOG_DayOfMonth |= 1 << 27; // set day bits 0 - 30
@@ -407,7 +399,6 @@ namespace MC406_user_interface
             }
             set
             {
-                bool IsTrue = true; // it is needed because warning occours if if condition is value==true
                 if (value != this._ELOG_Day29_cell_select)
                 {
                     this._ELOG_Day29_cell_select = value;
@@ -418,7 +409,7 @@ namespace MC406_user_interface
                         // 0xEFFFFFFF is the complement of 1 << 28, which is 0x10000000.
                         Loc_ELOG_DayOfMonth &= 0xEFFFFFFF; // mask out day bits 0 - 30
                     }
-                    else if (value == IsTrue)
+                    else if (value == true)
                     {
                         this.ELOG_Day29_cell_bkg = Brushes.LightBlue;
                         Loc_ELOG_DayOfMonth |= 1 << 28; // set day bits 0 - 30
@@ -453,7 +444,6 @@ namespace MC406_user_interface
             }
             set
             {
-                bool IsTrue = true; // it is needed because warning occours if if condition is value==true
                 if (value != this._ELOG_Day30_cell_select)
                 {
                     this._ELOG_Day30_cell_select = value;
@@ -464,7 +454,7 @@ namespace MC406_user_interface
                         // 0xDFFFFFFF is the complement of 1 << 29, which is 0x20000000.
                         Loc_ELOG_DayOfMonth &= 0xDFFFFFFF; // mask out day bits 0 - 30
                     }
-                    else if (value == IsTrue)
+                    else if (value == true)
                     {
                         this.ELOG_Day30_cell_bkg = Brushes.LightBlue;
                         Loc_ELOG_DayOfMonth |= 1 << 29; // set day bits 0 - 30
@@ -500,7 +490,6 @@ namespace MC406_user_interface
             }
             set
             {
-                bool IsTrue = true; // it is needed because warning occours if if condition is value==true
                 if (value != this._ELOG_Day31_cell_select)
                 {
                     this._ELOG_Day31_cell_select = value;
@@ -511,7 +500,7 @@ namespace MC406_user_interface
                         // 0xBFFFFFFF is the complement of 1 << 30, which is 0x40000000.
                         Loc_ELOG_DayOfMonth &= 0xBFFFFFFF; // mask out day bits 0 - 30
                     }
-                    else if (value == IsTrue)
+                    else if (value == true)
                     {
                         this.ELOG_Day31_cell_bkg = Brushes.LightBlue;
                         // 1 << 30 is the largest day bit. With every day selected, bits 0 to 30
@@ -640,7 +629,6 @@ namespace MC406_user_interface
             }
             set
             {
-                bool IsTrue = true; // it is needed because warning occours if if condition is value==true
                 if (value != this._ELOG_Hour00_cell_select)
                 {
                     this._ELOG_Hour00_cell_select = value;
@@ -651,7 +639,7 @@ namespace MC406_user_interface
                         // 0xFFFFFFFE is the complement of 1 << 0. Only hour 00 is cleared.
                         Loc_ELOG_Hour &= 0xFFFFFFFE; // mask out hour bits 0 - 23
                     }
-                    else if (value == IsTrue)
+                    else if (value == true)
                     {
                         this.ELOG_Hour00_cell_bkg = Brushes.LightBlue;
                         // With all 24 hours selected, Loc_ELOG_Hour gains 0x00FFFFFF.
@@ -687,7 +675,6 @@ namespace MC406_user_interface
             }
             set
             {
-                bool IsTrue = true; // it is needed because warning occours if if condition is value==true
                 if (value != this._ELOG_Hour01_cell_select)
                 {
                     this._ELOG_Hour01_cell_select = value;
@@ -698,7 +685,7 @@ namespace MC406_user_interface
                         // 0xFFFFFFFD is the complement of 1 << 1, which is 0x2.
                         Loc_ELOG_Hour &= 0xFFFFFFFD; // mask out hour bits 0 - 23
                     }
-                    else if (value == IsTrue)
+                    else if (value == true)
                     {
                         this.ELOG_Hour01_cell_bkg = Brushes.LightBlue;
                         Loc_ELOG_Hour |= 1 << 1; // set hour bits 0 - 23    
@@ -733,7 +720,6 @@ namespace MC406_user_interface
             }
             set
             {
-                bool IsTrue = true; // it is needed because warning occours if if condition is value==true
                 if (value != this._ELOG_Hour02_cell_select)
                 {
                     this._ELOG_Hour02_cell_select = value;
@@ -744,7 +730,7 @@ namespace MC406_user_interface
                         // 0xFFFFFFFB is the complement of 1 << 2, which is 0x4.
                         Loc_ELOG_Hour &= 0xFFFFFFFB; // mask out hour bits 0 - 23
                     }
-                    else if (value == IsTrue)
+                    else if (value == true)
                     {
                         this.ELOG_Hour02_cell_bkg = Brushes.LightBlue;
                         Loc_ELOG_Hour |= 1 << 2; // set hour bits 0 - 23    
@@ -779,7 +765,6 @@ namespace MC406_user_interface
             }
             set
             {
-                bool IsTrue = true; // it is needed because warning occours if if condition is value==true
                 if (value != this._ELOG_Hour03_cell_select)
                 {
                     this._ELOG_Hour03_cell_select = value;
@@ -790,7 +775,7 @@ namespace MC406_user_interface
                         // 0xFFFFFFF7 is the complement of 1 << 3, which is 0x8.
                         Loc_ELOG_Hour &= 0xFFFFFFF7; // mask out hour bits 0 - 23
                     }
-                    else if (value == IsTrue)
+                    else if (value == true)
                     {
                         this.ELOG_Hour03_cell_bkg = Brushes.LightBlue;
                         Loc_ELOG_Hour |= 1 << 3; // set hour bits 0 - 23    
@@ -825,7 +810,6 @@ namespace MC406_user_interface
             }
             set
             {
-                bool IsTrue = true; // it is needed because warning occours if if condition is value==true
                 if (value != this._ELOG_Hour04_cell_select)
                 {
                     this._ELOG_Hour04_cell_select = value;
@@ -836,7 +820,7 @@ namespace MC406_user_interface
                         // 0xFFFFFFEF is the complement of 1 << 4, which is 0x10.
                         Loc_ELOG_Hour &= 0xFFFFFFEF; // mask out hour bits 0 - 23
                     }
-                    else if (value == IsTrue)
+                    else if (value == true)
                     {
                         this.ELOG_Hour04_cell_bkg = Brushes.LightBlue;
                         Loc_ELOG_Hour |= 1 << 4; // set hour bits 0 - 23    
@@ -871,7 +855,6 @@ namespace MC406_user_interface
             }
             set
             {
-                bool IsTrue = true; // it is needed because warning occours if if condition is value==true
                 if (value != this._ELOG_Hour05_cell_select)
                 {
                     this._ELOG_Hour05_cell_select = value;
@@ -882,7 +865,7 @@ namespace MC406_user_interface
                         // 0xFFFFFFDF is the complement of 1 << 5, which is 0x20.
                         Loc_ELOG_Hour &= 0xFFFFFFDF; // mask out hour bits 0 - 23
                     }
-                    else if (value == IsTrue)
+                    else if (value == true)
                     {
                         this.ELOG_Hour05_cell_bkg = Brushes.LightBlue;
                         Loc_ELOG_Hour |= 1 << 5; // set hour bits 0 - 23    
@@ -917,7 +900,6 @@ namespace MC406_user_interface
             }
             set
             {
-                bool IsTrue = true; // it is needed because warning occours if if condition is value==true
                 if (value != this._ELOG_Hour06_cell_select)
                 {
                     this._ELOG_Hour06_cell_select = value;
@@ -928,7 +910,7 @@ namespace MC406_user_interface
                         // 0xFFFFFFBF is the complement of 1 << 6, which is 0x40.
                         Loc_ELOG_Hour &= 0xFFFFFFBF; // mask out hour bits 0 - 23
                     }
-                    else if (value == IsTrue)
+                    else if (value == true)
                     {
                         this.ELOG_Hour06_cell_bkg = Brushes.LightBlue;
                         Loc_ELOG_Hour |= 1 << 6; // set hour bits 0 - 23    
@@ -963,7 +945,6 @@ namespace MC406_user_interface
             }
             set
             {
-                bool IsTrue = true; // it is needed because warning occours if if condition is value==true
                 if (value != this._ELOG_Hour07_cell_select)
                 {
                     this._ELOG_Hour07_cell_select = value;
@@ -974,7 +955,7 @@ namespace MC406_user_interface
                         // 0xFFFFFF7F is the complement of 1 << 7, which is 0x80.
                         Loc_ELOG_Hour &= 0xFFFFFF7F; // mask out hour bits 0 - 23
                     }
-                    else if (value == IsTrue)
+                    else if (value == true)
                     {
                         this.ELOG_Hour07_cell_bkg = Brushes.LightBlue;
                         Loc_ELOG_Hour |= 1 << 7; // set hour bits 0 - 23    
@@ -1009,7 +990,6 @@ namespace MC406_user_interface
             }
             set
             {
-                bool IsTrue = true; // it is needed because warning occours if if condition is value==true
                 if (value != this._ELOG_Hour08_cell_select)
                 {
                     this._ELOG_Hour08_cell_select = value;
@@ -1020,7 +1000,7 @@ namespace MC406_user_interface
                         // 0xFFFFFEFF is the complement of 1 << 8, which is 0x100.
                         Loc_ELOG_Hour &= 0xFFFFFEFF; // mask out hour bits 0 - 23
                     }
-                    else if (value == IsTrue)
+                    else if (value == true)
                     {
                         this.ELOG_Hour08_cell_bkg = Brushes.LightBlue;
                         Loc_ELOG_Hour |= 1 << 8; // set hour bits 0 - 23    
@@ -1055,7 +1035,6 @@ namespace MC406_user_interface
             }
             set
             {
-                bool IsTrue = true; // it is needed because warning occours if if condition is value==true
                 if (value != this._ELOG_Hour09_cell_select)
                 {
                     this._ELOG_Hour09_cell_select = value;
@@ -1066,7 +1045,7 @@ namespace MC406_user_interface
                         // 0xFFFFFDFF is the complement of 1 << 9, which is 0x200.
                         Loc_ELOG_Hour &= 0xFFFFFDFF; // mask out hour bits 0 - 23
                     }
-                    else if (value == IsTrue)
+                    else if (value == true)
                     {
                         this.ELOG_Hour09_cell_bkg = Brushes.LightBlue;
                         Loc_ELOG_Hour |= 1 << 9; // set hour bits 0 - 23    
@@ -1101,7 +1080,6 @@ namespace MC406_user_interface
             }
             set
             {
-                bool IsTrue = true; // it is needed because warning occours if if condition is value==true
                 if (value != this._ELOG_Hour10_cell_select)
                 {
                     this._ELOG_Hour10_cell_select = value;
@@ -1112,7 +1090,7 @@ namespace MC406_user_interface
                         // 0xFFFFFBFF is the complement of 1 << 10, which is 0x400.
                         Loc_ELOG_Hour &= 0xFFFFFBFF; // mask out hour bits 0 - 23
                     }
-                    else if (value == IsTrue)
+                    else if (value == true)
                     {
                         this.ELOG_Hour10_cell_bkg = Brushes.LightBlue;
                         Loc_ELOG_Hour |= 1 << 10; // set hour bits 0 - 23    

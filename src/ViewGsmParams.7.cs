@@ -981,7 +981,7 @@ namespace MC406_user_interface
                         FTP_Sunday_cell_bkg = Brushes.LightBlue;
                         // Because of the equality guard in Loc_FTP_DayOfWeek, OR-ing a bit that is
                         // already set raises nothing.
-                        Loc_FTP_DayOfWeek |= (byte)0x01;
+                        Loc_FTP_DayOfWeek |= 0x01;
                     }
                     OnPropertyChanged("FTP_Sunday_cell_select");
                 }
@@ -1018,7 +1018,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         FTP_Monday_cell_bkg = Brushes.LightBlue;
-                        Loc_FTP_DayOfWeek |= (byte)0x02;
+                        Loc_FTP_DayOfWeek |= 0x02;
                     }
                     OnPropertyChanged("FTP_Monday_cell_select");
                 }
@@ -1055,7 +1055,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         FTP_Tuesday_cell_bkg = Brushes.LightBlue;
-                        Loc_FTP_DayOfWeek |= (byte)0x04;
+                        Loc_FTP_DayOfWeek |= 0x04;
                     }
                     OnPropertyChanged("FTP_Tuesday_cell_select");
                 }

@@ -35,23 +35,19 @@ namespace MC406_user_interface
             get { return _FTP_wednesday_cell_select; }
             set
                 {
-                    // LblSchedule is always true, so the first branch runs for false and the
-                    // second for true. No other branch exists.
-                    bool LblSchedule = true;
-
                     // The guard keeps repeated assignments of the same value from touching the
                     // mask or raising notifications again.
                     if (value != _FTP_wednesday_cell_select)
                     {
                         _FTP_wednesday_cell_select = value;
-                        if (value == !LblSchedule)
+                        if (value == false)
                         {
                             FTP_Wednesday_cell_bkg = new SolidColorBrush(System.Windows.Media.Color.FromArgb(255, 240, 240, 240));
                             // 0x77 is 0111 0111, so this clears bit 3 and also bit 7. For example,
                             // 0xFF becomes 0x77.
                             Loc_FTP_DayOfWeek &= 0x77;
                         }
-                        else if (value == LblSchedule)
+                        else if (value == true)
                         {
                             FTP_Wednesday_cell_bkg = Brushes.LightBlue;
                             // Only bit 3 is ORed in. For example, 0x01 becomes 0x09.
@@ -83,12 +79,10 @@ namespace MC406_user_interface
             get { return _FTP_thursday_cell_select; }
             set
             {
-                bool LblSchedule = true;
-
                 if (value != _FTP_thursday_cell_select)
                 {
                     _FTP_thursday_cell_select = value;
-                    if (value == !LblSchedule)
+                    if (value == false)
                     {
                         // When unselected, Thursday goes back to White. Wednesday and Friday use
                         // light grey instead.
@@ -97,7 +91,7 @@ namespace MC406_user_interface
                         // becomes 0x6F.
                         Loc_FTP_DayOfWeek &= 0x6F;
                     }
-                    else if (value == LblSchedule)
+                    else if (value == true)
                     {
                         FTP_Thursday_cell_bkg = Brushes.LightBlue;
                         Loc_FTP_DayOfWeek |= 0x10;
@@ -126,19 +120,17 @@ namespace MC406_user_interface
             get { return _FTP_friday_cell_select; }
             set
             {
-                bool LblSchedule = true;
-
                 if (value != _FTP_friday_cell_select)
                 {
                     _FTP_friday_cell_select = value;
-                    if (value == !LblSchedule)
+                    if (value == false)
                     {
                         FTP_Friday_cell_bkg = new SolidColorBrush(System.Windows.Media.Color.FromArgb(255, 240, 240, 240));
                         // 0x5F is 0101 1111, so this clears bit 5 and bit 7. For example, 0xFF
                         // becomes 0x5F.
                         Loc_FTP_DayOfWeek &= 0x5F;
                     }
-                    else if (value == LblSchedule)
+                    else if (value == true)
                     {
                         FTP_Friday_cell_bkg = Brushes.LightBlue;
                         Loc_FTP_DayOfWeek |= 0x20;
@@ -167,18 +159,16 @@ namespace MC406_user_interface
             get { return _FTP_saturday_cell_select; }
             set
             {
-                bool LblSchedule = true;
-
                 if (value != _FTP_saturday_cell_select)
                 {
                     _FTP_saturday_cell_select = value;
-                    if (value == !LblSchedule)
+                    if (value == false)
                     {
                         FTP_Saturday_cell_bkg = Brushes.White;
                         // 0x3F clears bit 6 and bit 7. For example, 0xFF becomes 0x3F.
                         Loc_FTP_DayOfWeek &= 0x3F;
                     }
-                    else if (value == LblSchedule)
+                    else if (value == true)
                     {
                         FTP_Saturday_cell_bkg = Brushes.LightBlue;
                         Loc_FTP_DayOfWeek |= 0x40;
@@ -358,9 +348,9 @@ namespace MC406_user_interface
             FTP_Day7_cell_select = false;
             FTP_Day8_cell_bkg = new SolidColorBrush(System.Windows.Media.Color.FromArgb(255, 240, 240, 240));
             FTP_Day8_cell_select = false;
-            // Day 9 uses the property FTP_Day9cell_bkg, which has no underscore before "cell". The
+            // Day 9 uses the property FTP_Day9_cell_bkg, which has no underscore before "cell". The
             // select property is FTP_Day9_cell_select.
-            FTP_Day9cell_bkg = Brushes.White;
+            FTP_Day9_cell_bkg = Brushes.White;
             FTP_Day9_cell_select = false;
             FTP_Day10_cell_bkg = new SolidColorBrush(System.Windows.Media.Color.FromArgb(255, 240, 240, 240));
             FTP_Day10_cell_select = false;
@@ -430,25 +420,21 @@ namespace MC406_user_interface
             get { return _FTP_Day1_cell_select; }
             set
                 {
-                    bool LblSchedule = true;
-
                     if (value != _FTP_Day1_cell_select)
                     {
                         _FTP_Day1_cell_select = value;
-                        // With LblSchedule fixed at true, this branch handles deselection and the
-                        // next one handles selection.
-                        if (value == !LblSchedule)
+                        if (value == false)
                         {
                             FTP_Day1_cell_bkg = new SolidColorBrush(System.Windows.Media.Color.FromArgb(255, 240, 240, 240));
                             // The AND mask is the complement of the day's bit, so only day 1 is
                             // cleared. For example, 0x00000003 becomes 0x00000002.
-                            Loc_FTP_DayOfMonth = (uint)(Loc_FTP_DayOfMonth & 0xFFFFFFFE);
+                            Loc_FTP_DayOfMonth = Loc_FTP_DayOfMonth & 0xFFFFFFFE;
                         }
-                        else if (value == LblSchedule)
+                        else if (value == true)
                         {
                             FTP_Day1_cell_bkg = Brushes.LightBlue;
                             // Sets only day 1's bit. The other days in the mask are kept.
-                            Loc_FTP_DayOfMonth = (uint)(Loc_FTP_DayOfMonth | 0x00000001);
+                            Loc_FTP_DayOfMonth = Loc_FTP_DayOfMonth | 0x00000001;
                         }
                         OnPropertyChanged("FTP_Day1_cell_select");
                     }
@@ -471,22 +457,20 @@ namespace MC406_user_interface
             get { return _FTP_Day2_cell_select; }
             set
             {
-                bool LblSchedule = true;
-
                 if (value != _FTP_Day2_cell_select)
                 {
                     _FTP_Day2_cell_select = value;
-                    if (value == !LblSchedule)
+                    if (value == false)
                     {
                         FTP_Day2_cell_bkg = Brushes.White;
                         // 0xFFFFFFFD clears bit 1 only. For example, 0x00000007 becomes
                         // 0x00000005.
-                        Loc_FTP_DayOfMonth = (uint)(Loc_FTP_DayOfMonth & 0xFFFFFFFD);
+                        Loc_FTP_DayOfMonth = Loc_FTP_DayOfMonth & 0xFFFFFFFD;
                     }
-                    else if (value == LblSchedule)
+                    else if (value == true)
                     {
                         FTP_Day2_cell_bkg = Brushes.LightBlue;
-                        Loc_FTP_DayOfMonth = (uint)(Loc_FTP_DayOfMonth | 0x00000002);
+                        Loc_FTP_DayOfMonth = Loc_FTP_DayOfMonth | 0x00000002;
                     }
                     OnPropertyChanged("FTP_Day2_cell_select");
                 }
@@ -509,21 +493,19 @@ namespace MC406_user_interface
             get { return _FTP_Day3_cell_select; }
             set
                 {
-                    bool LblSchedule = true;
-
                     if (value != _FTP_Day3_cell_select)
                     {
                         _FTP_Day3_cell_select = value;
-                        if (value == !LblSchedule)
+                        if (value == false)
                         {
                             FTP_Day3_cell_bkg = new SolidColorBrush(System.Windows.Media.Color.FromArgb(255, 240, 240, 240));
                             // Clears bit 2, which is day 3.
-                            Loc_FTP_DayOfMonth = (uint)(Loc_FTP_DayOfMonth & 0xFFFFFFFB);
+                            Loc_FTP_DayOfMonth = Loc_FTP_DayOfMonth & 0xFFFFFFFB;
                         }
-                        else if (value == LblSchedule)
+                        else if (value == true)
                         {
                             FTP_Day3_cell_bkg = Brushes.LightBlue;
-                            Loc_FTP_DayOfMonth = (uint)(Loc_FTP_DayOfMonth | 0x00000004);
+                            Loc_FTP_DayOfMonth = Loc_FTP_DayOfMonth | 0x00000004;
                         }
                         OnPropertyChanged("FTP_Day3_cell_select");
                     }
@@ -546,21 +528,19 @@ namespace MC406_user_interface
             get { return _FTP_Day4_cell_select; }
             set
                 {
-                    bool LblSchedule = true;
-
                     if (value != _FTP_Day4_cell_select)
                     {
                         _FTP_Day4_cell_select = value;
-                        if (value == !LblSchedule)
+                        if (value == false)
                         {
                             FTP_Day4_cell_bkg = Brushes.White;
                             // Clears bit 3, which is day 4.
-                            Loc_FTP_DayOfMonth = (uint)(Loc_FTP_DayOfMonth & 0xFFFFFFF7);
+                            Loc_FTP_DayOfMonth = Loc_FTP_DayOfMonth & 0xFFFFFFF7;
                         }
-                        else if (value == LblSchedule)
+                        else if (value == true)
                         {
                             FTP_Day4_cell_bkg = Brushes.LightBlue;
-                            Loc_FTP_DayOfMonth = (uint)(Loc_FTP_DayOfMonth | 0x00000008);
+                            Loc_FTP_DayOfMonth = Loc_FTP_DayOfMonth | 0x00000008;
                         }
                         OnPropertyChanged("FTP_Day4_cell_select");
                     }
@@ -583,21 +563,19 @@ namespace MC406_user_interface
             get { return _FTP_Day5_cell_select; }
             set
                 {
-                    bool LblSchedule = true;
-
                     if (value != _FTP_Day5_cell_select)
                     {
                         _FTP_Day5_cell_select = value;
-                        if (value == !LblSchedule)
+                        if (value == false)
                         {
                             FTP_Day5_cell_bkg = new SolidColorBrush(System.Windows.Media.Color.FromArgb(255, 240, 240, 240));
                             // Clears bit 4, which is day 5.
-                            Loc_FTP_DayOfMonth = (uint)(Loc_FTP_DayOfMonth & 0xFFFFFFEF);
+                            Loc_FTP_DayOfMonth = Loc_FTP_DayOfMonth & 0xFFFFFFEF;
                         }
-                        else if (value == LblSchedule)
+                        else if (value == true)
                         {
                             FTP_Day5_cell_bkg = Brushes.LightBlue;
-                            Loc_FTP_DayOfMonth = (uint)(Loc_FTP_DayOfMonth | 0x00000010);
+                            Loc_FTP_DayOfMonth = Loc_FTP_DayOfMonth | 0x00000010;
                         }
                         OnPropertyChanged("FTP_Day5_cell_select");
                     }
@@ -620,21 +598,19 @@ namespace MC406_user_interface
             get { return _FTP_Day6_cell_select; }
             set
             {
-                bool LblSchedule = true;
-
                 if (value != _FTP_Day6_cell_select)
                 {
                     _FTP_Day6_cell_select = value;
-                    if (value == !LblSchedule)
+                    if (value == false)
                     {
                         FTP_Day6_cell_bkg = Brushes.White;
                         // Clears bit 5, which is day 6.
-                        Loc_FTP_DayOfMonth = (uint)(Loc_FTP_DayOfMonth & 0xFFFFFFDF);
+                        Loc_FTP_DayOfMonth = Loc_FTP_DayOfMonth & 0xFFFFFFDF;
                     }
-                    else if (value == LblSchedule)
+                    else if (value == true)
                     {
                         FTP_Day6_cell_bkg = Brushes.LightBlue;
-                        Loc_FTP_DayOfMonth = (uint)(Loc_FTP_DayOfMonth | 0x00000020);
+                        Loc_FTP_DayOfMonth = Loc_FTP_DayOfMonth | 0x00000020;
                     }
                     OnPropertyChanged("FTP_Day6_cell_select");
                 }
@@ -657,21 +633,19 @@ namespace MC406_user_interface
             get { return _FTP_Day7_cell_select; }
             set
             {
-                bool LblSchedule = true;
-
                 if (value != _FTP_Day7_cell_select)
                 {
                     _FTP_Day7_cell_select = value;
-                    if (value == !LblSchedule)
+                    if (value == false)
                     {
                         FTP_Day7_cell_bkg = Brushes.White;
                         // Clears bit 6, which is day 7.
-                        Loc_FTP_DayOfMonth = (uint)(Loc_FTP_DayOfMonth & 0xFFFFFFBF);
+                        Loc_FTP_DayOfMonth = Loc_FTP_DayOfMonth & 0xFFFFFFBF;
                     }
-                    else if (value == LblSchedule)
+                    else if (value == true)
                     {
                         FTP_Day7_cell_bkg = Brushes.LightBlue;
-                        Loc_FTP_DayOfMonth = (uint)(Loc_FTP_DayOfMonth | 0x00000040);
+                        Loc_FTP_DayOfMonth = Loc_FTP_DayOfMonth | 0x00000040;
                     }
                     OnPropertyChanged("FTP_Day7_cell_select");
                 }
@@ -694,21 +668,19 @@ namespace MC406_user_interface
             get { return _FTP_Day8_cell_select; }
             set
                 {
-                    bool LblSchedule = true;
-
                     if (value != _FTP_Day8_cell_select)
                     {
                         _FTP_Day8_cell_select = value;
-                        if (value == !LblSchedule)
+                        if (value == false)
                         {
                             FTP_Day8_cell_bkg = new SolidColorBrush(System.Windows.Media.Color.FromArgb(255, 240, 240, 240));
                             // Clears bit 7, which is day 8.
-                            Loc_FTP_DayOfMonth = (uint)(Loc_FTP_DayOfMonth & 0xFFFFFF7F);
+                            Loc_FTP_DayOfMonth = Loc_FTP_DayOfMonth & 0xFFFFFF7F;
                         }
-                        else if (value == LblSchedule)
+                        else if (value == true)
                         {
                             FTP_Day8_cell_bkg = Brushes.LightBlue;
-                            Loc_FTP_DayOfMonth = (uint)(Loc_FTP_DayOfMonth | 0x00000080);
+                            Loc_FTP_DayOfMonth = Loc_FTP_DayOfMonth | 0x00000080;
                         }
                         OnPropertyChanged("FTP_Day8_cell_select");
                     }
@@ -718,17 +690,17 @@ namespace MC406_user_interface
         /// The day 9 background property name has no underscore before "cell". Bindings and
         /// FTP_DayOfMonthClear must use this exact name.
         /// </summary>
-        public Brush FTP_Day9cell_bkg
+        public Brush FTP_Day9_cell_bkg
         {
-            get { return _FTP_Day9cell_bkg; }
+            get { return _FTP_Day9_cell_bkg; }
             set
             {
-                if (value != _FTP_Day9cell_bkg)
+                if (value != _FTP_Day9_cell_bkg)
                 {
-                    _FTP_Day9cell_bkg = value;
+                    _FTP_Day9_cell_bkg = value;
                     // The notification string must match the property name exactly, including the
                     // missing underscore, or the bound cell will not repaint.
-                    OnPropertyChanged("FTP_Day9cell_bkg");
+                    OnPropertyChanged("FTP_Day9_cell_bkg");
                 }
             }
         }
@@ -740,22 +712,20 @@ namespace MC406_user_interface
             get { return _FTP_Day9_cell_select; }
             set
             {
-                bool LblSchedule = true;
-
                 if (value != _FTP_Day9_cell_select)
                 {
                     _FTP_Day9_cell_select = value;
-                    if (value == !LblSchedule)
+                    if (value == false)
                     {
-                        FTP_Day9cell_bkg = Brushes.White;
+                        FTP_Day9_cell_bkg = Brushes.White;
                         // 0xFFFFFEFF clears bit 8 only. For example, 0x00000180 becomes
                         // 0x00000080.
-                        Loc_FTP_DayOfMonth = (uint)(Loc_FTP_DayOfMonth & 0xFFFFFEFF);
+                        Loc_FTP_DayOfMonth = Loc_FTP_DayOfMonth & 0xFFFFFEFF;
                     }
-                    else if (value == LblSchedule)
+                    else if (value == true)
                     {
-                        FTP_Day9cell_bkg = Brushes.LightBlue;
-                        Loc_FTP_DayOfMonth = (uint)(Loc_FTP_DayOfMonth | 0x00000100);
+                        FTP_Day9_cell_bkg = Brushes.LightBlue;
+                        Loc_FTP_DayOfMonth = Loc_FTP_DayOfMonth | 0x00000100;
                     }
                     OnPropertyChanged("FTP_Day9_cell_select");
                 }
@@ -778,21 +748,19 @@ namespace MC406_user_interface
             get { return _FTP_Day10_cell_select; }
             set
             {
-                bool LblSchedule = true;
-
                 if (value != _FTP_Day10_cell_select)
                 {
                     _FTP_Day10_cell_select = value;
-                    if (value == !LblSchedule)
+                    if (value == false)
                     {
                         FTP_Day10_cell_bkg = new SolidColorBrush(System.Windows.Media.Color.FromArgb(255, 240, 240, 240));
                         // Clears bit 9, which is day 10.
-                        Loc_FTP_DayOfMonth = (uint)(Loc_FTP_DayOfMonth & 0xFFFFFDFF);
+                        Loc_FTP_DayOfMonth = Loc_FTP_DayOfMonth & 0xFFFFFDFF;
                     }
-                    else if (value == LblSchedule)
+                    else if (value == true)
                     {
                         FTP_Day10_cell_bkg = Brushes.LightBlue;
-                        Loc_FTP_DayOfMonth = (uint)(Loc_FTP_DayOfMonth | 0x00000200);
+                        Loc_FTP_DayOfMonth = Loc_FTP_DayOfMonth | 0x00000200;
                     }
                     OnPropertyChanged("FTP_Day10_cell_select");
                 }
@@ -815,21 +783,19 @@ namespace MC406_user_interface
             get { return _FTP_Day11_cell_select; }
             set
             {
-                bool LblSchedule = true;
-
                 if (value != _FTP_Day11_cell_select)
                 {
                     _FTP_Day11_cell_select = value;
-                    if (value == !LblSchedule)
+                    if (value == false)
                     {
                         FTP_Day11_cell_bkg = Brushes.White;
                         // Clears bit 10, which is day 11.
-                        Loc_FTP_DayOfMonth = (uint)(Loc_FTP_DayOfMonth & 0xFFFFFBFF);
+                        Loc_FTP_DayOfMonth = Loc_FTP_DayOfMonth & 0xFFFFFBFF;
                     }
-                    else if (value == LblSchedule)
+                    else if (value == true)
                     {
                         FTP_Day11_cell_bkg = Brushes.LightBlue;
-                        Loc_FTP_DayOfMonth = (uint)(Loc_FTP_DayOfMonth | 0x00000400);
+                        Loc_FTP_DayOfMonth = Loc_FTP_DayOfMonth | 0x00000400;
                     }
                     OnPropertyChanged("FTP_Day11_cell_select");
                 }
@@ -852,21 +818,19 @@ namespace MC406_user_interface
             get { return _FTP_Day12_cell_select; }
             set
             {
-                bool LblSchedule = true;
-
                 if (value != _FTP_Day12_cell_select)
                 {
                     _FTP_Day12_cell_select = value;
-                    if (value == !LblSchedule)
+                    if (value == false)
                     {
                         FTP_Day12_cell_bkg = new SolidColorBrush(System.Windows.Media.Color.FromArgb(255, 240, 240, 240));
                         // Clears bit 11, which is day 12.
-                        Loc_FTP_DayOfMonth = (uint)(Loc_FTP_DayOfMonth & 0xFFFFF7FF);
+                        Loc_FTP_DayOfMonth = Loc_FTP_DayOfMonth & 0xFFFFF7FF;
                     }
-                    else if (value == LblSchedule)
+                    else if (value == true)
                     {
                         FTP_Day12_cell_bkg = Brushes.LightBlue;
-                        Loc_FTP_DayOfMonth = (uint)(Loc_FTP_DayOfMonth | 0x00000800);
+                        Loc_FTP_DayOfMonth = Loc_FTP_DayOfMonth | 0x00000800;
                     }
                     OnPropertyChanged("FTP_Day12_cell_select");
                 }
@@ -889,21 +853,19 @@ namespace MC406_user_interface
             get { return _FTP_Day13_cell_select; }
             set
             {
-                bool LblSchedule = true;
-
                 if (value != _FTP_Day13_cell_select)
                 {
                     _FTP_Day13_cell_select = value;
-                    if (value == !LblSchedule)
+                    if (value == false)
                     {
                         FTP_Day13_cell_bkg = new SolidColorBrush(System.Windows.Media.Color.FromArgb(255, 240, 240, 240));
                         // Clears bit 12, which is day 13.
-                        Loc_FTP_DayOfMonth = (uint)(Loc_FTP_DayOfMonth & 0xFFFFEFFF);
+                        Loc_FTP_DayOfMonth = Loc_FTP_DayOfMonth & 0xFFFFEFFF;
                     }
-                    else if (value == LblSchedule)
+                    else if (value == true)
                     {
                         FTP_Day13_cell_bkg = Brushes.LightBlue;
-                        Loc_FTP_DayOfMonth = (uint)(Loc_FTP_DayOfMonth | 0x00001000);
+                        Loc_FTP_DayOfMonth = Loc_FTP_DayOfMonth | 0x00001000;
                     }
                     OnPropertyChanged("FTP_Day13_cell_select");
                 }
@@ -926,21 +888,19 @@ namespace MC406_user_interface
             get { return _FTP_Day14_cell_select; }
             set
             {
-                bool LblSchedule = true;
-
                 if (value != _FTP_Day14_cell_select)
                 {
                     _FTP_Day14_cell_select = value;
-                    if (value == !LblSchedule)
+                    if (value == false)
                     {
                         FTP_Day14_cell_bkg = Brushes.White;
                         // Clears bit 13, which is day 14.
-                        Loc_FTP_DayOfMonth = (uint)(Loc_FTP_DayOfMonth & 0xFFFFDFFF);
+                        Loc_FTP_DayOfMonth = Loc_FTP_DayOfMonth & 0xFFFFDFFF;
                     }
-                    else if (value == LblSchedule)
+                    else if (value == true)
                     {
                         FTP_Day14_cell_bkg = Brushes.LightBlue;
-                        Loc_FTP_DayOfMonth = (uint)(Loc_FTP_DayOfMonth | 0x00002000);
+                        Loc_FTP_DayOfMonth = Loc_FTP_DayOfMonth | 0x00002000;
                     }
                     OnPropertyChanged("FTP_Day14_cell_select");
                 }
@@ -963,21 +923,19 @@ namespace MC406_user_interface
             get { return _FTP_Day15_cell_select; }
             set
             {
-                bool LblSchedule = true;
-
                 if (value != _FTP_Day15_cell_select)
                 {
                     _FTP_Day15_cell_select = value;
-                    if (value == !LblSchedule)
+                    if (value == false)
                     {
                         FTP_Day15_cell_bkg = new SolidColorBrush(System.Windows.Media.Color.FromArgb(255, 240, 240, 240));
                         // Clears bit 14, which is day 15.
-                        Loc_FTP_DayOfMonth = (uint)(Loc_FTP_DayOfMonth & 0xFFFFBFFF);
+                        Loc_FTP_DayOfMonth = Loc_FTP_DayOfMonth & 0xFFFFBFFF;
                     }
-                    else if (value == LblSchedule)
+                    else if (value == true)
                     {
                         FTP_Day15_cell_bkg = Brushes.LightBlue;
-                        Loc_FTP_DayOfMonth = (uint)(Loc_FTP_DayOfMonth | 0x00004000);
+                        Loc_FTP_DayOfMonth = Loc_FTP_DayOfMonth | 0x00004000;
                     }
                     OnPropertyChanged("FTP_Day15_cell_select");
                 }
@@ -1000,22 +958,20 @@ namespace MC406_user_interface
             get { return _FTP_Day16_cell_select; }
             set
             {
-                bool LblSchedule = true;
-
                 if (value != _FTP_Day16_cell_select)
                 {
                     _FTP_Day16_cell_select = value;
-                    if (value == !LblSchedule)
+                    if (value == false)
                     {
                         FTP_Day16_cell_bkg = Brushes.White;
                         // Clears bit 15, which is day 16. For example, 0x0000FFFF becomes
                         // 0x00007FFF.
-                        Loc_FTP_DayOfMonth = (uint)(Loc_FTP_DayOfMonth & 0xFFFF7FFF);
+                        Loc_FTP_DayOfMonth = Loc_FTP_DayOfMonth & 0xFFFF7FFF;
                     }
-                    else if (value == LblSchedule)
+                    else if (value == true)
                     {
                         FTP_Day16_cell_bkg = Brushes.LightBlue;
-                        Loc_FTP_DayOfMonth = (uint)(Loc_FTP_DayOfMonth | 0x00008000);
+                        Loc_FTP_DayOfMonth = Loc_FTP_DayOfMonth | 0x00008000;
                     }
                     OnPropertyChanged("FTP_Day16_cell_select");
                 }
@@ -1038,23 +994,21 @@ namespace MC406_user_interface
             get { return _FTP_Day17_cell_select; }
             set
             {
-                bool LblSchedule = true;
-
                 if (value != _FTP_Day17_cell_select)
                 {
                     _FTP_Day17_cell_select = value;
-                    if (value == !LblSchedule)
+                    if (value == false)
                     {
                         FTP_Day17_cell_bkg = new SolidColorBrush(System.Windows.Media.Color.FromArgb(255, 240, 240, 240));
                         // Clears bit 16, which is day 17.
-                        Loc_FTP_DayOfMonth = (uint)(Loc_FTP_DayOfMonth & 0xFFFEFFFF);
+                        Loc_FTP_DayOfMonth = Loc_FTP_DayOfMonth & 0xFFFEFFFF;
                     }
-                    else if (value == LblSchedule)
+                    else if (value == true)
                     {
                         FTP_Day17_cell_bkg = Brushes.LightBlue;
                         // Day 17 is the first day above the low 16 bits. For example, 0x00008000
                         // becomes 0x00018000.
-                        Loc_FTP_DayOfMonth = (uint)(Loc_FTP_DayOfMonth | 0x00010000);
+                        Loc_FTP_DayOfMonth = Loc_FTP_DayOfMonth | 0x00010000;
                     }
                     OnPropertyChanged("FTP_Day17_cell_select");
                 }
