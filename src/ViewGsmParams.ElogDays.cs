@@ -215,8 +215,6 @@ namespace MC406_user_interface
             ELOG_Day7_cell_select = false;
             ELOG_Day8_cell_bkg = new SolidColorBrush(Color.FromArgb(255, 240, 240, 240));
             ELOG_Day8_cell_select = false;
-            // Day 9's background property is named ELOG_Day9_cell_bkg, without the underscore the
-            // other days use. Any binding or code that refers to it must use that exact name.
             ELOG_Day9_cell_bkg = Brushes.White;
             ELOG_Day9_cell_select = false;
             ELOG_Day10_cell_bkg = new SolidColorBrush(Color.FromArgb(255, 240, 240, 240));
@@ -621,8 +619,6 @@ namespace MC406_user_interface
 
                     if (value == false)
                     {
-                        // This goes through the ELOG_Day9_cell_bkg property name, without the
-                        // underscore, so it must stay in step with that property.
                         ELOG_Day9_cell_bkg = Brushes.White;
                         // Day 9 is bit 8: 0x100 to set, 0xfffffeff to clear.
                         Loc_ELOG_DayOfMonth &= 0xfffffeff;

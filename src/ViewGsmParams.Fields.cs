@@ -200,10 +200,6 @@ namespace MC406_user_interface
 		bool _SMS_Day7_cell_select;
 		Brush _SMS_Day8_cell_bkg;
 		bool _SMS_Day8_cell_select;
-		/// <summary>
-		/// This field is named _SMS_Day9_cell_bkg, without the underscore before "cell" that every
-		/// other day field has, so a search or rename built on the usual pattern will miss day 9.
-		/// </summary>
 		Brush _SMS_Day9_cell_bkg;
 		bool _SMS_Day9_cell_select;
 		Brush _SMS_Day10_cell_bkg;
@@ -345,10 +341,6 @@ namespace MC406_user_interface
 		bool _EMAIL_Day7_cell_select;
 		Brush _EMAIL_Day8_cell_bkg;
 		bool _EMAIL_Day8_cell_select;
-		/// <summary>
-		/// As in the SMS block, day 9 is named _EMAIL_Day9_cell_bkg, without the usual underscore
-		/// before "cell".
-		/// </summary>
 		Brush _EMAIL_Day9_cell_bkg;
 		bool _EMAIL_Day9_cell_select;
 		Brush _EMAIL_Day10_cell_bkg;
@@ -486,10 +478,6 @@ namespace MC406_user_interface
 		bool _ELOG_Day7_cell_select;
 		Brush _ELOG_Day8_cell_bkg;
 		bool _ELOG_Day8_cell_select;
-		/// <summary>
-		/// As in the other blocks, day 9 is named _ELOG_Day9_cell_bkg, without the usual underscore
-		/// before "cell".
-		/// </summary>
 		Brush _ELOG_Day9_cell_bkg;
 		bool _ELOG_Day9_cell_select;
 		Brush _ELOG_Day10_cell_bkg;
@@ -627,10 +615,6 @@ namespace MC406_user_interface
 		bool _FTP_Day7_cell_select;
 		Brush _FTP_Day8_cell_bkg;
 		bool _FTP_Day8_cell_select;
-		/// <summary>
-		/// As in the other blocks, day 9 is named _FTP_Day9_cell_bkg, without the usual underscore
-		/// before "cell".
-		/// </summary>
 		Brush _FTP_Day9_cell_bkg;
 		bool _FTP_Day9_cell_select;
 		Brush _FTP_Day10_cell_bkg;

@@ -348,8 +348,6 @@ namespace MC406_user_interface
             FTP_Day7_cell_select = false;
             FTP_Day8_cell_bkg = new SolidColorBrush(System.Windows.Media.Color.FromArgb(255, 240, 240, 240));
             FTP_Day8_cell_select = false;
-            // Day 9 uses the property FTP_Day9_cell_bkg, which has no underscore before "cell". The
-            // select property is FTP_Day9_cell_select.
             FTP_Day9_cell_bkg = Brushes.White;
             FTP_Day9_cell_select = false;
             FTP_Day10_cell_bkg = new SolidColorBrush(System.Windows.Media.Color.FromArgb(255, 240, 240, 240));
@@ -686,10 +684,6 @@ namespace MC406_user_interface
                     }
                 }
         }
-        /// <summary>
-        /// The day 9 background property name has no underscore before "cell". Bindings and
-        /// FTP_DayOfMonthClear must use this exact name.
-        /// </summary>
         public Brush FTP_Day9_cell_bkg
         {
             get { return _FTP_Day9_cell_bkg; }
@@ -698,8 +692,6 @@ namespace MC406_user_interface
                 if (value != _FTP_Day9_cell_bkg)
                 {
                     _FTP_Day9_cell_bkg = value;
-                    // The notification string must match the property name exactly, including the
-                    // missing underscore, or the bound cell will not repaint.
                     OnPropertyChanged("FTP_Day9_cell_bkg");
                 }
             }

@@ -219,11 +219,6 @@ namespace MC406_user_interface
             }
         }
 
-        /// <summary>
-        /// This property name has no underscore before "cell". The day 9 select setter assigns it
-        /// by this exact name, and its notification string uses the same spelling, so a binding
-        /// must use that spelling too.
-        /// </summary>
         public Brush SMS_Day9_cell_bkg
         {
             get

@@ -15,9 +15,9 @@ using System.Xml.Serialization;
 namespace MC406_user_interface
 {
     /// <summary>
-    /// The members of the GSM view model that the other pieces use: the constructor, the GSM
-    /// configuration and its file, the contacts 1 to 4, the EMAIL and ELOG schedulers, the
-    /// missing schedule cells and the helpers.
+    /// The GSM view model: the constructor, the GSM configuration and its file, the contacts 1
+    /// to 4, the EMAIL and ELOG schedulers, the SMS and FTP hour cells, the rest of the EMAIL
+    /// hour and FTP day cells, and the helpers.
     /// </summary>
     public partial class ViewGsmParams : ObservableObject
     {
