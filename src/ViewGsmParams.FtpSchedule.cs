@@ -41,7 +41,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         ELOG_Hour11_cell_bkg = Brushes.LightBlue;
-                        Loc_ELOG_Hour |= (uint)(1 << 11);
+                        Loc_ELOG_Hour |= 1 << 11;
                     }
                     // The notification is raised after the brush and the mask are updated, so
                     // bindings reading either one see the new state.
@@ -87,7 +87,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         ELOG_Hour12_cell_bkg = Brushes.LightBlue;
-                        Loc_ELOG_Hour |= (uint)(1 << 12);
+                        Loc_ELOG_Hour |= 1 << 12;
                     }
                     OnPropertyChanged("ELOG_Hour12_cell_select");
                 }
@@ -130,7 +130,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         ELOG_Hour13_cell_bkg = Brushes.LightBlue;
-                        Loc_ELOG_Hour |= (uint)(1 << 13);
+                        Loc_ELOG_Hour |= 1 << 13;
                     }
                     OnPropertyChanged("ELOG_Hour13_cell_select");
                 }
@@ -172,7 +172,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         ELOG_Hour14_cell_bkg = Brushes.LightBlue;
-                        Loc_ELOG_Hour |= (uint)(1 << 14);
+                        Loc_ELOG_Hour |= 1 << 14;
                     }
                     OnPropertyChanged("ELOG_Hour14_cell_select");
                 }
@@ -214,7 +214,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         ELOG_Hour15_cell_bkg = Brushes.LightBlue;
-                        Loc_ELOG_Hour |= (uint)(1 << 15);
+                        Loc_ELOG_Hour |= 1 << 15;
                     }
                     OnPropertyChanged("ELOG_Hour15_cell_select");
                 }
@@ -256,7 +256,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         ELOG_Hour16_cell_bkg = Brushes.LightBlue;
-                        Loc_ELOG_Hour |= (uint)(1 << 16);
+                        Loc_ELOG_Hour |= 1 << 16;
                     }
                     OnPropertyChanged("ELOG_Hour16_cell_select");
                 }
@@ -298,7 +298,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         ELOG_Hour17_cell_bkg = Brushes.LightBlue;
-                        Loc_ELOG_Hour |= (uint)(1 << 17);
+                        Loc_ELOG_Hour |= 1 << 17;
                     }
                     OnPropertyChanged("ELOG_Hour17_cell_select");
                 }
@@ -340,7 +340,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         ELOG_Hour18_cell_bkg = Brushes.LightBlue;
-                        Loc_ELOG_Hour |= (uint)(1 << 18);
+                        Loc_ELOG_Hour |= 1 << 18;
                     }
                     OnPropertyChanged("ELOG_Hour18_cell_select");
                 }
@@ -382,7 +382,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         ELOG_Hour19_cell_bkg = Brushes.LightBlue;
-                        Loc_ELOG_Hour |= (uint)(1 << 19);
+                        Loc_ELOG_Hour |= 1 << 19;
                     }
                     OnPropertyChanged("ELOG_Hour19_cell_select");
                 }
@@ -424,7 +424,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         ELOG_Hour20_cell_bkg = Brushes.LightBlue;
-                        Loc_ELOG_Hour |= (uint)(1 << 20);
+                        Loc_ELOG_Hour |= 1 << 20;
                     }
                     OnPropertyChanged("ELOG_Hour20_cell_select");
                 }
@@ -466,7 +466,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         ELOG_Hour21_cell_bkg = Brushes.LightBlue;
-                        Loc_ELOG_Hour |= (uint)(1 << 21);
+                        Loc_ELOG_Hour |= 1 << 21;
                     }
                     OnPropertyChanged("ELOG_Hour21_cell_select");
                 }
@@ -508,7 +508,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         ELOG_Hour22_cell_bkg = Brushes.LightBlue;
-                        Loc_ELOG_Hour |= (uint)(1 << 22);
+                        Loc_ELOG_Hour |= 1 << 22;
                     }
                     OnPropertyChanged("ELOG_Hour22_cell_select");
                 }
@@ -550,7 +550,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         ELOG_Hour23_cell_bkg = Brushes.LightBlue;
-                        Loc_ELOG_Hour |= (uint)(1 << 23);
+                        Loc_ELOG_Hour |= 1 << 23;
                     }
                     OnPropertyChanged("ELOG_Hour23_cell_select");
                 }

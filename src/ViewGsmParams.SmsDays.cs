@@ -47,7 +47,7 @@ namespace MC406_user_interface
 
                         // OR sets only this day's bit, so ticking a day that is already set leaves
                         // the mask unchanged. For example, 0x00000020 becomes 0x00000030.
-                        Loc_SMS_DayOfMonth = Loc_SMS_DayOfMonth | (UInt32)0x00000010;
+                        Loc_SMS_DayOfMonth = Loc_SMS_DayOfMonth | 0x00000010;
                     }
                     // The notification is raised only after both the brush and the mask bit are
                     // updated, so a listener never sees the tick out of step with the highlight.
@@ -110,7 +110,7 @@ namespace MC406_user_interface
                         SMS_Day6_cell_bkg = System.Windows.Media.Brushes.LightBlue;
 
                         // OR sets only bit 5. Repeating it is harmless.
-                        Loc_SMS_DayOfMonth = Loc_SMS_DayOfMonth | (UInt32)0x00000020;
+                        Loc_SMS_DayOfMonth = Loc_SMS_DayOfMonth | 0x00000020;
                     }
                     OnPropertyChanged("SMS_Day6_cell_select");
                 }
@@ -160,7 +160,7 @@ namespace MC406_user_interface
                     {
                         SMS_Day7_cell_bkg = System.Windows.Media.Brushes.LightBlue;
 
-                        Loc_SMS_DayOfMonth = Loc_SMS_DayOfMonth | (UInt32)0x00000040;
+                        Loc_SMS_DayOfMonth = Loc_SMS_DayOfMonth | 0x00000040;
                     }
                     OnPropertyChanged("SMS_Day7_cell_select");
                 }
@@ -210,7 +210,7 @@ namespace MC406_user_interface
                     {
                         SMS_Day8_cell_bkg = System.Windows.Media.Brushes.LightBlue;
 
-                        Loc_SMS_DayOfMonth = Loc_SMS_DayOfMonth | (UInt32)0x00000080;
+                        Loc_SMS_DayOfMonth = Loc_SMS_DayOfMonth | 0x00000080;
                     }
 
 
@@ -262,7 +262,7 @@ namespace MC406_user_interface
                     {
                         SMS_Day9_cell_bkg = System.Windows.Media.Brushes.LightBlue;
 
-                        Loc_SMS_DayOfMonth = Loc_SMS_DayOfMonth | (UInt32)0x00000100;
+                        Loc_SMS_DayOfMonth = Loc_SMS_DayOfMonth | 0x00000100;
                     }
 
                     OnPropertyChanged("SMS_Day9_cell_select");
@@ -313,7 +313,7 @@ namespace MC406_user_interface
                     {
                         SMS_Day10_cell_bkg = System.Windows.Media.Brushes.LightBlue;
 
-                        Loc_SMS_DayOfMonth = Loc_SMS_DayOfMonth | (UInt32)0x00000200;
+                        Loc_SMS_DayOfMonth = Loc_SMS_DayOfMonth | 0x00000200;
                     }
 
                     OnPropertyChanged("SMS_Day10_cell_select");
@@ -364,7 +364,7 @@ namespace MC406_user_interface
                     {
                         SMS_Day11_cell_bkg = System.Windows.Media.Brushes.LightBlue;
 
-                        Loc_SMS_DayOfMonth = Loc_SMS_DayOfMonth | (UInt32)0x00000400;
+                        Loc_SMS_DayOfMonth = Loc_SMS_DayOfMonth | 0x00000400;
                     }
 
 
@@ -416,7 +416,7 @@ namespace MC406_user_interface
                     {
                         SMS_Day12_cell_bkg = System.Windows.Media.Brushes.LightBlue;
 
-                        Loc_SMS_DayOfMonth = Loc_SMS_DayOfMonth | (UInt32)0x00000800;
+                        Loc_SMS_DayOfMonth = Loc_SMS_DayOfMonth | 0x00000800;
                     }
 
 
@@ -468,7 +468,7 @@ namespace MC406_user_interface
                     {
                         SMS_Day13_cell_bkg = System.Windows.Media.Brushes.LightBlue;
 
-                        Loc_SMS_DayOfMonth = Loc_SMS_DayOfMonth | (UInt32)0x00001000;
+                        Loc_SMS_DayOfMonth = Loc_SMS_DayOfMonth | 0x00001000;
                     }
 
 
@@ -520,7 +520,7 @@ namespace MC406_user_interface
                     {
                         SMS_Day14_cell_bkg = System.Windows.Media.Brushes.LightBlue;
 
-                        Loc_SMS_DayOfMonth = Loc_SMS_DayOfMonth | (UInt32)0x00002000;
+                        Loc_SMS_DayOfMonth = Loc_SMS_DayOfMonth | 0x00002000;
                     }
 
                     OnPropertyChanged("SMS_Day14_cell_select");
@@ -570,7 +570,7 @@ namespace MC406_user_interface
                     else if (_SMS_Day15_cell_select == true)
                     {
                         SMS_Day15_cell_bkg = System.Windows.Media.Brushes.LightBlue;
-                        Loc_SMS_DayOfMonth = Loc_SMS_DayOfMonth | (UInt32)0x00004000;
+                        Loc_SMS_DayOfMonth = Loc_SMS_DayOfMonth | 0x00004000;
                     }
 
                     OnPropertyChanged("SMS_Day15_cell_select");
@@ -621,7 +621,7 @@ namespace MC406_user_interface
                     {
                         SMS_Day16_cell_bkg = System.Windows.Media.Brushes.LightBlue;
 
-                        Loc_SMS_DayOfMonth = Loc_SMS_DayOfMonth | (UInt32)0x00008000;
+                        Loc_SMS_DayOfMonth = Loc_SMS_DayOfMonth | 0x00008000;
                     }
 
                     OnPropertyChanged("SMS_Day16_cell_select");
@@ -673,7 +673,7 @@ namespace MC406_user_interface
 
                         SMS_Day17_cell_bkg = System.Windows.Media.Brushes.LightBlue;
 
-                        Loc_SMS_DayOfMonth = Loc_SMS_DayOfMonth | (UInt32)0x00010000;
+                        Loc_SMS_DayOfMonth = Loc_SMS_DayOfMonth | 0x00010000;
                     }
 
                     OnPropertyChanged("SMS_Day17_cell_select");
@@ -723,7 +723,7 @@ namespace MC406_user_interface
                     else if (_SMS_Day18_cell_select == true)
                     {
                         SMS_Day18_cell_bkg = System.Windows.Media.Brushes.LightBlue;
-                        Loc_SMS_DayOfMonth = Loc_SMS_DayOfMonth | (UInt32)0x00020000;
+                        Loc_SMS_DayOfMonth = Loc_SMS_DayOfMonth | 0x00020000;
                     }
 
                     OnPropertyChanged("SMS_Day18_cell_select");
@@ -773,7 +773,7 @@ namespace MC406_user_interface
                     else if (_SMS_Day19_cell_select == true)
                     {
                         SMS_Day19_cell_bkg = System.Windows.Media.Brushes.LightBlue;
-                        Loc_SMS_DayOfMonth = Loc_SMS_DayOfMonth | (UInt32)0x00040000;
+                        Loc_SMS_DayOfMonth = Loc_SMS_DayOfMonth | 0x00040000;
                     }
                     OnPropertyChanged("SMS_Day19_cell_select");
                 }
@@ -823,7 +823,7 @@ namespace MC406_user_interface
                     {
                         SMS_Day20_cell_bkg = System.Windows.Media.Brushes.LightBlue;
 
-                        Loc_SMS_DayOfMonth = Loc_SMS_DayOfMonth | (UInt32)0x00080000;
+                        Loc_SMS_DayOfMonth = Loc_SMS_DayOfMonth | 0x00080000;
                     }
 
                     OnPropertyChanged("SMS_Day20_cell_select");
@@ -874,7 +874,7 @@ namespace MC406_user_interface
                     {
                         SMS_Day21_cell_bkg = System.Windows.Media.Brushes.LightBlue;
 
-                        Loc_SMS_DayOfMonth = Loc_SMS_DayOfMonth | (UInt32)0x00100000;
+                        Loc_SMS_DayOfMonth = Loc_SMS_DayOfMonth | 0x00100000;
                     }
                     OnPropertyChanged("SMS_Day21_cell_select");
                 }
@@ -924,7 +924,7 @@ namespace MC406_user_interface
                     {
                         SMS_Day22_cell_bkg = System.Windows.Media.Brushes.LightBlue;
 
-                        Loc_SMS_DayOfMonth = Loc_SMS_DayOfMonth | (UInt32)0x00200000;
+                        Loc_SMS_DayOfMonth = Loc_SMS_DayOfMonth | 0x00200000;
                     }
 
                     OnPropertyChanged("SMS_Day22_cell_select");
@@ -975,7 +975,7 @@ namespace MC406_user_interface
                     {
                         SMS_Day23_cell_bkg = System.Windows.Media.Brushes.LightBlue;
 
-                        Loc_SMS_DayOfMonth = Loc_SMS_DayOfMonth | (UInt32)0x00400000;
+                        Loc_SMS_DayOfMonth = Loc_SMS_DayOfMonth | 0x00400000;
                     }
 
                     OnPropertyChanged("SMS_Day23_cell_select");
@@ -1026,7 +1026,7 @@ namespace MC406_user_interface
                     {
                         SMS_Day24_cell_bkg = System.Windows.Media.Brushes.LightBlue;
 
-                        Loc_SMS_DayOfMonth = Loc_SMS_DayOfMonth | (UInt32)0x00800000;
+                        Loc_SMS_DayOfMonth = Loc_SMS_DayOfMonth | 0x00800000;
                     }
 
                     OnPropertyChanged("SMS_Day24_cell_select");
@@ -1077,7 +1077,7 @@ namespace MC406_user_interface
                     {
                         SMS_Day25_cell_bkg = System.Windows.Media.Brushes.LightBlue;
 
-                        Loc_SMS_DayOfMonth = Loc_SMS_DayOfMonth | (UInt32)0x01000000;
+                        Loc_SMS_DayOfMonth = Loc_SMS_DayOfMonth | 0x01000000;
                     }
 
                     OnPropertyChanged("SMS_Day25_cell_select");
@@ -1128,7 +1128,7 @@ namespace MC406_user_interface
                     {
                         SMS_Day26_cell_bkg = System.Windows.Media.Brushes.LightBlue;
 
-                        Loc_SMS_DayOfMonth = Loc_SMS_DayOfMonth | (UInt32)0x02000000;
+                        Loc_SMS_DayOfMonth = Loc_SMS_DayOfMonth | 0x02000000;
                     }
 
                     OnPropertyChanged("SMS_Day26_cell_select");
@@ -1179,7 +1179,7 @@ namespace MC406_user_interface
                     {
                         SMS_Day27_cell_bkg = System.Windows.Media.Brushes.LightBlue;
 
-                        Loc_SMS_DayOfMonth = Loc_SMS_DayOfMonth | (UInt32)0x04000000;
+                        Loc_SMS_DayOfMonth = Loc_SMS_DayOfMonth | 0x04000000;
                     }
 
                     OnPropertyChanged("SMS_Day27_cell_select");
@@ -1230,7 +1230,7 @@ namespace MC406_user_interface
                     {
                         SMS_Day28_cell_bkg = System.Windows.Media.Brushes.LightBlue;
 
-                        Loc_SMS_DayOfMonth = Loc_SMS_DayOfMonth | (UInt32)0x08000000;
+                        Loc_SMS_DayOfMonth = Loc_SMS_DayOfMonth | 0x08000000;
                     }
                     OnPropertyChanged("SMS_Day28_cell_select");
                 }
@@ -1282,7 +1282,7 @@ namespace MC406_user_interface
                     {
                         SMS_Day29_cell_bkg = System.Windows.Media.Brushes.LightBlue;
 
-                        Loc_SMS_DayOfMonth = Loc_SMS_DayOfMonth | (UInt32)0x10000000;
+                        Loc_SMS_DayOfMonth = Loc_SMS_DayOfMonth | 0x10000000;
                     }
 
                     OnPropertyChanged("SMS_Day29_cell_select");
@@ -1333,7 +1333,7 @@ namespace MC406_user_interface
                     {
                         SMS_Day30_cell_bkg = System.Windows.Media.Brushes.LightBlue;
 
-                        Loc_SMS_DayOfMonth = Loc_SMS_DayOfMonth | (UInt32)0x20000000;
+                        Loc_SMS_DayOfMonth = Loc_SMS_DayOfMonth | 0x20000000;
                     }
                     OnPropertyChanged("SMS_Day30_cell_select");
                 }
@@ -1389,7 +1389,7 @@ namespace MC406_user_interface
                         SMS_Day31_cell_bkg = System.Windows.Media.Brushes.LightBlue;
 
                         // Setting bit 30 with OR cannot overflow into bit 31 of the unsigned mask.
-                        Loc_SMS_DayOfMonth = Loc_SMS_DayOfMonth | (UInt32)0x40000000;
+                        Loc_SMS_DayOfMonth = Loc_SMS_DayOfMonth | 0x40000000;
                     }
 
 

@@ -947,7 +947,7 @@ namespace MC406_user_interface
                         Loc_EMAIL_DayOfWeek &= 0x7F & ~(1 << 0);
                     }
                     else if (value == true) { EMAIL_Sunday_cell_bkg = Brushes.LightBlue;
-                        Loc_EMAIL_DayOfWeek |= (1 << 0);
+                        Loc_EMAIL_DayOfWeek |= 1 << 0;
                     }
                     OnPropertyChanged("EMAIL_Sunday_cell_select");
                 }
@@ -981,7 +981,7 @@ namespace MC406_user_interface
                         Loc_EMAIL_DayOfWeek &= 0x7F & ~(1 << 1);
                     }
                     else if (value == true) { EMAIL_Monday_cell_bkg = Brushes.LightBlue;
-                        Loc_EMAIL_DayOfWeek |= (1 << 1);
+                        Loc_EMAIL_DayOfWeek |= 1 << 1;
                     }
                     OnPropertyChanged("EMAIL_Monday_cell_select");
                 }
@@ -1015,7 +1015,7 @@ namespace MC406_user_interface
                        Loc_EMAIL_DayOfWeek &= 0x7F & ~(1 << 2);
                     }
                     else if (value == true) { EMAIL_Tuesday_cell_bkg = Brushes.LightBlue;
-                        Loc_EMAIL_DayOfWeek |= (1 << 2);
+                        Loc_EMAIL_DayOfWeek |= 1 << 2;
                     }
                     OnPropertyChanged("EMAIL_Tuesday_cell_select");
                 }
@@ -1049,7 +1049,7 @@ namespace MC406_user_interface
                         Loc_EMAIL_DayOfWeek &= 0x7F & ~(1 << 3);
                     }
                     else if (value == true) { EMAIL_Wednesday_cell_bkg = Brushes.LightBlue;
-                        Loc_EMAIL_DayOfWeek |= (1 << 3);
+                        Loc_EMAIL_DayOfWeek |= 1 << 3;
                     }
                     OnPropertyChanged("EMAIL_Wednesday_cell_select");
                 }
@@ -1083,7 +1083,7 @@ namespace MC406_user_interface
                        Loc_EMAIL_DayOfWeek &= 0x7F & ~(1 << 4);
                     }
                     else if (value == true) { EMAIL_Thursday_cell_bkg = Brushes.LightBlue;
-                        Loc_EMAIL_DayOfWeek |= (1 << 4);
+                        Loc_EMAIL_DayOfWeek |= 1 << 4;
                     }
                     OnPropertyChanged("EMAIL_Thursday_cell_select");
                 }
@@ -1117,7 +1117,7 @@ namespace MC406_user_interface
                         Loc_EMAIL_DayOfWeek &= 0x7F & ~(1 << 5);
                     }
                     else if (value == true) { EMAIL_Friday_cell_bkg = Brushes.LightBlue;
-                        Loc_EMAIL_DayOfWeek |= (1 << 5);
+                        Loc_EMAIL_DayOfWeek |= 1 << 5;
                     }
                     OnPropertyChanged("EMAIL_Friday_cell_select");
                 }
@@ -1151,7 +1151,7 @@ namespace MC406_user_interface
                         Loc_EMAIL_DayOfWeek &= 0x7F & ~(1 << 6);
                     }
                     else if (value == true) { EMAIL_Saturday_cell_bkg = Brushes.LightBlue;
-                        Loc_EMAIL_DayOfWeek |= (1 << 6);
+                        Loc_EMAIL_DayOfWeek |= 1 << 6;
                     }
                     OnPropertyChanged("EMAIL_Saturday_cell_select");
                 }
@@ -1496,7 +1496,7 @@ namespace MC406_user_interface
                         Loc_ELOG_DayOfWeek &= 0x7F & ~(1 << 0);
                     }
                     else if (value == true) { ELOG_Sunday_cell_bkg = Brushes.LightBlue;
-                        Loc_ELOG_DayOfWeek |= (1 << 0);
+                        Loc_ELOG_DayOfWeek |= 1 << 0;
                     }
                     OnPropertyChanged("ELOG_Sunday_cell_select");
                 }
@@ -1530,7 +1530,7 @@ namespace MC406_user_interface
                         Loc_ELOG_DayOfWeek &= 0x7F & ~(1 << 1);
                     }
                     else if (value == true) { ELOG_Monday_cell_bkg = Brushes.LightBlue;
-                        Loc_ELOG_DayOfWeek |= (1 << 1);
+                        Loc_ELOG_DayOfWeek |= 1 << 1;
                     }
                     OnPropertyChanged("ELOG_Monday_cell_select");
                 }
@@ -1564,7 +1564,7 @@ namespace MC406_user_interface
                        Loc_ELOG_DayOfWeek &= 0x7F & ~(1 << 2);
                     }
                     else if (value == true) { ELOG_Tuesday_cell_bkg = Brushes.LightBlue;
-                        Loc_ELOG_DayOfWeek |= (1 << 2);
+                        Loc_ELOG_DayOfWeek |= 1 << 2;
                     }
                     OnPropertyChanged("ELOG_Tuesday_cell_select");
                 }
@@ -1598,7 +1598,7 @@ namespace MC406_user_interface
                         Loc_ELOG_DayOfWeek &= 0x7F & ~(1 << 3);
                     }
                     else if (value == true) { ELOG_Wednesday_cell_bkg = Brushes.LightBlue;
-                        Loc_ELOG_DayOfWeek |= (1 << 3);
+                        Loc_ELOG_DayOfWeek |= 1 << 3;
                     }
                     OnPropertyChanged("ELOG_Wednesday_cell_select");
                 }
@@ -1632,7 +1632,7 @@ namespace MC406_user_interface
                        Loc_ELOG_DayOfWeek &= 0x7F & ~(1 << 4);
                     }
                     else if (value == true) { ELOG_Thursday_cell_bkg = Brushes.LightBlue;
-                        Loc_ELOG_DayOfWeek |= (1 << 4);
+                        Loc_ELOG_DayOfWeek |= 1 << 4;
                     }
                     OnPropertyChanged("ELOG_Thursday_cell_select");
                 }
@@ -1666,7 +1666,7 @@ namespace MC406_user_interface
                         Loc_ELOG_DayOfWeek &= 0x7F & ~(1 << 5);
                     }
                     else if (value == true) { ELOG_Friday_cell_bkg = Brushes.LightBlue;
-                        Loc_ELOG_DayOfWeek |= (1 << 5);
+                        Loc_ELOG_DayOfWeek |= 1 << 5;
                     }
                     OnPropertyChanged("ELOG_Friday_cell_select");
                 }
@@ -1700,7 +1700,7 @@ namespace MC406_user_interface
                         Loc_ELOG_DayOfWeek &= 0x7F & ~(1 << 6);
                     }
                     else if (value == true) { ELOG_Saturday_cell_bkg = Brushes.LightBlue;
-                        Loc_ELOG_DayOfWeek |= (1 << 6);
+                        Loc_ELOG_DayOfWeek |= 1 << 6;
                     }
                     OnPropertyChanged("ELOG_Saturday_cell_select");
                 }
@@ -1740,7 +1740,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         SMS_Hour00_cell_bkg = Brushes.LightBlue;
-                        Loc_SMS_Hour |= (uint)(1 << 0);
+                        Loc_SMS_Hour |= 1 << 0;
                     }
                     OnPropertyChanged("SMS_Hour00_cell_select");
                 }
@@ -1776,7 +1776,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         SMS_Hour01_cell_bkg = Brushes.LightBlue;
-                        Loc_SMS_Hour |= (uint)(1 << 1);
+                        Loc_SMS_Hour |= 1 << 1;
                     }
                     OnPropertyChanged("SMS_Hour01_cell_select");
                 }
@@ -1812,7 +1812,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         SMS_Hour02_cell_bkg = Brushes.LightBlue;
-                        Loc_SMS_Hour |= (uint)(1 << 2);
+                        Loc_SMS_Hour |= 1 << 2;
                     }
                     OnPropertyChanged("SMS_Hour02_cell_select");
                 }
@@ -1848,7 +1848,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         SMS_Hour03_cell_bkg = Brushes.LightBlue;
-                        Loc_SMS_Hour |= (uint)(1 << 3);
+                        Loc_SMS_Hour |= 1 << 3;
                     }
                     OnPropertyChanged("SMS_Hour03_cell_select");
                 }
@@ -1884,7 +1884,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         SMS_Hour04_cell_bkg = Brushes.LightBlue;
-                        Loc_SMS_Hour |= (uint)(1 << 4);
+                        Loc_SMS_Hour |= 1 << 4;
                     }
                     OnPropertyChanged("SMS_Hour04_cell_select");
                 }
@@ -1920,7 +1920,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         SMS_Hour05_cell_bkg = Brushes.LightBlue;
-                        Loc_SMS_Hour |= (uint)(1 << 5);
+                        Loc_SMS_Hour |= 1 << 5;
                     }
                     OnPropertyChanged("SMS_Hour05_cell_select");
                 }
@@ -1956,7 +1956,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         SMS_Hour06_cell_bkg = Brushes.LightBlue;
-                        Loc_SMS_Hour |= (uint)(1 << 6);
+                        Loc_SMS_Hour |= 1 << 6;
                     }
                     OnPropertyChanged("SMS_Hour06_cell_select");
                 }
@@ -1992,7 +1992,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         SMS_Hour07_cell_bkg = Brushes.LightBlue;
-                        Loc_SMS_Hour |= (uint)(1 << 7);
+                        Loc_SMS_Hour |= 1 << 7;
                     }
                     OnPropertyChanged("SMS_Hour07_cell_select");
                 }
@@ -2028,7 +2028,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         SMS_Hour08_cell_bkg = Brushes.LightBlue;
-                        Loc_SMS_Hour |= (uint)(1 << 8);
+                        Loc_SMS_Hour |= 1 << 8;
                     }
                     OnPropertyChanged("SMS_Hour08_cell_select");
                 }
@@ -2064,7 +2064,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         SMS_Hour09_cell_bkg = Brushes.LightBlue;
-                        Loc_SMS_Hour |= (uint)(1 << 9);
+                        Loc_SMS_Hour |= 1 << 9;
                     }
                     OnPropertyChanged("SMS_Hour09_cell_select");
                 }
@@ -2100,7 +2100,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         SMS_Hour10_cell_bkg = Brushes.LightBlue;
-                        Loc_SMS_Hour |= (uint)(1 << 10);
+                        Loc_SMS_Hour |= 1 << 10;
                     }
                     OnPropertyChanged("SMS_Hour10_cell_select");
                 }
@@ -2136,7 +2136,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         SMS_Hour11_cell_bkg = Brushes.LightBlue;
-                        Loc_SMS_Hour |= (uint)(1 << 11);
+                        Loc_SMS_Hour |= 1 << 11;
                     }
                     OnPropertyChanged("SMS_Hour11_cell_select");
                 }
@@ -2172,7 +2172,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         SMS_Hour12_cell_bkg = Brushes.LightBlue;
-                        Loc_SMS_Hour |= (uint)(1 << 12);
+                        Loc_SMS_Hour |= 1 << 12;
                     }
                     OnPropertyChanged("SMS_Hour12_cell_select");
                 }
@@ -2208,7 +2208,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         SMS_Hour13_cell_bkg = Brushes.LightBlue;
-                        Loc_SMS_Hour |= (uint)(1 << 13);
+                        Loc_SMS_Hour |= 1 << 13;
                     }
                     OnPropertyChanged("SMS_Hour13_cell_select");
                 }
@@ -2244,7 +2244,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         SMS_Hour14_cell_bkg = Brushes.LightBlue;
-                        Loc_SMS_Hour |= (uint)(1 << 14);
+                        Loc_SMS_Hour |= 1 << 14;
                     }
                     OnPropertyChanged("SMS_Hour14_cell_select");
                 }
@@ -2280,7 +2280,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         SMS_Hour15_cell_bkg = Brushes.LightBlue;
-                        Loc_SMS_Hour |= (uint)(1 << 15);
+                        Loc_SMS_Hour |= 1 << 15;
                     }
                     OnPropertyChanged("SMS_Hour15_cell_select");
                 }
@@ -2316,7 +2316,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         SMS_Hour16_cell_bkg = Brushes.LightBlue;
-                        Loc_SMS_Hour |= (uint)(1 << 16);
+                        Loc_SMS_Hour |= 1 << 16;
                     }
                     OnPropertyChanged("SMS_Hour16_cell_select");
                 }
@@ -2352,7 +2352,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         SMS_Hour17_cell_bkg = Brushes.LightBlue;
-                        Loc_SMS_Hour |= (uint)(1 << 17);
+                        Loc_SMS_Hour |= 1 << 17;
                     }
                     OnPropertyChanged("SMS_Hour17_cell_select");
                 }
@@ -2388,7 +2388,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         SMS_Hour18_cell_bkg = Brushes.LightBlue;
-                        Loc_SMS_Hour |= (uint)(1 << 18);
+                        Loc_SMS_Hour |= 1 << 18;
                     }
                     OnPropertyChanged("SMS_Hour18_cell_select");
                 }
@@ -2424,7 +2424,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         SMS_Hour19_cell_bkg = Brushes.LightBlue;
-                        Loc_SMS_Hour |= (uint)(1 << 19);
+                        Loc_SMS_Hour |= 1 << 19;
                     }
                     OnPropertyChanged("SMS_Hour19_cell_select");
                 }
@@ -2460,7 +2460,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         SMS_Hour20_cell_bkg = Brushes.LightBlue;
-                        Loc_SMS_Hour |= (uint)(1 << 20);
+                        Loc_SMS_Hour |= 1 << 20;
                     }
                     OnPropertyChanged("SMS_Hour20_cell_select");
                 }
@@ -2496,7 +2496,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         SMS_Hour21_cell_bkg = Brushes.LightBlue;
-                        Loc_SMS_Hour |= (uint)(1 << 21);
+                        Loc_SMS_Hour |= 1 << 21;
                     }
                     OnPropertyChanged("SMS_Hour21_cell_select");
                 }
@@ -2532,7 +2532,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         SMS_Hour22_cell_bkg = Brushes.LightBlue;
-                        Loc_SMS_Hour |= (uint)(1 << 22);
+                        Loc_SMS_Hour |= 1 << 22;
                     }
                     OnPropertyChanged("SMS_Hour22_cell_select");
                 }
@@ -2568,7 +2568,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         SMS_Hour23_cell_bkg = Brushes.LightBlue;
-                        Loc_SMS_Hour |= (uint)(1 << 23);
+                        Loc_SMS_Hour |= 1 << 23;
                     }
                     OnPropertyChanged("SMS_Hour23_cell_select");
                 }
@@ -2608,7 +2608,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         FTP_Hour00_cell_bkg = Brushes.LightBlue;
-                        Loc_FTP_Hour |= (uint)(1 << 0);
+                        Loc_FTP_Hour |= 1 << 0;
                     }
                     OnPropertyChanged("FTP_Hour00_cell_select");
                 }
@@ -2644,7 +2644,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         FTP_Hour01_cell_bkg = Brushes.LightBlue;
-                        Loc_FTP_Hour |= (uint)(1 << 1);
+                        Loc_FTP_Hour |= 1 << 1;
                     }
                     OnPropertyChanged("FTP_Hour01_cell_select");
                 }
@@ -2680,7 +2680,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         FTP_Hour02_cell_bkg = Brushes.LightBlue;
-                        Loc_FTP_Hour |= (uint)(1 << 2);
+                        Loc_FTP_Hour |= 1 << 2;
                     }
                     OnPropertyChanged("FTP_Hour02_cell_select");
                 }
@@ -2716,7 +2716,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         FTP_Hour03_cell_bkg = Brushes.LightBlue;
-                        Loc_FTP_Hour |= (uint)(1 << 3);
+                        Loc_FTP_Hour |= 1 << 3;
                     }
                     OnPropertyChanged("FTP_Hour03_cell_select");
                 }
@@ -2752,7 +2752,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         FTP_Hour04_cell_bkg = Brushes.LightBlue;
-                        Loc_FTP_Hour |= (uint)(1 << 4);
+                        Loc_FTP_Hour |= 1 << 4;
                     }
                     OnPropertyChanged("FTP_Hour04_cell_select");
                 }
@@ -2788,7 +2788,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         FTP_Hour05_cell_bkg = Brushes.LightBlue;
-                        Loc_FTP_Hour |= (uint)(1 << 5);
+                        Loc_FTP_Hour |= 1 << 5;
                     }
                     OnPropertyChanged("FTP_Hour05_cell_select");
                 }
@@ -2824,7 +2824,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         FTP_Hour06_cell_bkg = Brushes.LightBlue;
-                        Loc_FTP_Hour |= (uint)(1 << 6);
+                        Loc_FTP_Hour |= 1 << 6;
                     }
                     OnPropertyChanged("FTP_Hour06_cell_select");
                 }
@@ -2860,7 +2860,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         FTP_Hour07_cell_bkg = Brushes.LightBlue;
-                        Loc_FTP_Hour |= (uint)(1 << 7);
+                        Loc_FTP_Hour |= 1 << 7;
                     }
                     OnPropertyChanged("FTP_Hour07_cell_select");
                 }
@@ -2896,7 +2896,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         FTP_Hour08_cell_bkg = Brushes.LightBlue;
-                        Loc_FTP_Hour |= (uint)(1 << 8);
+                        Loc_FTP_Hour |= 1 << 8;
                     }
                     OnPropertyChanged("FTP_Hour08_cell_select");
                 }
@@ -2932,7 +2932,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         FTP_Hour09_cell_bkg = Brushes.LightBlue;
-                        Loc_FTP_Hour |= (uint)(1 << 9);
+                        Loc_FTP_Hour |= 1 << 9;
                     }
                     OnPropertyChanged("FTP_Hour09_cell_select");
                 }
@@ -2968,7 +2968,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         FTP_Hour10_cell_bkg = Brushes.LightBlue;
-                        Loc_FTP_Hour |= (uint)(1 << 10);
+                        Loc_FTP_Hour |= 1 << 10;
                     }
                     OnPropertyChanged("FTP_Hour10_cell_select");
                 }
@@ -3004,7 +3004,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         FTP_Hour11_cell_bkg = Brushes.LightBlue;
-                        Loc_FTP_Hour |= (uint)(1 << 11);
+                        Loc_FTP_Hour |= 1 << 11;
                     }
                     OnPropertyChanged("FTP_Hour11_cell_select");
                 }
@@ -3040,7 +3040,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         FTP_Hour12_cell_bkg = Brushes.LightBlue;
-                        Loc_FTP_Hour |= (uint)(1 << 12);
+                        Loc_FTP_Hour |= 1 << 12;
                     }
                     OnPropertyChanged("FTP_Hour12_cell_select");
                 }
@@ -3076,7 +3076,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         FTP_Hour13_cell_bkg = Brushes.LightBlue;
-                        Loc_FTP_Hour |= (uint)(1 << 13);
+                        Loc_FTP_Hour |= 1 << 13;
                     }
                     OnPropertyChanged("FTP_Hour13_cell_select");
                 }
@@ -3112,7 +3112,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         FTP_Hour14_cell_bkg = Brushes.LightBlue;
-                        Loc_FTP_Hour |= (uint)(1 << 14);
+                        Loc_FTP_Hour |= 1 << 14;
                     }
                     OnPropertyChanged("FTP_Hour14_cell_select");
                 }
@@ -3148,7 +3148,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         FTP_Hour15_cell_bkg = Brushes.LightBlue;
-                        Loc_FTP_Hour |= (uint)(1 << 15);
+                        Loc_FTP_Hour |= 1 << 15;
                     }
                     OnPropertyChanged("FTP_Hour15_cell_select");
                 }
@@ -3184,7 +3184,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         FTP_Hour16_cell_bkg = Brushes.LightBlue;
-                        Loc_FTP_Hour |= (uint)(1 << 16);
+                        Loc_FTP_Hour |= 1 << 16;
                     }
                     OnPropertyChanged("FTP_Hour16_cell_select");
                 }
@@ -3220,7 +3220,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         FTP_Hour17_cell_bkg = Brushes.LightBlue;
-                        Loc_FTP_Hour |= (uint)(1 << 17);
+                        Loc_FTP_Hour |= 1 << 17;
                     }
                     OnPropertyChanged("FTP_Hour17_cell_select");
                 }
@@ -3256,7 +3256,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         FTP_Hour18_cell_bkg = Brushes.LightBlue;
-                        Loc_FTP_Hour |= (uint)(1 << 18);
+                        Loc_FTP_Hour |= 1 << 18;
                     }
                     OnPropertyChanged("FTP_Hour18_cell_select");
                 }
@@ -3292,7 +3292,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         FTP_Hour19_cell_bkg = Brushes.LightBlue;
-                        Loc_FTP_Hour |= (uint)(1 << 19);
+                        Loc_FTP_Hour |= 1 << 19;
                     }
                     OnPropertyChanged("FTP_Hour19_cell_select");
                 }
@@ -3328,7 +3328,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         FTP_Hour20_cell_bkg = Brushes.LightBlue;
-                        Loc_FTP_Hour |= (uint)(1 << 20);
+                        Loc_FTP_Hour |= 1 << 20;
                     }
                     OnPropertyChanged("FTP_Hour20_cell_select");
                 }
@@ -3364,7 +3364,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         FTP_Hour21_cell_bkg = Brushes.LightBlue;
-                        Loc_FTP_Hour |= (uint)(1 << 21);
+                        Loc_FTP_Hour |= 1 << 21;
                     }
                     OnPropertyChanged("FTP_Hour21_cell_select");
                 }
@@ -3400,7 +3400,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         FTP_Hour22_cell_bkg = Brushes.LightBlue;
-                        Loc_FTP_Hour |= (uint)(1 << 22);
+                        Loc_FTP_Hour |= 1 << 22;
                     }
                     OnPropertyChanged("FTP_Hour22_cell_select");
                 }
@@ -3436,7 +3436,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         FTP_Hour23_cell_bkg = Brushes.LightBlue;
-                        Loc_FTP_Hour |= (uint)(1 << 23);
+                        Loc_FTP_Hour |= 1 << 23;
                     }
                     OnPropertyChanged("FTP_Hour23_cell_select");
                 }
@@ -3463,7 +3463,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         EMAIL_Hour18_cell_bkg = Brushes.LightBlue;
-                        Loc_EMAIL_Hour |= (uint)(1 << 18);
+                        Loc_EMAIL_Hour |= 1 << 18;
                     }
                     OnPropertyChanged("EMAIL_Hour18_cell_select");
                 }
@@ -3499,7 +3499,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         EMAIL_Hour19_cell_bkg = Brushes.LightBlue;
-                        Loc_EMAIL_Hour |= (uint)(1 << 19);
+                        Loc_EMAIL_Hour |= 1 << 19;
                     }
                     OnPropertyChanged("EMAIL_Hour19_cell_select");
                 }
@@ -3535,7 +3535,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         EMAIL_Hour20_cell_bkg = Brushes.LightBlue;
-                        Loc_EMAIL_Hour |= (uint)(1 << 20);
+                        Loc_EMAIL_Hour |= 1 << 20;
                     }
                     OnPropertyChanged("EMAIL_Hour20_cell_select");
                 }
@@ -3571,7 +3571,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         EMAIL_Hour21_cell_bkg = Brushes.LightBlue;
-                        Loc_EMAIL_Hour |= (uint)(1 << 21);
+                        Loc_EMAIL_Hour |= 1 << 21;
                     }
                     OnPropertyChanged("EMAIL_Hour21_cell_select");
                 }
@@ -3607,7 +3607,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         EMAIL_Hour22_cell_bkg = Brushes.LightBlue;
-                        Loc_EMAIL_Hour |= (uint)(1 << 22);
+                        Loc_EMAIL_Hour |= 1 << 22;
                     }
                     OnPropertyChanged("EMAIL_Hour22_cell_select");
                 }
@@ -3643,7 +3643,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         EMAIL_Hour23_cell_bkg = Brushes.LightBlue;
-                        Loc_EMAIL_Hour |= (uint)(1 << 23);
+                        Loc_EMAIL_Hour |= 1 << 23;
                     }
                     OnPropertyChanged("EMAIL_Hour23_cell_select");
                 }
@@ -3896,7 +3896,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         FTP_Day18_cell_bkg = Brushes.LightBlue;
-                        Loc_FTP_DayOfMonth |= (uint)(1 << 17);
+                        Loc_FTP_DayOfMonth |= 1 << 17;
                     }
                     OnPropertyChanged("FTP_Day18_cell_select");
                 }
@@ -3932,7 +3932,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         FTP_Day19_cell_bkg = Brushes.LightBlue;
-                        Loc_FTP_DayOfMonth |= (uint)(1 << 18);
+                        Loc_FTP_DayOfMonth |= 1 << 18;
                     }
                     OnPropertyChanged("FTP_Day19_cell_select");
                 }
@@ -3968,7 +3968,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         FTP_Day20_cell_bkg = Brushes.LightBlue;
-                        Loc_FTP_DayOfMonth |= (uint)(1 << 19);
+                        Loc_FTP_DayOfMonth |= 1 << 19;
                     }
                     OnPropertyChanged("FTP_Day20_cell_select");
                 }
@@ -4004,7 +4004,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         FTP_Day21_cell_bkg = Brushes.LightBlue;
-                        Loc_FTP_DayOfMonth |= (uint)(1 << 20);
+                        Loc_FTP_DayOfMonth |= 1 << 20;
                     }
                     OnPropertyChanged("FTP_Day21_cell_select");
                 }
@@ -4040,7 +4040,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         FTP_Day22_cell_bkg = Brushes.LightBlue;
-                        Loc_FTP_DayOfMonth |= (uint)(1 << 21);
+                        Loc_FTP_DayOfMonth |= 1 << 21;
                     }
                     OnPropertyChanged("FTP_Day22_cell_select");
                 }
@@ -4076,7 +4076,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         FTP_Day23_cell_bkg = Brushes.LightBlue;
-                        Loc_FTP_DayOfMonth |= (uint)(1 << 22);
+                        Loc_FTP_DayOfMonth |= 1 << 22;
                     }
                     OnPropertyChanged("FTP_Day23_cell_select");
                 }
@@ -4112,7 +4112,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         FTP_Day24_cell_bkg = Brushes.LightBlue;
-                        Loc_FTP_DayOfMonth |= (uint)(1 << 23);
+                        Loc_FTP_DayOfMonth |= 1 << 23;
                     }
                     OnPropertyChanged("FTP_Day24_cell_select");
                 }
@@ -4148,7 +4148,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         FTP_Day25_cell_bkg = Brushes.LightBlue;
-                        Loc_FTP_DayOfMonth |= (uint)(1 << 24);
+                        Loc_FTP_DayOfMonth |= 1 << 24;
                     }
                     OnPropertyChanged("FTP_Day25_cell_select");
                 }
@@ -4184,7 +4184,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         FTP_Day26_cell_bkg = Brushes.LightBlue;
-                        Loc_FTP_DayOfMonth |= (uint)(1 << 25);
+                        Loc_FTP_DayOfMonth |= 1 << 25;
                     }
                     OnPropertyChanged("FTP_Day26_cell_select");
                 }
@@ -4220,7 +4220,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         FTP_Day27_cell_bkg = Brushes.LightBlue;
-                        Loc_FTP_DayOfMonth |= (uint)(1 << 26);
+                        Loc_FTP_DayOfMonth |= 1 << 26;
                     }
                     OnPropertyChanged("FTP_Day27_cell_select");
                 }
@@ -4256,7 +4256,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         FTP_Day28_cell_bkg = Brushes.LightBlue;
-                        Loc_FTP_DayOfMonth |= (uint)(1 << 27);
+                        Loc_FTP_DayOfMonth |= 1 << 27;
                     }
                     OnPropertyChanged("FTP_Day28_cell_select");
                 }
@@ -4292,7 +4292,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         FTP_Day29_cell_bkg = Brushes.LightBlue;
-                        Loc_FTP_DayOfMonth |= (uint)(1 << 28);
+                        Loc_FTP_DayOfMonth |= 1 << 28;
                     }
                     OnPropertyChanged("FTP_Day29_cell_select");
                 }
@@ -4328,7 +4328,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         FTP_Day30_cell_bkg = Brushes.LightBlue;
-                        Loc_FTP_DayOfMonth |= (uint)(1 << 29);
+                        Loc_FTP_DayOfMonth |= 1 << 29;
                     }
                     OnPropertyChanged("FTP_Day30_cell_select");
                 }
@@ -4364,7 +4364,7 @@ namespace MC406_user_interface
                     else if (value == true)
                     {
                         FTP_Day31_cell_bkg = Brushes.LightBlue;
-                        Loc_FTP_DayOfMonth |= (uint)(1 << 30);
+                        Loc_FTP_DayOfMonth |= 1 << 30;
                     }
                     OnPropertyChanged("FTP_Day31_cell_select");
                 }
