@@ -25,7 +25,7 @@ namespace MC406_user_interface
     /// </summary>
     public partial class GraphTabPage : UserControl
     {
-        /*Timer and vatiables for refresh screen graph*/
+        /*Timer and variables for refresh screen graph*/
         /*------------------------------------------------------*/
         public DispatcherTimer RecordTimer = new DispatcherTimer();
         public DispatcherTimer RefreshTimer = new DispatcherTimer();
@@ -167,7 +167,7 @@ namespace MC406_user_interface
 
             readingsPane.Title.Text = "Realtime Graph";
 
-            /*Crate lines*/
+            /*Create lines*/
             flowMSCurve = readingsPane.AddCurve("Flow rate [m/s]", new PointPairList(), System.Drawing.Color.Red, SymbolType.None);
             flowMSCurve.IsVisible = false;
             flowMSCurve.Line.Fill = new Fill(System.Drawing.Color.FromArgb(75, 210, 35, 43));
@@ -319,7 +319,7 @@ namespace MC406_user_interface
             recordDataBox.Visibility = Visibility.Hidden;
 
             GraphTimeInterval.Value = 0;
-            GrapTimeIntervalValue.Content = GraphTimeInterval.Value.ToString() + " " + LocalizeDictionary.Instance.GetLocalizedObject("graphTimWinUnit", null, LocalizeDictionary.Instance.Culture).ToString();
+            GraphTimeIntervalValue.Content = GraphTimeInterval.Value.ToString() + " " + LocalizeDictionary.Instance.GetLocalizedObject("graphTimWinUnit", null, LocalizeDictionary.Instance.Culture).ToString();
             GInterval = 0;
             tuSelect.IsChecked = true;
             FlowSelect.IsChecked = true;
@@ -420,14 +420,12 @@ namespace MC406_user_interface
                     DateTime graphStart = new DateTime((long)GraphStartTime);
                     if (DateTime.Now.CompareTo(graphStart.AddMinutes(GInterval)) > 0)
                     {
-                        XDate Ggraphstart = new XDate(DateTime.Now.Subtract(new TimeSpan(0, (int)GInterval, 0)));
-                        readingsPane.XAxis.Scale.Min = Ggraphstart;
+                        readingsPane.XAxis.Scale.Min = new XDate(DateTime.Now.Subtract(new TimeSpan(0, (int)GInterval, 0)));
                     }
                 }
                 else {
                     DateTime graphStart = new DateTime((long)GraphStartTime);
-                    XDate Ggraphstart = new XDate(graphStart);
-                    readingsPane.XAxis.Scale.Min = Ggraphstart;
+                    readingsPane.XAxis.Scale.Min = new XDate(graphStart);
                 }
                 flowMSCurve.AddPoint(xdate, TargetVariablesFields.Instance.FlowRateMS.Value);
                 flowTUCurve.AddPoint(xdate, GraphTU_Value);
@@ -1752,7 +1750,7 @@ namespace MC406_user_interface
         private void GraphTimeInterval_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
         {
             GInterval = GraphTimeInterval.Value;
-            GrapTimeIntervalValue.Content = GraphTimeInterval.Value.ToString() + " " + LocalizeDictionary.Instance.GetLocalizedObject("graphTimWinUnit", null, LocalizeDictionary.Instance.Culture).ToString();
+            GraphTimeIntervalValue.Content = GraphTimeInterval.Value.ToString() + " " + LocalizeDictionary.Instance.GetLocalizedObject("graphTimWinUnit", null, LocalizeDictionary.Instance.Culture).ToString();
         }
 
         private void FillCurves_Checked(object sender, RoutedEventArgs e)

@@ -8,12 +8,12 @@ namespace MC406_user_interface
     {
         public GraphViewModel()
         {
-            //FW revision gets changed on "CheckConnectionSycle"
-            //because of binding to the variables in convertion to string value ficks repaint.
+            //FW revision gets changed on "CheckConnectionCycle"
+            //because of binding to the variables in conversion to string value fixes repaint.
             string fw = Fields.FwRevision.ValAsString;
 
             //Brand colors are set when changing version
-            //because of binding to the variables in convertion to string value ficks repaint.
+            //because of binding to the variables in conversion to string value fixes repaint.
             var c = ActiveSkin.BrandMainColor;
                 
         }

@@ -544,7 +544,7 @@ namespace MC406_user_interface
                         csvLine = await csvReader.ReadLineAsync();                  // Header data
                         // Fields alternate label and value: [1] is the log count, [3] the flow
                         // unit, [5] the totalizer unit, [7] the temperature unit.
-                        string[] HeaderRow = (await csvReader.ReadLineAsync()).Split(Delimiter[0]);      // Logs Dta
+                        string[] HeaderRow = (await csvReader.ReadLineAsync()).Split(Delimiter[0]);      // Logs Data
                         double LogNumbers = Convert.ToDouble(HeaderRow[1]);         // Number of logs
                         if (HeaderRow.Count() > 3)                                   // Flow units
                         { 
@@ -562,7 +562,7 @@ namespace MC406_user_interface
                         {
                             TotalizerUnit = "[ m³ ]";
                         }
-                        if (HeaderRow.Count() > 7)                                    // Tempereture units
+                        if (HeaderRow.Count() > 7)                                    // Temperature units
                         {
                             TempUnit = "[ " + HeaderRow[7] + " ]";
                         }
@@ -577,7 +577,7 @@ namespace MC406_user_interface
                         // read.
                         if (LogNumbers == 0)        // Read all log data
                         {
-                            GraphDataMax = (long)new FileInfo(file).Length;
+                            GraphDataMax = new FileInfo(file).Length;
                         }
                         else
                         {
@@ -653,7 +653,7 @@ namespace MC406_user_interface
                             {
                                 GraphBarIndeterminated = false;
                                 GraphData = 1;                        // Progress bar
-                                GraphDataMax = (long)new FileInfo(file).Length;
+                                GraphDataMax = new FileInfo(file).Length;
                                 while ((csvLine = await csvReader.ReadLineAsync()) != null) // Read data
                                 {
                                     string[] csvValue = csvLine.Split(Delimiter);

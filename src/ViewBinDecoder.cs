@@ -425,8 +425,7 @@ namespace MC406_user_interface
                     // replaced by '_'.
                     CsvFileName = ToFileNameOnly(new string(readCharData)) + ".csv";
                     LongFileName = System.IO.Path.GetDirectoryName(LogBin) + "\\" + CsvFileName;
-                    char[] CrtLfData = new char[2];
-                    CrtLfData = reader.ReadChars(2);
+                    char[] CrtLfData = reader.ReadChars(2);
                     countPos += 31;
 
                 }
@@ -500,8 +499,8 @@ namespace MC406_user_interface
                     logPositionData.Free16 = reader.ReadInt16();
                     // The raw integer value is turned into a float, not its bit pattern
                     // reinterpreted as a float.
-                    logPositionData.EXP2 = (float)Convert.ToSingle(reader.ReadUInt32());
-                    logPositionData.EXP3 = (float)Convert.ToSingle(reader.ReadUInt32());
+                    logPositionData.EXP2 = Convert.ToSingle(reader.ReadUInt32());
+                    logPositionData.EXP3 = Convert.ToSingle(reader.ReadUInt32());
                     logPositionData.BatteryPerc = reader.ReadByte();
                     logPositionData.ExpType = reader.ReadByte();
                     logPositionData.TempUnit = reader.ReadByte();
@@ -513,10 +512,10 @@ namespace MC406_user_interface
                         // The year byte counts from 2000, so 24 becomes 2024. Seconds are always
                         // 0.
                         row.Timestamp = new System.DateTime(2000 + logPositionData.Year, 
-                                                            (int)(logPositionData.Month),
-                                                            (int)(logPositionData.Day),
-                                                            (int)(logPositionData.Hour),
-                                                            (int)(logPositionData.Minute),
+                                                            logPositionData.Month,
+                                                            logPositionData.Day,
+                                                            logPositionData.Hour,
+                                                            logPositionData.Minute,
                                                             0,
                                                             0,
                                                             DateTimeKind.Utc);
