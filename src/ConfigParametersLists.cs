@@ -1327,7 +1327,7 @@ namespace MC406_user_interface
                             // the device keeps its own.
                             if (CommonResources.Instance.AdvancedMode)
                             {
-                                TargetVariablesFields.Instance.Password.Value = (uint)tmread[26].Value;
+                                TargetVariablesFields.Instance.Password.Value = tmread[26].Value;
                                 TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.Password);
                             }
                         }

@@ -1311,7 +1311,7 @@ namespace MC406_user_interface
                         // in the same group are written in either mode.
                         if (CommonResources.Instance.AdvancedMode)
                         {
-                            TargetVariablesFields.Instance.Password.Value = (uint)DeviceSettings[26].Value;
+                            TargetVariablesFields.Instance.Password.Value = DeviceSettings[26].Value;
                             OpCompleted &= TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.Password);
                         }
                     }
@@ -1410,7 +1410,7 @@ namespace MC406_user_interface
                         if (TargetVariablesFields.Instance.WakeupPoweroff.Value != (byte)DeviceSettings[24].Value) return false;
                         if (TargetVariablesFields.Instance.PasswordTimeout.Value != (ushort)DeviceSettings[25].Value) return false;
                         // The password is compared only in advanced mode, where the upload writes it.
-                        if (CommonResources.Instance.AdvancedMode && TargetVariablesFields.Instance.Password.Value != (uint)DeviceSettings[26].Value) return false;
+                        if (CommonResources.Instance.AdvancedMode && TargetVariablesFields.Instance.Password.Value != DeviceSettings[26].Value) return false;
                     }
 
                     return true;

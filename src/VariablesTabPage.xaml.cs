@@ -59,7 +59,7 @@ namespace MC406_user_interface
                     ConnectionManager.Instance.WritingMode();
                     WriteEEPROM cmd = new WriteEEPROM(MC406_user_interface.Properties.Settings.Default.SerialPortName)
                     {
-                        Variable = (ITargetWritable)this.eepVar
+                        Variable = this.eepVar
                     };
                     cmd.Completed += new CommandCompletedEventHandler(Cmd_Completed);
                     cmd.send();
@@ -87,7 +87,7 @@ namespace MC406_user_interface
             TryCounter++;
             WriteEEPROM cmd = new WriteEEPROM(MC406_user_interface.Properties.Settings.Default.SerialPortName)
             {
-                Variable = (ITargetWritable)this.eepVar
+                Variable = this.eepVar
             };
             cmd.Completed += new CommandCompletedEventHandler(Cmd_Completed);
             cmd.send();

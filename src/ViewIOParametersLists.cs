@@ -33,12 +33,12 @@ namespace MC406_user_interface
             string s1 = Fields.FwRevision.ValAsString;
             string s2 = Fields.FwVersion.ValAsString;
 
-            ((TargetVariable<List<byte>>)Fields.Web_IPAddress).PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(Web_IPAddress_PropertyChanged);
-            ((TargetVariable<List<byte>>)Fields.Web_MACAddress).PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(Web_MACAddress_PropertyChanged);
-            ((TargetVariable<byte>)Fields.Info_FwVersion).PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(Info_FwVersion_PropertyChanged);
-            ((TargetVariable<ushort>)Fields.System_TaskStates).PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(System_TaskStates_PropertyChanged);
-            ((TargetVariable<ushort>)Fields.System_TaskErrors).PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(System_TaskErrors_PropertyChanged);
-            ((TargetVariable<ushort>)Fields.Utility_SysFlags).PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(Utility_SysFlags_PropertyChanged);
+            Fields.Web_IPAddress.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(Web_IPAddress_PropertyChanged);
+            Fields.Web_MACAddress.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(Web_MACAddress_PropertyChanged);
+            Fields.Info_FwVersion.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(Info_FwVersion_PropertyChanged);
+            Fields.System_TaskStates.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(System_TaskStates_PropertyChanged);
+            Fields.System_TaskErrors.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(System_TaskErrors_PropertyChanged);
+            Fields.Utility_SysFlags.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(Utility_SysFlags_PropertyChanged);
             FileRefreshTimer.Tick += new EventHandler(FileRefreshTimer_Tick);
             FileRefreshTimer.Interval = new TimeSpan(0, 0, 2);
             DownloadCmdTimer.Tick += new EventHandler(DownloadCmdTimer_Tick);
@@ -1003,7 +1003,7 @@ namespace MC406_user_interface
         private void Vkey_1()
         {
             // Key codes are one bit per key: 1, 2, 4 and 8 for keys 1 to 4.
-            Fields.Utility_VirtualKeys.Value = (byte)1;
+            Fields.Utility_VirtualKeys.Value = 1;
             Fields.WriteEepromVariable(Fields.Utility_VirtualKeys);
         }
 
@@ -1021,7 +1021,7 @@ namespace MC406_user_interface
         }
         private void Vkey_2()
         {
-            Fields.Utility_VirtualKeys.Value = (byte)2;
+            Fields.Utility_VirtualKeys.Value = 2;
             Fields.WriteEepromVariable(Fields.Utility_VirtualKeys);
         }
 
@@ -1039,7 +1039,7 @@ namespace MC406_user_interface
         }
         private void Vkey_3()
         {
-            Fields.Utility_VirtualKeys.Value = (byte)4;
+            Fields.Utility_VirtualKeys.Value = 4;
             Fields.WriteEepromVariable(Fields.Utility_VirtualKeys);
         }
 
@@ -1057,7 +1057,7 @@ namespace MC406_user_interface
         }
         private void Vkey_4()
         {
-            Fields.Utility_VirtualKeys.Value = (byte)8;
+            Fields.Utility_VirtualKeys.Value = 8;
             Fields.WriteEepromVariable(Fields.Utility_VirtualKeys);
         }
 
@@ -2593,7 +2593,7 @@ namespace MC406_user_interface
                 // A command that failed or returned a non-success outcome ends the download with
                 // "Download Failed" while the buttons are locked (timer pacing, or a manual
                 // download before its start frame); with the buttons enabled the user asks again.
-                if (e.Error == null && ((CommandResult)e.Result).Outcome == CommandResultOutcomes.Passed)
+                if (e.Error == null && e.Result.Outcome == CommandResultOutcomes.Passed)
                 {
                     // FrameAsk is taken as "no file at this index". The connection and buttons are
                     // restored and FirstSend is rearmed, so the next manual download starts a
