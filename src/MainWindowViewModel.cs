@@ -56,7 +56,7 @@ namespace MC406_user_interface
 
             UpdateFWvis = Visibility.Collapsed;
 
-            ((TargetVariable<byte>)(Fields.FwRevision)).PropertyChanged += FwRevision_PropertyChanged;
+            Fields.FwRevision.PropertyChanged += FwRevision_PropertyChanged;
 
             UpdateButtonVis = Visibility.Collapsed;
             DownloadBarVis = Visibility.Collapsed;
@@ -389,7 +389,7 @@ namespace MC406_user_interface
             dlg.DefaultExt = ".bkp"; // Default file extension
             // The default name is ConverterId_SensorId_timestamp. For example, ids "A1" and "S7"
             // give "A1_S7_20240102030405".
-            dlg.FileName = string.Format("{0}_{1}_{2}", ((WritableStringTargetVariable)TargetVariablesFields.Instance.ConverterId).ValAsString, ((WritableStringTargetVariable)TargetVariablesFields.Instance.SensorId).ValAsString, DateTime.Now.ToString("yyyyMMddHHmmss"));
+            dlg.FileName = string.Format("{0}_{1}_{2}", TargetVariablesFields.Instance.ConverterId.ValAsString, TargetVariablesFields.Instance.SensorId.ValAsString, DateTime.Now.ToString("yyyyMMddHHmmss"));
 
             dlg.Filter = "Backup file (*.bkp)|*.bkp|All files (*.*)|*.*"; // Filter files by extension
 
@@ -424,113 +424,113 @@ namespace MC406_user_interface
 
                 // Indices 0 to 21 hold the byte and UInt16 settings. Their numeric Value is what
                 // gets restored.
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.FlowrateTechUnit, ((WritableByteTargetVariable)TargetVariablesFields.Instance.FlowrateTechUnit).Value));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.FlowrateTimeBase, ((WritableByteTargetVariable)TargetVariablesFields.Instance.FlowrateTimeBase).Value));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.AccumulatorsTechUnit, ((WritableByteTargetVariable)TargetVariablesFields.Instance.AccumulatorsTechUnit).Value));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.FlowrateNdigit, ((WritableByteTargetVariable)TargetVariablesFields.Instance.FlowrateNdigit).Value));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.AccumulatorNdigit, ((WritableByteTargetVariable)TargetVariablesFields.Instance.AccumulatorNdigit).Value));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.ProcessLogPeriod, ((WritableByteTargetVariable)TargetVariablesFields.Instance.ProcessLogPeriod).Value));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.LowPowerMeasurePeriod, ((WritableByteTargetVariable)TargetVariablesFields.Instance.LowPowerMeasurePeriod).Value));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.ExcitationPause, ((WritableByteTargetVariable)TargetVariablesFields.Instance.ExcitationPause).Value));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.OffsetReg, ((WritableByteTargetVariable)TargetVariablesFields.Instance.OffsetReg).Value));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.AwakeMeasurePeriod, ((WritableUInt16TargetVariable)TargetVariablesFields.Instance.AwakeMeasurePeriod).Value));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.MainsLineFrequency, ((WritableByteTargetVariable)TargetVariablesFields.Instance.MainsLineFrequency).Value));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.AdcGain, ((WritableByteTargetVariable)TargetVariablesFields.Instance.AdcGain).Value));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.SD24SamplingIndex, ((WritableByteTargetVariable)TargetVariablesFields.Instance.SD24SamplingIndex).Value));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.InputStageStabTime, ((WritableUInt16TargetVariable)TargetVariablesFields.Instance.InputStageStabTime).Value));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.Cutoff, ((WritableUInt16TargetVariable)TargetVariablesFields.Instance.Cutoff).Value));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.Damping, ((WritableUInt16TargetVariable)TargetVariablesFields.Instance.Damping).Value));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.DampingSlow, ((WritableUInt16TargetVariable)TargetVariablesFields.Instance.DampingSlow).Value));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.Bypass, ((WritableByteTargetVariable)TargetVariablesFields.Instance.Bypass).Value));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.BypassCount, ((WritableByteTargetVariable)TargetVariablesFields.Instance.BypassCount).Value));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.Peakcut, ((WritableByteTargetVariable)TargetVariablesFields.Instance.Peakcut).Value));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.PeakcutCount, ((WritableByteTargetVariable)TargetVariablesFields.Instance.PeakcutCount).Value));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.FlowrateFullscale, ((WritableByteTargetVariable)TargetVariablesFields.Instance.FlowrateFullscale).Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.FlowrateTechUnit, TargetVariablesFields.Instance.FlowrateTechUnit.Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.FlowrateTimeBase, TargetVariablesFields.Instance.FlowrateTimeBase.Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.AccumulatorsTechUnit, TargetVariablesFields.Instance.AccumulatorsTechUnit.Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.FlowrateNdigit, TargetVariablesFields.Instance.FlowrateNdigit.Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.AccumulatorNdigit, TargetVariablesFields.Instance.AccumulatorNdigit.Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.ProcessLogPeriod, TargetVariablesFields.Instance.ProcessLogPeriod.Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.LowPowerMeasurePeriod, TargetVariablesFields.Instance.LowPowerMeasurePeriod.Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.ExcitationPause, TargetVariablesFields.Instance.ExcitationPause.Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.OffsetReg, TargetVariablesFields.Instance.OffsetReg.Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.AwakeMeasurePeriod, TargetVariablesFields.Instance.AwakeMeasurePeriod.Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.MainsLineFrequency, TargetVariablesFields.Instance.MainsLineFrequency.Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.AdcGain, TargetVariablesFields.Instance.AdcGain.Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.SD24SamplingIndex, TargetVariablesFields.Instance.SD24SamplingIndex.Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.InputStageStabTime, TargetVariablesFields.Instance.InputStageStabTime.Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.Cutoff, TargetVariablesFields.Instance.Cutoff.Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.Damping, TargetVariablesFields.Instance.Damping.Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.DampingSlow, TargetVariablesFields.Instance.DampingSlow.Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.Bypass, TargetVariablesFields.Instance.Bypass.Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.BypassCount, TargetVariablesFields.Instance.BypassCount.Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.Peakcut, TargetVariablesFields.Instance.Peakcut.Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.PeakcutCount, TargetVariablesFields.Instance.PeakcutCount.Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.FlowrateFullscale, TargetVariablesFields.Instance.FlowrateFullscale.Value));
                 // Float entries store Value cast to uint, which drops the fraction: 2.75 is stored
                 // as 2. The exact number is kept only in ValAsString, and restore parses that text
                 // for indices 22 and 28 to 38.
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.SensorOffset, (uint)((WritableFloatTargetVariable)TargetVariablesFields.Instance.SensorOffset).Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.SensorOffset, (uint)TargetVariablesFields.Instance.SensorOffset.Value));
                 // String-typed or float entries saved with Value 0 rely only on ValAsString. Here
                 // that applies to KaRatio (23), SensorModel (25), SensorId (26), ConverterId (40),
                 // ConverterSerialNumber (41), DeviceName (42), CalibrationDate (48), Manufacturer
                 // (49) and OtherFeatures (50).
                 variables.Add(GetVariableParams(TargetVariablesFields.Instance.KaRatio, 0));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.SensorDiameter, ((WritableUInt16TargetVariable)TargetVariablesFields.Instance.SensorDiameter).Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.SensorDiameter, TargetVariablesFields.Instance.SensorDiameter.Value));
                 variables.Add(GetVariableParams(TargetVariablesFields.Instance.SensorModel, 0));
                 variables.Add(GetVariableParams(TargetVariablesFields.Instance.SensorId, 0));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.SensorIsInsertion, ((WritableByteTargetVariable)TargetVariablesFields.Instance.SensorIsInsertion).Value));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.Insertion_sA_HI, (uint)((WritableFloatTargetVariable)TargetVariablesFields.Instance.Insertion_sA_HI).Value));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.Insertion_sA_LO, (uint)((WritableFloatTargetVariable)TargetVariablesFields.Instance.Insertion_sA_LO).Value));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.Insertion_sB_HI, (uint)((WritableFloatTargetVariable)TargetVariablesFields.Instance.Insertion_sB_HI).Value));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.Insertion_sB_LO, (uint)((WritableFloatTargetVariable)TargetVariablesFields.Instance.Insertion_sB_LO).Value));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.Insertion_sC_HI, (uint)((WritableFloatTargetVariable)TargetVariablesFields.Instance.Insertion_sC_HI).Value));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.Insertion_sC_LO, (uint)((WritableFloatTargetVariable)TargetVariablesFields.Instance.Insertion_sC_LO).Value));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.Insertion_sD_HI, (uint)((WritableFloatTargetVariable)TargetVariablesFields.Instance.Insertion_sD_HI).Value));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.Insertion_sD_LO, (uint)((WritableFloatTargetVariable)TargetVariablesFields.Instance.Insertion_sD_LO).Value));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.Insertion_Interp_Th, (uint)((WritableFloatTargetVariable)TargetVariablesFields.Instance.Insertion_Interp_Th).Value));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.AlignmentCalibrationFactor, (uint)((WritableFloatTargetVariable)TargetVariablesFields.Instance.AlignmentCalibrationFactor).Value));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.AlignmentOffset, (uint)((WritableFloatTargetVariable)TargetVariablesFields.Instance.AlignmentOffset).Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.SensorIsInsertion, TargetVariablesFields.Instance.SensorIsInsertion.Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.Insertion_sA_HI, (uint)TargetVariablesFields.Instance.Insertion_sA_HI.Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.Insertion_sA_LO, (uint)TargetVariablesFields.Instance.Insertion_sA_LO.Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.Insertion_sB_HI, (uint)TargetVariablesFields.Instance.Insertion_sB_HI.Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.Insertion_sB_LO, (uint)TargetVariablesFields.Instance.Insertion_sB_LO.Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.Insertion_sC_HI, (uint)TargetVariablesFields.Instance.Insertion_sC_HI.Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.Insertion_sC_LO, (uint)TargetVariablesFields.Instance.Insertion_sC_LO.Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.Insertion_sD_HI, (uint)TargetVariablesFields.Instance.Insertion_sD_HI.Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.Insertion_sD_LO, (uint)TargetVariablesFields.Instance.Insertion_sD_LO.Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.Insertion_Interp_Th, (uint)TargetVariablesFields.Instance.Insertion_Interp_Th.Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.AlignmentCalibrationFactor, (uint)TargetVariablesFields.Instance.AlignmentCalibrationFactor.Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.AlignmentOffset, (uint)TargetVariablesFields.Instance.AlignmentOffset.Value));
                 // A negative Int16 cast to uint wraps around, so -5 is stored as 4294967291. The
                 // restore casts it back with (short), which gives -5 again.
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.TemperatureOffset, (uint)((WritableInt16TargetVariable)TargetVariablesFields.Instance.TemperatureOffset).Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.TemperatureOffset, (uint)TargetVariablesFields.Instance.TemperatureOffset.Value));
                 variables.Add(GetVariableParams(TargetVariablesFields.Instance.ConverterId, 0));
                 variables.Add(GetVariableParams(TargetVariablesFields.Instance.ConverterSerialNumber, 0));
                 variables.Add(GetVariableParams(TargetVariablesFields.Instance.DeviceName, 0));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.PulseLength, ((WritableUInt16TargetVariable)TargetVariablesFields.Instance.PulseLength).Value));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.PulseOutputTechUnit, ((WritableByteTargetVariable)TargetVariablesFields.Instance.PulseOutputTechUnit).Value));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.PulseOutputVolume, ((WritableUInt16TargetVariable)TargetVariablesFields.Instance.PulseOutputVolume).Value));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.CalibrationTemperature, ((WritableByteTargetVariable)TargetVariablesFields.Instance.CalibrationTemperature).Value));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.CalibrationVoltage, ((WritableByteTargetVariable)TargetVariablesFields.Instance.CalibrationVoltage).Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.PulseLength, TargetVariablesFields.Instance.PulseLength.Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.PulseOutputTechUnit, TargetVariablesFields.Instance.PulseOutputTechUnit.Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.PulseOutputVolume, TargetVariablesFields.Instance.PulseOutputVolume.Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.CalibrationTemperature, TargetVariablesFields.Instance.CalibrationTemperature.Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.CalibrationVoltage, TargetVariablesFields.Instance.CalibrationVoltage.Value));
                 variables.Add(GetVariableParams(TargetVariablesFields.Instance.CalibrationDate, 0));
                 variables.Add(GetVariableParams(TargetVariablesFields.Instance.Manufacturer, 0));
                 variables.Add(GetVariableParams(TargetVariablesFields.Instance.OtherFeatures, 0));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.EmptyPipeCfg, ((WritableByteTargetVariable)TargetVariablesFields.Instance.EmptyPipeCfg).Value));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.EmptyPipeThreshold, ((WritableUInt16TargetVariable)TargetVariablesFields.Instance.EmptyPipeThreshold).Value));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.EmptyPipeRelease, ((WritableByteTargetVariable)TargetVariablesFields.Instance.EmptyPipeRelease).Value));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.EmptyPipeFreq, ((WritableUInt16TargetVariable)TargetVariablesFields.Instance.EmptyPipeFreq).Value));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.EmptyPipeFreqFast, ((WritableByteTargetVariable)TargetVariablesFields.Instance.EmptyPipeFreqFast).Value));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.WaterDetectMeasEnable, ((WritableByteTargetVariable)TargetVariablesFields.Instance.WaterDetectMeasEnable).Value));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.WaterDetectMeasThreshold, ((WritableUInt16TargetVariable)TargetVariablesFields.Instance.WaterDetectMeasThreshold).Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.EmptyPipeCfg, TargetVariablesFields.Instance.EmptyPipeCfg.Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.EmptyPipeThreshold, TargetVariablesFields.Instance.EmptyPipeThreshold.Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.EmptyPipeRelease, TargetVariablesFields.Instance.EmptyPipeRelease.Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.EmptyPipeFreq, TargetVariablesFields.Instance.EmptyPipeFreq.Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.EmptyPipeFreqFast, TargetVariablesFields.Instance.EmptyPipeFreqFast.Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.WaterDetectMeasEnable, TargetVariablesFields.Instance.WaterDetectMeasEnable.Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.WaterDetectMeasThreshold, TargetVariablesFields.Instance.WaterDetectMeasThreshold.Value));
                 // Indices 58 to 63 (the battery and usage counters, and BatteryAutosave) are
                 // saved, but ReadBackupFile never restores them.
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.TotalTimeInLowPower, ((WritableUInt32TargetVariable)TargetVariablesFields.Instance.TotalTimeInLowPower).Value));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.TotalMeasuresCount, ((WritableUInt32TargetVariable)TargetVariablesFields.Instance.TotalMeasuresCount).Value));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.TotalTimeAwake, ((WritableUInt32TargetVariable)TargetVariablesFields.Instance.TotalTimeAwake).Value));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.TotaluAh, ((WritableUInt32TargetVariable)TargetVariablesFields.Instance.TotaluAh).Value));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.LeftuAh, ((WritableUInt32TargetVariable)TargetVariablesFields.Instance.LeftuAh).Value));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.BatteryAutosave, ((WritableUInt16TargetVariable)TargetVariablesFields.Instance.BatteryAutosave).Value));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.PressureOption, ((WritableByteTargetVariable)TargetVariablesFields.Instance.PressureOption).Value));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.PressureMeasurePeriod, ((WritableByteTargetVariable)TargetVariablesFields.Instance.PressureMeasurePeriod).Value));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.EnergyOption, ((WritableByteTargetVariable)TargetVariablesFields.Instance.EnergyOption).Value));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.TemperatureMeasurePeriod, ((WritableByteTargetVariable)TargetVariablesFields.Instance.TemperatureMeasurePeriod).Value));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.DeltaTempMin, ((WritableByteTargetVariable)TargetVariablesFields.Instance.DeltaTempMin).Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.TotalTimeInLowPower, TargetVariablesFields.Instance.TotalTimeInLowPower.Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.TotalMeasuresCount, TargetVariablesFields.Instance.TotalMeasuresCount.Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.TotalTimeAwake, TargetVariablesFields.Instance.TotalTimeAwake.Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.TotaluAh, TargetVariablesFields.Instance.TotaluAh.Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.LeftuAh, TargetVariablesFields.Instance.LeftuAh.Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.BatteryAutosave, TargetVariablesFields.Instance.BatteryAutosave.Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.PressureOption, TargetVariablesFields.Instance.PressureOption.Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.PressureMeasurePeriod, TargetVariablesFields.Instance.PressureMeasurePeriod.Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.EnergyOption, TargetVariablesFields.Instance.EnergyOption.Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.TemperatureMeasurePeriod, TargetVariablesFields.Instance.TemperatureMeasurePeriod.Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.DeltaTempMin, TargetVariablesFields.Instance.DeltaTempMin.Value));
                 // Indices 69 to 76 are floats and, like index 22, are restored from ValAsString.
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.SpecificHeatCoeffA, (uint)((WritableFloatTargetVariable)TargetVariablesFields.Instance.SpecificHeatCoeffA).Value));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.SpecificHeatCoeffB, (uint)((WritableFloatTargetVariable)TargetVariablesFields.Instance.SpecificHeatCoeffB).Value));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.SpecificHeatCoeffC, (uint)((WritableFloatTargetVariable)TargetVariablesFields.Instance.SpecificHeatCoeffC).Value));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.SpecificHeatCoeffD, (uint)((WritableFloatTargetVariable)TargetVariablesFields.Instance.SpecificHeatCoeffD).Value));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.DensityCoeffA, (uint)((WritableFloatTargetVariable)TargetVariablesFields.Instance.DensityCoeffA).Value));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.DensityCoeffB, (uint)((WritableFloatTargetVariable)TargetVariablesFields.Instance.DensityCoeffB).Value));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.DensityCoeffC, (uint)((WritableFloatTargetVariable)TargetVariablesFields.Instance.DensityCoeffC).Value));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.DensityCoeffD, (uint)((WritableFloatTargetVariable)TargetVariablesFields.Instance.DensityCoeffD).Value));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.TimeoutToMain, ((WritableUInt16TargetVariable)TargetVariablesFields.Instance.TimeoutToMain).Value));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.WakeupPoweroff, ((WritableByteTargetVariable)TargetVariablesFields.Instance.WakeupPoweroff).Value));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.PasswordTimeout, ((WritableUInt16TargetVariable)TargetVariablesFields.Instance.PasswordTimeout).Value));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.Password, ((WritableUInt32TargetVariable)TargetVariablesFields.Instance.Password).Value));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.GSM_Installed, ((WritableByteTargetVariable)TargetVariablesFields.Instance.GSM_Installed).Value));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.SpecialVisualization, ((WritableByteTargetVariable)TargetVariablesFields.Instance.SpecialVisualization).Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.SpecificHeatCoeffA, (uint)TargetVariablesFields.Instance.SpecificHeatCoeffA.Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.SpecificHeatCoeffB, (uint)TargetVariablesFields.Instance.SpecificHeatCoeffB.Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.SpecificHeatCoeffC, (uint)TargetVariablesFields.Instance.SpecificHeatCoeffC.Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.SpecificHeatCoeffD, (uint)TargetVariablesFields.Instance.SpecificHeatCoeffD.Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.DensityCoeffA, (uint)TargetVariablesFields.Instance.DensityCoeffA.Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.DensityCoeffB, (uint)TargetVariablesFields.Instance.DensityCoeffB.Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.DensityCoeffC, (uint)TargetVariablesFields.Instance.DensityCoeffC.Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.DensityCoeffD, (uint)TargetVariablesFields.Instance.DensityCoeffD.Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.TimeoutToMain, TargetVariablesFields.Instance.TimeoutToMain.Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.WakeupPoweroff, TargetVariablesFields.Instance.WakeupPoweroff.Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.PasswordTimeout, TargetVariablesFields.Instance.PasswordTimeout.Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.Password, TargetVariablesFields.Instance.Password.Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.GSM_Installed, TargetVariablesFields.Instance.GSM_Installed.Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.SpecialVisualization, TargetVariablesFields.Instance.SpecialVisualization.Value));
 
                 // Entries 83 to 91 were appended after the older layout. Readers guard them with
                 // Count checks so that shorter files still load.
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.CalLev4mA, (uint)((WritableFloatTargetVariable)TargetVariablesFields.Instance.CalLev4mA).Value));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.CalLev20mA, (uint)((WritableFloatTargetVariable)TargetVariablesFields.Instance.CalLev20mA).Value));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.MeasFor420mA, ((WritableByteTargetVariable)TargetVariablesFields.Instance.MeasFor420mA).Value));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.EnableRevFlowOn420mA, ((WritableByteTargetVariable)TargetVariablesFields.Instance.EnableRevFlowOn420mA).Value));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.VelLevFor4mA, (uint)((WritableFloatTargetVariable)TargetVariablesFields.Instance.VelLevFor4mA).Value));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.VelLevFor20mA, (uint)((WritableFloatTargetVariable)TargetVariablesFields.Instance.VelLevFor20mA).Value));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.OutLowerLimit420mA, (uint)((WritableFloatTargetVariable)TargetVariablesFields.Instance.OutLowerLimit420mA).Value));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.OutUpperLimit420mA, (uint)((WritableFloatTargetVariable)TargetVariablesFields.Instance.OutUpperLimit420mA).Value));
-                variables.Add(GetVariableParams(TargetVariablesFields.Instance.NegPulseOutMode, ((WritableByteTargetVariable)TargetVariablesFields.Instance.NegPulseOutMode).Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.CalLev4mA, (uint)TargetVariablesFields.Instance.CalLev4mA.Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.CalLev20mA, (uint)TargetVariablesFields.Instance.CalLev20mA.Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.MeasFor420mA, TargetVariablesFields.Instance.MeasFor420mA.Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.EnableRevFlowOn420mA, TargetVariablesFields.Instance.EnableRevFlowOn420mA.Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.VelLevFor4mA, (uint)TargetVariablesFields.Instance.VelLevFor4mA.Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.VelLevFor20mA, (uint)TargetVariablesFields.Instance.VelLevFor20mA.Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.OutLowerLimit420mA, (uint)TargetVariablesFields.Instance.OutLowerLimit420mA.Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.OutUpperLimit420mA, (uint)TargetVariablesFields.Instance.OutUpperLimit420mA.Value));
+                variables.Add(GetVariableParams(TargetVariablesFields.Instance.NegPulseOutMode, TargetVariablesFields.Instance.NegPulseOutMode.Value));
 
                 serializer.Serialize(textWriter, variables);
                 textWriter.Close();
@@ -552,10 +552,10 @@ namespace MC406_user_interface
             VariableImage ParPntr = new VariableImage();
 
             ParPntr.Address = ParToSave.Address;
-            ParPntr.Size = ((ITargetVariable)ParToSave).Size;
-            ParPntr.DataType = ((ITargetVariable)ParToSave).DataType;
-            ParPntr.Name = ((ITargetVariable)ParToSave).Name;
-            ParPntr.ValAsString = ((ITargetWritable)ParToSave).ValAsString;
+            ParPntr.Size = ParToSave.Size;
+            ParPntr.DataType = ParToSave.DataType;
+            ParPntr.Name = ParToSave.Name;
+            ParPntr.ValAsString = ParToSave.ValAsString;
             ParPntr.Value = Value;
 
             return ParPntr;
@@ -678,7 +678,7 @@ namespace MC406_user_interface
                 textReader.Close();
 
                 //compare sensor model and ID
-                if (variables[25].ValAsString.Equals(((WritableStringTargetVariable)TargetVariablesFields.Instance.SensorModel).ValAsString))
+                if (variables[25].ValAsString.Equals(TargetVariablesFields.Instance.SensorModel.ValAsString))
                 {
                     result = true;
                 }
@@ -688,7 +688,7 @@ namespace MC406_user_interface
                     return false;
                 }
 
-                if (variables[26].ValAsString.Equals(((WritableStringTargetVariable)TargetVariablesFields.Instance.SensorId).ValAsString))
+                if (variables[26].ValAsString.Equals(TargetVariablesFields.Instance.SensorId.ValAsString))
                 {
                     result = true;
                 }
@@ -699,7 +699,7 @@ namespace MC406_user_interface
                 }
 
                 //Compare inverter Info
-                if (variables[40].ValAsString.Equals(((WritableStringTargetVariable)TargetVariablesFields.Instance.ConverterId).ValAsString))
+                if (variables[40].ValAsString.Equals(TargetVariablesFields.Instance.ConverterId.ValAsString))
                 {
                     result = true;
                 }
@@ -710,7 +710,7 @@ namespace MC406_user_interface
                 }
 
                 // The serial number is compared as text, through ValAsString on both sides.
-                if (variables[41].ValAsString.Equals(((WritableUInt32TargetVariable)TargetVariablesFields.Instance.ConverterSerialNumber).ValAsString))
+                if (variables[41].ValAsString.Equals(TargetVariablesFields.Instance.ConverterSerialNumber.ValAsString))
                 {
                     result = true;
                 }
@@ -720,7 +720,7 @@ namespace MC406_user_interface
                     return false;
                 }
 
-                if (variables[42].ValAsString.Equals(((WritableStringTargetVariable)TargetVariablesFields.Instance.DeviceName).ValAsString))
+                if (variables[42].ValAsString.Equals(TargetVariablesFields.Instance.DeviceName.ValAsString))
                 {
                     result = false;
                 }
@@ -731,7 +731,7 @@ namespace MC406_user_interface
                 }
 
                 //Calibration and Manufacturing date
-                if (variables[48].ValAsString.Equals(((WritableStringTargetVariable)TargetVariablesFields.Instance.CalibrationDate).ValAsString))
+                if (variables[48].ValAsString.Equals(TargetVariablesFields.Instance.CalibrationDate.ValAsString))
                 {
                     result = true;
                 }
@@ -740,7 +740,7 @@ namespace MC406_user_interface
                     MessageBox.Show("Calibration Date is incorrect: required " + variables[48].ValAsString, "Error", MessageBoxButton.OK, MessageBoxImage.Hand);
                     return false;
                 }
-                if (variables[49].ValAsString.Equals(((WritableStringTargetVariable)TargetVariablesFields.Instance.Manufacturer).ValAsString))
+                if (variables[49].ValAsString.Equals(TargetVariablesFields.Instance.Manufacturer.ValAsString))
                 {
                     result = true;
                 }
@@ -749,7 +749,7 @@ namespace MC406_user_interface
                     MessageBox.Show("Manufacturer is incorrect: required " + variables[49].ValAsString, "Error", MessageBoxButton.OK, MessageBoxImage.Hand);
                     return false;
                 }
-                if (variables[50].ValAsString.Equals(((WritableStringTargetVariable)TargetVariablesFields.Instance.OtherFeatures).ValAsString))
+                if (variables[50].ValAsString.Equals(TargetVariablesFields.Instance.OtherFeatures.ValAsString))
                 {
                     result = true;
                 }
@@ -786,244 +786,244 @@ namespace MC406_user_interface
                 variables = (List<VariableImage>)serializer.Deserialize(textReader);
                 textReader.Close();
 
-                ((WritableByteTargetVariable)TargetVariablesFields.Instance.FlowrateTechUnit).Value = (byte)variables[0].Value;
+                TargetVariablesFields.Instance.FlowrateTechUnit.Value = (byte)variables[0].Value;
                 TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.FlowrateTechUnit);
 
-                ((WritableByteTargetVariable)TargetVariablesFields.Instance.FlowrateTimeBase).Value = (byte)variables[1].Value;
+                TargetVariablesFields.Instance.FlowrateTimeBase.Value = (byte)variables[1].Value;
                 TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.FlowrateTimeBase);
 
-                ((WritableByteTargetVariable)TargetVariablesFields.Instance.AccumulatorsTechUnit).Value = (byte)variables[2].Value;
+                TargetVariablesFields.Instance.AccumulatorsTechUnit.Value = (byte)variables[2].Value;
                 TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.AccumulatorsTechUnit);
 
-                ((WritableByteTargetVariable)TargetVariablesFields.Instance.FlowrateNdigit).Value = (byte)variables[3].Value;
+                TargetVariablesFields.Instance.FlowrateNdigit.Value = (byte)variables[3].Value;
                 TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.FlowrateNdigit);
 
-                ((WritableByteTargetVariable)TargetVariablesFields.Instance.AccumulatorNdigit).Value = (byte)variables[4].Value;
+                TargetVariablesFields.Instance.AccumulatorNdigit.Value = (byte)variables[4].Value;
                 TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.AccumulatorNdigit);
 
-                ((WritableByteTargetVariable)TargetVariablesFields.Instance.ProcessLogPeriod).Value = (byte)variables[5].Value;
+                TargetVariablesFields.Instance.ProcessLogPeriod.Value = (byte)variables[5].Value;
                 TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.ProcessLogPeriod);
 
-                ((WritableByteTargetVariable)TargetVariablesFields.Instance.LowPowerMeasurePeriod).Value = (byte)variables[6].Value;
+                TargetVariablesFields.Instance.LowPowerMeasurePeriod.Value = (byte)variables[6].Value;
                 TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.LowPowerMeasurePeriod);
 
-                ((WritableByteTargetVariable)TargetVariablesFields.Instance.ExcitationPause).Value = (byte)variables[7].Value;
+                TargetVariablesFields.Instance.ExcitationPause.Value = (byte)variables[7].Value;
                 TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.ExcitationPause);
 
-                ((WritableByteTargetVariable)TargetVariablesFields.Instance.OffsetReg).Value = (byte)variables[8].Value;
+                TargetVariablesFields.Instance.OffsetReg.Value = (byte)variables[8].Value;
                 TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.OffsetReg);
 
-                ((WritableUInt16TargetVariable)TargetVariablesFields.Instance.AwakeMeasurePeriod).Value = (ushort)variables[9].Value;
+                TargetVariablesFields.Instance.AwakeMeasurePeriod.Value = (ushort)variables[9].Value;
                 TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.AwakeMeasurePeriod);
 
-                ((WritableByteTargetVariable)TargetVariablesFields.Instance.MainsLineFrequency).Value = (byte)variables[10].Value;
+                TargetVariablesFields.Instance.MainsLineFrequency.Value = (byte)variables[10].Value;
                 TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.MainsLineFrequency);
 
-                ((WritableByteTargetVariable)TargetVariablesFields.Instance.AdcGain).Value = (byte)variables[11].Value;
+                TargetVariablesFields.Instance.AdcGain.Value = (byte)variables[11].Value;
                 TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.AdcGain);
 
-                ((WritableByteTargetVariable)TargetVariablesFields.Instance.SD24SamplingIndex).Value = (byte)variables[12].Value;
+                TargetVariablesFields.Instance.SD24SamplingIndex.Value = (byte)variables[12].Value;
                 TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.SD24SamplingIndex);
 
-                ((WritableUInt16TargetVariable)TargetVariablesFields.Instance.InputStageStabTime).Value = (ushort)variables[13].Value;
+                TargetVariablesFields.Instance.InputStageStabTime.Value = (ushort)variables[13].Value;
                 TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.InputStageStabTime);
 
-                ((WritableUInt16TargetVariable)TargetVariablesFields.Instance.Cutoff).Value = (ushort)variables[14].Value;
+                TargetVariablesFields.Instance.Cutoff.Value = (ushort)variables[14].Value;
                 TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.Cutoff);
 
-                ((WritableUInt16TargetVariable)TargetVariablesFields.Instance.Damping).Value = (ushort)variables[15].Value;
+                TargetVariablesFields.Instance.Damping.Value = (ushort)variables[15].Value;
                 TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.Damping);
 
-                ((WritableUInt16TargetVariable)TargetVariablesFields.Instance.DampingSlow).Value = (ushort)variables[16].Value;
+                TargetVariablesFields.Instance.DampingSlow.Value = (ushort)variables[16].Value;
                 TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.DampingSlow);
 
-                ((WritableByteTargetVariable)TargetVariablesFields.Instance.Bypass).Value = (byte)variables[17].Value;
+                TargetVariablesFields.Instance.Bypass.Value = (byte)variables[17].Value;
                 TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.Bypass);
 
-                ((WritableByteTargetVariable)TargetVariablesFields.Instance.BypassCount).Value = (byte)variables[18].Value;
+                TargetVariablesFields.Instance.BypassCount.Value = (byte)variables[18].Value;
                 TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.BypassCount);
 
-                ((WritableByteTargetVariable)TargetVariablesFields.Instance.Peakcut).Value = (byte)variables[19].Value;
+                TargetVariablesFields.Instance.Peakcut.Value = (byte)variables[19].Value;
                 TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.Peakcut);
 
-                ((WritableByteTargetVariable)TargetVariablesFields.Instance.PeakcutCount).Value = (byte)variables[20].Value;
+                TargetVariablesFields.Instance.PeakcutCount.Value = (byte)variables[20].Value;
                 TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.PeakcutCount);
 
-                ((WritableByteTargetVariable)TargetVariablesFields.Instance.FlowrateFullscale).Value = (byte)variables[21].Value;
+                TargetVariablesFields.Instance.FlowrateFullscale.Value = (byte)variables[21].Value;
                 TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.FlowrateFullscale);
 
                 //SensorOffset
-                ((WritableFloatTargetVariable)TargetVariablesFields.Instance.SensorOffset).Value = (float)Convert.ToDouble(variables[22].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture);
+                TargetVariablesFields.Instance.SensorOffset.Value = (float)Convert.ToDouble(variables[22].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture);
                 TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.SensorOffset);
 
-                ((WritableFloatTargetVariable)TargetVariablesFields.Instance.KaRatio).Value = (float)Convert.ToDouble(variables[23].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture);
+                TargetVariablesFields.Instance.KaRatio.Value = (float)Convert.ToDouble(variables[23].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture);
                 TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.KaRatio);
 
-                ((WritableUInt16TargetVariable)TargetVariablesFields.Instance.SensorDiameter).Value = (ushort)variables[24].Value;
+                TargetVariablesFields.Instance.SensorDiameter.Value = (ushort)variables[24].Value;
                 TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.SensorDiameter);
 
                 //Clone options
                 if (options_clone)
                 {
-                    ((WritableStringTargetVariable)TargetVariablesFields.Instance.SensorModel).Value = variables[25].ValAsString;
+                    TargetVariablesFields.Instance.SensorModel.Value = variables[25].ValAsString;
                     TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.SensorModel);
 
-                    ((WritableStringTargetVariable)TargetVariablesFields.Instance.SensorId).Value = variables[26].ValAsString;
+                    TargetVariablesFields.Instance.SensorId.Value = variables[26].ValAsString;
                     TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.SensorId);
                 }
 
-                ((WritableByteTargetVariable)TargetVariablesFields.Instance.SensorIsInsertion).Value = (byte)variables[27].Value;
+                TargetVariablesFields.Instance.SensorIsInsertion.Value = (byte)variables[27].Value;
                 TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.SensorIsInsertion);
 
-                ((WritableFloatTargetVariable)TargetVariablesFields.Instance.Insertion_sA_HI).Value = (float)Convert.ToDouble(variables[28].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture);
+                TargetVariablesFields.Instance.Insertion_sA_HI.Value = (float)Convert.ToDouble(variables[28].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture);
                 TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.Insertion_sA_HI);
 
-                ((WritableFloatTargetVariable)TargetVariablesFields.Instance.Insertion_sA_LO).Value = (float)Convert.ToDouble(variables[29].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture);
+                TargetVariablesFields.Instance.Insertion_sA_LO.Value = (float)Convert.ToDouble(variables[29].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture);
                 TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.Insertion_sA_LO);
 
-                ((WritableFloatTargetVariable)TargetVariablesFields.Instance.Insertion_sB_HI).Value = (float)Convert.ToDouble(variables[30].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture);
+                TargetVariablesFields.Instance.Insertion_sB_HI.Value = (float)Convert.ToDouble(variables[30].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture);
                 TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.Insertion_sB_HI);
 
-                ((WritableFloatTargetVariable)TargetVariablesFields.Instance.Insertion_sB_LO).Value = (float)Convert.ToDouble(variables[31].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture);
+                TargetVariablesFields.Instance.Insertion_sB_LO.Value = (float)Convert.ToDouble(variables[31].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture);
                 TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.Insertion_sB_LO);
 
-                ((WritableFloatTargetVariable)TargetVariablesFields.Instance.Insertion_sC_HI).Value = (float)Convert.ToDouble(variables[32].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture);
+                TargetVariablesFields.Instance.Insertion_sC_HI.Value = (float)Convert.ToDouble(variables[32].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture);
                 TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.Insertion_sC_HI);
 
-                ((WritableFloatTargetVariable)TargetVariablesFields.Instance.Insertion_sC_LO).Value = (float)Convert.ToDouble(variables[33].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture);
+                TargetVariablesFields.Instance.Insertion_sC_LO.Value = (float)Convert.ToDouble(variables[33].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture);
                 TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.Insertion_sC_LO);
 
-                ((WritableFloatTargetVariable)TargetVariablesFields.Instance.Insertion_sD_HI).Value = (float)Convert.ToDouble(variables[34].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture);
+                TargetVariablesFields.Instance.Insertion_sD_HI.Value = (float)Convert.ToDouble(variables[34].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture);
                 TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.Insertion_sD_HI);
 
-                ((WritableFloatTargetVariable)TargetVariablesFields.Instance.Insertion_sD_LO).Value = (float)Convert.ToDouble(variables[35].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture);
+                TargetVariablesFields.Instance.Insertion_sD_LO.Value = (float)Convert.ToDouble(variables[35].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture);
                 TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.Insertion_sD_LO);
 
-                ((WritableFloatTargetVariable)TargetVariablesFields.Instance.Insertion_Interp_Th).Value = (float)Convert.ToDouble(variables[36].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture);
+                TargetVariablesFields.Instance.Insertion_Interp_Th.Value = (float)Convert.ToDouble(variables[36].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture);
                 TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.Insertion_Interp_Th);
 
-                ((WritableFloatTargetVariable)TargetVariablesFields.Instance.AlignmentCalibrationFactor).Value = (float)Convert.ToDouble(variables[37].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture);
+                TargetVariablesFields.Instance.AlignmentCalibrationFactor.Value = (float)Convert.ToDouble(variables[37].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture);
                 TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.AlignmentCalibrationFactor);
 
-                ((WritableFloatTargetVariable)TargetVariablesFields.Instance.AlignmentOffset).Value = (float)Convert.ToDouble(variables[38].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture);
+                TargetVariablesFields.Instance.AlignmentOffset.Value = (float)Convert.ToDouble(variables[38].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture);
                 TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.AlignmentOffset);
 
-                ((WritableInt16TargetVariable)TargetVariablesFields.Instance.TemperatureOffset).Value = (short)variables[39].Value;
+                TargetVariablesFields.Instance.TemperatureOffset.Value = (short)variables[39].Value;
                 TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.TemperatureOffset);
 
                 //Clone Options
                 if (options_clone)
                 {
-                    ((WritableStringTargetVariable)TargetVariablesFields.Instance.ConverterId).Value = variables[40].ValAsString;
+                    TargetVariablesFields.Instance.ConverterId.Value = variables[40].ValAsString;
                     TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.ConverterId);
 
-                    ((WritableUInt32TargetVariable)TargetVariablesFields.Instance.ConverterSerialNumber).Value = Convert.ToUInt32(variables[41].ValAsString, CultureInfo.InvariantCulture);
+                    TargetVariablesFields.Instance.ConverterSerialNumber.Value = Convert.ToUInt32(variables[41].ValAsString, CultureInfo.InvariantCulture);
                     TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.ConverterSerialNumber);
 
-                    ((WritableStringTargetVariable)TargetVariablesFields.Instance.DeviceName).Value = variables[42].ValAsString;
+                    TargetVariablesFields.Instance.DeviceName.Value = variables[42].ValAsString;
                     TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.DeviceName);
                 }
 
-                ((WritableUInt16TargetVariable)TargetVariablesFields.Instance.PulseLength).Value = (ushort)variables[43].Value;
+                TargetVariablesFields.Instance.PulseLength.Value = (ushort)variables[43].Value;
                 TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.PulseLength);
 
-                ((WritableByteTargetVariable)TargetVariablesFields.Instance.PulseOutputTechUnit).Value = (byte)variables[44].Value;
+                TargetVariablesFields.Instance.PulseOutputTechUnit.Value = (byte)variables[44].Value;
                 TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.PulseOutputTechUnit);
 
-                ((WritableUInt16TargetVariable)TargetVariablesFields.Instance.PulseOutputVolume).Value = (ushort)variables[45].Value;
+                TargetVariablesFields.Instance.PulseOutputVolume.Value = (ushort)variables[45].Value;
                 TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.PulseOutputVolume);
 
                 // NegPulseOutMode is the last entry, index 91. It is written only when the file is
                 // long enough, so files from before it was added still load.
                 if (variables.Count >= 92)
                 {
-                    ((WritableByteTargetVariable)TargetVariablesFields.Instance.NegPulseOutMode).Value = (byte)variables[91].Value;
+                    TargetVariablesFields.Instance.NegPulseOutMode.Value = (byte)variables[91].Value;
                     TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.NegPulseOutMode);
                 }
 
-                ((WritableByteTargetVariable)TargetVariablesFields.Instance.CalibrationTemperature).Value = (byte)variables[46].Value;
+                TargetVariablesFields.Instance.CalibrationTemperature.Value = (byte)variables[46].Value;
                 TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.CalibrationTemperature);
 
-                ((WritableByteTargetVariable)TargetVariablesFields.Instance.CalibrationVoltage).Value = (byte)variables[47].Value;
+                TargetVariablesFields.Instance.CalibrationVoltage.Value = (byte)variables[47].Value;
                 TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.CalibrationVoltage);
 
                 // The calibration date, manufacturer and features are copied only when cloning.
                 if (options_clone)
                 {
-                    ((WritableStringTargetVariable)TargetVariablesFields.Instance.CalibrationDate).Value = variables[48].ValAsString;
+                    TargetVariablesFields.Instance.CalibrationDate.Value = variables[48].ValAsString;
                     TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.CalibrationDate);
-                    ((WritableStringTargetVariable)TargetVariablesFields.Instance.Manufacturer).Value = variables[49].ValAsString;
+                    TargetVariablesFields.Instance.Manufacturer.Value = variables[49].ValAsString;
                     TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.Manufacturer);
-                    ((WritableStringTargetVariable)TargetVariablesFields.Instance.OtherFeatures).Value = variables[50].ValAsString;
+                    TargetVariablesFields.Instance.OtherFeatures.Value = variables[50].ValAsString;
                     TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.OtherFeatures);
                 }
 
-                ((WritableByteTargetVariable)TargetVariablesFields.Instance.EmptyPipeCfg).Value = (byte)variables[51].Value;
+                TargetVariablesFields.Instance.EmptyPipeCfg.Value = (byte)variables[51].Value;
                 TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.EmptyPipeCfg);
-                ((WritableUInt16TargetVariable)TargetVariablesFields.Instance.EmptyPipeThreshold).Value = (ushort)variables[52].Value;
+                TargetVariablesFields.Instance.EmptyPipeThreshold.Value = (ushort)variables[52].Value;
                 TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.EmptyPipeThreshold);
-                ((WritableByteTargetVariable)TargetVariablesFields.Instance.EmptyPipeRelease).Value = (byte)variables[53].Value;
+                TargetVariablesFields.Instance.EmptyPipeRelease.Value = (byte)variables[53].Value;
                 TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.EmptyPipeRelease);
-                ((WritableUInt16TargetVariable)TargetVariablesFields.Instance.EmptyPipeFreq).Value = (ushort)variables[54].Value;
+                TargetVariablesFields.Instance.EmptyPipeFreq.Value = (ushort)variables[54].Value;
                 TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.EmptyPipeFreq);
-                ((WritableByteTargetVariable)TargetVariablesFields.Instance.EmptyPipeFreqFast).Value = (byte)variables[55].Value;
+                TargetVariablesFields.Instance.EmptyPipeFreqFast.Value = (byte)variables[55].Value;
                 TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.EmptyPipeFreqFast);
 
-                ((WritableByteTargetVariable)TargetVariablesFields.Instance.WaterDetectMeasEnable).Value = (byte)variables[56].Value;
+                TargetVariablesFields.Instance.WaterDetectMeasEnable.Value = (byte)variables[56].Value;
                 TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.WaterDetectMeasEnable);
-                ((WritableUInt16TargetVariable)TargetVariablesFields.Instance.WaterDetectMeasThreshold).Value = (ushort)variables[57].Value;
+                TargetVariablesFields.Instance.WaterDetectMeasThreshold.Value = (ushort)variables[57].Value;
                 TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.WaterDetectMeasThreshold);
 
-                ((WritableByteTargetVariable)TargetVariablesFields.Instance.PressureOption).Value = (byte)variables[64].Value;
+                TargetVariablesFields.Instance.PressureOption.Value = (byte)variables[64].Value;
                 TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.PressureOption);
-                ((WritableByteTargetVariable)TargetVariablesFields.Instance.PressureMeasurePeriod).Value = (byte)variables[65].Value;
+                TargetVariablesFields.Instance.PressureMeasurePeriod.Value = (byte)variables[65].Value;
                 TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.PressureMeasurePeriod);
-                ((WritableByteTargetVariable)TargetVariablesFields.Instance.EnergyOption).Value = (byte)variables[66].Value;
+                TargetVariablesFields.Instance.EnergyOption.Value = (byte)variables[66].Value;
                 TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.EnergyOption);
-                ((WritableByteTargetVariable)TargetVariablesFields.Instance.TemperatureMeasurePeriod).Value = (byte)variables[67].Value;
+                TargetVariablesFields.Instance.TemperatureMeasurePeriod.Value = (byte)variables[67].Value;
                 TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.TemperatureMeasurePeriod);
-                ((WritableByteTargetVariable)TargetVariablesFields.Instance.DeltaTempMin).Value = (byte)variables[68].Value;
+                TargetVariablesFields.Instance.DeltaTempMin.Value = (byte)variables[68].Value;
                 TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.DeltaTempMin);
 
 
-                ((WritableFloatTargetVariable)TargetVariablesFields.Instance.SpecificHeatCoeffA).Value = (float)Convert.ToDouble(variables[69].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture);
+                TargetVariablesFields.Instance.SpecificHeatCoeffA.Value = (float)Convert.ToDouble(variables[69].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture);
                 TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.SpecificHeatCoeffA);
 
-                ((WritableFloatTargetVariable)TargetVariablesFields.Instance.SpecificHeatCoeffB).Value = (float)Convert.ToDouble(variables[70].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture);
+                TargetVariablesFields.Instance.SpecificHeatCoeffB.Value = (float)Convert.ToDouble(variables[70].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture);
                 TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.SpecificHeatCoeffB);
 
-                ((WritableFloatTargetVariable)TargetVariablesFields.Instance.SpecificHeatCoeffC).Value = (float)Convert.ToDouble(variables[71].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture);
+                TargetVariablesFields.Instance.SpecificHeatCoeffC.Value = (float)Convert.ToDouble(variables[71].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture);
                 TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.SpecificHeatCoeffC);
 
-                ((WritableFloatTargetVariable)TargetVariablesFields.Instance.SpecificHeatCoeffD).Value = (float)Convert.ToDouble(variables[72].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture);
+                TargetVariablesFields.Instance.SpecificHeatCoeffD.Value = (float)Convert.ToDouble(variables[72].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture);
                 TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.SpecificHeatCoeffD);
 
-                ((WritableFloatTargetVariable)TargetVariablesFields.Instance.DensityCoeffA).Value = (float)Convert.ToDouble(variables[73].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture);
+                TargetVariablesFields.Instance.DensityCoeffA.Value = (float)Convert.ToDouble(variables[73].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture);
                 TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.DensityCoeffA);
 
-                ((WritableFloatTargetVariable)TargetVariablesFields.Instance.DensityCoeffB).Value = (float)Convert.ToDouble(variables[74].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture);
+                TargetVariablesFields.Instance.DensityCoeffB.Value = (float)Convert.ToDouble(variables[74].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture);
                 TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.DensityCoeffB);
 
-                ((WritableFloatTargetVariable)TargetVariablesFields.Instance.DensityCoeffC).Value = (float)Convert.ToDouble(variables[75].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture);
+                TargetVariablesFields.Instance.DensityCoeffC.Value = (float)Convert.ToDouble(variables[75].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture);
                 TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.DensityCoeffC);
 
-                ((WritableFloatTargetVariable)TargetVariablesFields.Instance.DensityCoeffD).Value = (float)Convert.ToDouble(variables[76].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture);
+                TargetVariablesFields.Instance.DensityCoeffD.Value = (float)Convert.ToDouble(variables[76].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture);
                 TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.DensityCoeffD);
 
-                ((WritableUInt16TargetVariable)TargetVariablesFields.Instance.TimeoutToMain).Value = (ushort)variables[77].Value;
+                TargetVariablesFields.Instance.TimeoutToMain.Value = (ushort)variables[77].Value;
                 TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.TimeoutToMain);
-                ((WritableByteTargetVariable)TargetVariablesFields.Instance.WakeupPoweroff).Value = (byte)variables[78].Value;
+                TargetVariablesFields.Instance.WakeupPoweroff.Value = (byte)variables[78].Value;
                 TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.WakeupPoweroff);
-                ((WritableUInt16TargetVariable)TargetVariablesFields.Instance.PasswordTimeout).Value = (ushort)variables[79].Value;
+                TargetVariablesFields.Instance.PasswordTimeout.Value = (ushort)variables[79].Value;
                 TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.PasswordTimeout);
-                ((WritableUInt32TargetVariable)TargetVariablesFields.Instance.Password).Value = (uint)variables[80].Value;
+                TargetVariablesFields.Instance.Password.Value = variables[80].Value;
                 TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.Password);
-                ((WritableByteTargetVariable)TargetVariablesFields.Instance.GSM_Installed).Value = (byte)variables[81].Value;
+                TargetVariablesFields.Instance.GSM_Installed.Value = (byte)variables[81].Value;
                 TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.GSM_Installed);
                 // Index 82 exists only in files with at least 83 entries.
                 if (variables.Count >= 83)
                 {
-                    ((WritableByteTargetVariable)TargetVariablesFields.Instance.SpecialVisualization).Value = (byte)variables[82].Value;
+                    TargetVariablesFields.Instance.SpecialVisualization.Value = (byte)variables[82].Value;
                     TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.SpecialVisualization);
                 }
 
@@ -1031,21 +1031,21 @@ namespace MC406_user_interface
                 // the other floats are.
                 if (variables.Count >= 84)
                 {
-                    ((WritableFloatTargetVariable)TargetVariablesFields.Instance.CalLev4mA).Value = (float)Convert.ToDouble(variables[83].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture);
+                    TargetVariablesFields.Instance.CalLev4mA.Value = (float)Convert.ToDouble(variables[83].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture);
                     TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.CalLev4mA);
-                    ((WritableFloatTargetVariable)TargetVariablesFields.Instance.CalLev20mA).Value = (float)Convert.ToDouble(variables[84].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture);
+                    TargetVariablesFields.Instance.CalLev20mA.Value = (float)Convert.ToDouble(variables[84].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture);
                     TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.CalLev20mA);
-                    ((WritableByteTargetVariable)TargetVariablesFields.Instance.MeasFor420mA).Value = (byte)variables[85].Value;
+                    TargetVariablesFields.Instance.MeasFor420mA.Value = (byte)variables[85].Value;
                     TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.MeasFor420mA);
-                    ((WritableByteTargetVariable)TargetVariablesFields.Instance.EnableRevFlowOn420mA).Value = (byte)variables[86].Value;
+                    TargetVariablesFields.Instance.EnableRevFlowOn420mA.Value = (byte)variables[86].Value;
                     TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.EnableRevFlowOn420mA);
-                    ((WritableFloatTargetVariable)TargetVariablesFields.Instance.VelLevFor4mA).Value = (float)Convert.ToDouble(variables[87].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture);
+                    TargetVariablesFields.Instance.VelLevFor4mA.Value = (float)Convert.ToDouble(variables[87].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture);
                     TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.VelLevFor4mA);
-                    ((WritableFloatTargetVariable)TargetVariablesFields.Instance.VelLevFor20mA).Value = (float)Convert.ToDouble(variables[88].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture);
+                    TargetVariablesFields.Instance.VelLevFor20mA.Value = (float)Convert.ToDouble(variables[88].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture);
                     TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.VelLevFor20mA);
-                    ((WritableFloatTargetVariable)TargetVariablesFields.Instance.OutLowerLimit420mA).Value = (float)Convert.ToDouble(variables[89].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture);
+                    TargetVariablesFields.Instance.OutLowerLimit420mA.Value = (float)Convert.ToDouble(variables[89].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture);
                     TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.OutLowerLimit420mA);
-                    ((WritableFloatTargetVariable)TargetVariablesFields.Instance.OutUpperLimit420mA).Value = (float)Convert.ToDouble(variables[90].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture);
+                    TargetVariablesFields.Instance.OutUpperLimit420mA.Value = (float)Convert.ToDouble(variables[90].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture);
                     TargetVariablesFields.Instance.WriteEepromVariable(TargetVariablesFields.Instance.OutUpperLimit420mA);
                 }
 
@@ -1075,354 +1075,354 @@ namespace MC406_user_interface
                     variables = (List<VariableImage>)serializer.Deserialize(textReader);
                     textReader.Close();
 
-                    if (((WritableByteTargetVariable)TargetVariablesFields.Instance.FlowrateTechUnit).Value != (byte)variables[0].Value)
+                    if (TargetVariablesFields.Instance.FlowrateTechUnit.Value != (byte)variables[0].Value)
                     {
                         return false;
                     }
 
-                    if (((WritableByteTargetVariable)TargetVariablesFields.Instance.FlowrateTimeBase).Value != (byte)variables[1].Value)
+                    if (TargetVariablesFields.Instance.FlowrateTimeBase.Value != (byte)variables[1].Value)
                     {
                         return false;
                     }
 
-                    if (((WritableByteTargetVariable)TargetVariablesFields.Instance.AccumulatorsTechUnit).Value != (byte)variables[2].Value)
+                    if (TargetVariablesFields.Instance.AccumulatorsTechUnit.Value != (byte)variables[2].Value)
                     {
                         return false;
                     }
 
-                    if (((WritableByteTargetVariable)TargetVariablesFields.Instance.FlowrateNdigit).Value != (byte)variables[3].Value)
+                    if (TargetVariablesFields.Instance.FlowrateNdigit.Value != (byte)variables[3].Value)
                     {
                         return false;
                     }
 
-                    if (((WritableByteTargetVariable)TargetVariablesFields.Instance.AccumulatorNdigit).Value != (byte)variables[4].Value)
+                    if (TargetVariablesFields.Instance.AccumulatorNdigit.Value != (byte)variables[4].Value)
                     {
                         return false;
                     }
 
-                    if (((WritableByteTargetVariable)TargetVariablesFields.Instance.ProcessLogPeriod).Value != (byte)variables[5].Value)
+                    if (TargetVariablesFields.Instance.ProcessLogPeriod.Value != (byte)variables[5].Value)
                     {
                         return false;
                     }
 
-                    if (((WritableByteTargetVariable)TargetVariablesFields.Instance.LowPowerMeasurePeriod).Value != (byte)variables[6].Value)
+                    if (TargetVariablesFields.Instance.LowPowerMeasurePeriod.Value != (byte)variables[6].Value)
                     {
                         return false;
                     }
 
-                    if (((WritableByteTargetVariable)TargetVariablesFields.Instance.ExcitationPause).Value != (byte)variables[7].Value)
+                    if (TargetVariablesFields.Instance.ExcitationPause.Value != (byte)variables[7].Value)
                     {
                         return false;
                     }
 
-                    if (((WritableByteTargetVariable)TargetVariablesFields.Instance.OffsetReg).Value != (byte)variables[8].Value)
+                    if (TargetVariablesFields.Instance.OffsetReg.Value != (byte)variables[8].Value)
                     {
                         return false;
                     }
 
-                    if (((WritableUInt16TargetVariable)TargetVariablesFields.Instance.AwakeMeasurePeriod).Value != (ushort)variables[9].Value)
+                    if (TargetVariablesFields.Instance.AwakeMeasurePeriod.Value != (ushort)variables[9].Value)
                     {
                         return false;
                     }
 
-                    if (((WritableByteTargetVariable)TargetVariablesFields.Instance.MainsLineFrequency).Value != (byte)variables[10].Value)
+                    if (TargetVariablesFields.Instance.MainsLineFrequency.Value != (byte)variables[10].Value)
                     {
                         return false;
                     }
 
-                    if (((WritableByteTargetVariable)TargetVariablesFields.Instance.AdcGain).Value != (byte)variables[11].Value)
+                    if (TargetVariablesFields.Instance.AdcGain.Value != (byte)variables[11].Value)
                     {
                         return false;
                     }
 
-                    if (((WritableByteTargetVariable)TargetVariablesFields.Instance.SD24SamplingIndex).Value != (byte)variables[12].Value)
+                    if (TargetVariablesFields.Instance.SD24SamplingIndex.Value != (byte)variables[12].Value)
                     {
                         return false;
                     }
 
-                    if (((WritableUInt16TargetVariable)TargetVariablesFields.Instance.InputStageStabTime).Value != (ushort)variables[13].Value)
+                    if (TargetVariablesFields.Instance.InputStageStabTime.Value != (ushort)variables[13].Value)
                     {
                         return false;
                     }
 
-                    if (((WritableUInt16TargetVariable)TargetVariablesFields.Instance.Cutoff).Value != (ushort)variables[14].Value)
+                    if (TargetVariablesFields.Instance.Cutoff.Value != (ushort)variables[14].Value)
                     {
                         return false;
                     }
 
-                    if (((WritableUInt16TargetVariable)TargetVariablesFields.Instance.Damping).Value != (ushort)variables[15].Value)
+                    if (TargetVariablesFields.Instance.Damping.Value != (ushort)variables[15].Value)
                     {
                         return false;
                     }
 
-                    if (((WritableUInt16TargetVariable)TargetVariablesFields.Instance.DampingSlow).Value != (ushort)variables[16].Value)
+                    if (TargetVariablesFields.Instance.DampingSlow.Value != (ushort)variables[16].Value)
                     {
                         return false;
                     }
 
-                    if (((WritableByteTargetVariable)TargetVariablesFields.Instance.Bypass).Value != (byte)variables[17].Value)
+                    if (TargetVariablesFields.Instance.Bypass.Value != (byte)variables[17].Value)
                     {
                         return false;
                     }
 
-                    if (((WritableByteTargetVariable)TargetVariablesFields.Instance.BypassCount).Value != (byte)variables[18].Value)
+                    if (TargetVariablesFields.Instance.BypassCount.Value != (byte)variables[18].Value)
                     {
                         return false;
                     }
 
-                    if (((WritableByteTargetVariable)TargetVariablesFields.Instance.Peakcut).Value != (byte)variables[19].Value)
+                    if (TargetVariablesFields.Instance.Peakcut.Value != (byte)variables[19].Value)
                     {
                         return false;
                     }
 
-                    if (((WritableByteTargetVariable)TargetVariablesFields.Instance.PeakcutCount).Value != (byte)variables[20].Value)
+                    if (TargetVariablesFields.Instance.PeakcutCount.Value != (byte)variables[20].Value)
                     {
                         return false;
                     }
 
-                    if (((WritableByteTargetVariable)TargetVariablesFields.Instance.FlowrateFullscale).Value != (byte)variables[21].Value)
+                    if (TargetVariablesFields.Instance.FlowrateFullscale.Value != (byte)variables[21].Value)
                     {
                         return false;
                     }
 
                     // Floats are compared after the same comma-tolerant parse and float cast that
                     // the restore uses, so the values match exactly.
-                    if (((WritableFloatTargetVariable)TargetVariablesFields.Instance.SensorOffset).Value != (float)Convert.ToDouble(variables[22].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture))
+                    if (TargetVariablesFields.Instance.SensorOffset.Value != (float)Convert.ToDouble(variables[22].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture))
                     {
                         return false;
                     }
 
-                    if (((WritableFloatTargetVariable)TargetVariablesFields.Instance.KaRatio).Value != (float)Convert.ToDouble(variables[23].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture))
+                    if (TargetVariablesFields.Instance.KaRatio.Value != (float)Convert.ToDouble(variables[23].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture))
                     {
                         return false;
                     }
 
-                    if (((WritableUInt16TargetVariable)TargetVariablesFields.Instance.SensorDiameter).Value != (ushort)variables[24].Value)
+                    if (TargetVariablesFields.Instance.SensorDiameter.Value != (ushort)variables[24].Value)
                     {
                         return false;
                     }
 
                     // The string identity fields are always compared. For a normal restore they
                     // already matched in CheckConverterBackup.
-                    if (((WritableStringTargetVariable)TargetVariablesFields.Instance.SensorModel).Value.Equals(variables[25].ValAsString) == false)
+                    if (TargetVariablesFields.Instance.SensorModel.Value.Equals(variables[25].ValAsString) == false)
                     {
                         return false;
                     }
 
-                    if (((WritableStringTargetVariable)TargetVariablesFields.Instance.SensorId).Value.Equals(variables[26].ValAsString) == false)
+                    if (TargetVariablesFields.Instance.SensorId.Value.Equals(variables[26].ValAsString) == false)
                     {
                         return false;
                     }
 
-                    if (((WritableByteTargetVariable)TargetVariablesFields.Instance.SensorIsInsertion).Value != (byte)variables[27].Value)
+                    if (TargetVariablesFields.Instance.SensorIsInsertion.Value != (byte)variables[27].Value)
                     {
                         return false;
                     }
 
-                    if (((WritableFloatTargetVariable)TargetVariablesFields.Instance.Insertion_sA_HI).Value != (float)Convert.ToDouble(variables[28].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture))
+                    if (TargetVariablesFields.Instance.Insertion_sA_HI.Value != (float)Convert.ToDouble(variables[28].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture))
                     {
                         return false;
                     }
 
-                    if (((WritableFloatTargetVariable)TargetVariablesFields.Instance.Insertion_sA_LO).Value != (float)Convert.ToDouble(variables[29].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture))
+                    if (TargetVariablesFields.Instance.Insertion_sA_LO.Value != (float)Convert.ToDouble(variables[29].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture))
                     {
                         return false;
                     }
-                    if (((WritableFloatTargetVariable)TargetVariablesFields.Instance.Insertion_sB_HI).Value != (float)Convert.ToDouble(variables[30].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture))
+                    if (TargetVariablesFields.Instance.Insertion_sB_HI.Value != (float)Convert.ToDouble(variables[30].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture))
                     {
                         return false;
                     }
-                    if (((WritableFloatTargetVariable)TargetVariablesFields.Instance.Insertion_sB_LO).Value != (float)Convert.ToDouble(variables[31].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture))
-                    {
-                        return false;
-                    }
-
-                    if (((WritableFloatTargetVariable)TargetVariablesFields.Instance.Insertion_sC_HI).Value != (float)Convert.ToDouble(variables[32].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture))
-                    {
-                        return false;
-                    }
-                    if (((WritableFloatTargetVariable)TargetVariablesFields.Instance.Insertion_sC_LO).Value != (float)Convert.ToDouble(variables[33].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture))
+                    if (TargetVariablesFields.Instance.Insertion_sB_LO.Value != (float)Convert.ToDouble(variables[31].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture))
                     {
                         return false;
                     }
 
-                    if (((WritableFloatTargetVariable)TargetVariablesFields.Instance.Insertion_sD_HI).Value != (float)Convert.ToDouble(variables[34].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture))
+                    if (TargetVariablesFields.Instance.Insertion_sC_HI.Value != (float)Convert.ToDouble(variables[32].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture))
                     {
                         return false;
                     }
-                    if (((WritableFloatTargetVariable)TargetVariablesFields.Instance.Insertion_sD_LO).Value != (float)Convert.ToDouble(variables[35].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture))
-                    {
-                        return false;
-                    }
-                    if (((WritableFloatTargetVariable)TargetVariablesFields.Instance.Insertion_Interp_Th).Value != (float)Convert.ToDouble(variables[36].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture))
-                    {
-                        return false;
-                    }
-                    if (((WritableFloatTargetVariable)TargetVariablesFields.Instance.AlignmentCalibrationFactor).Value != (float)Convert.ToDouble(variables[37].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture))
-                    {
-                        return false;
-                    }
-                    if (((WritableFloatTargetVariable)TargetVariablesFields.Instance.AlignmentOffset).Value != (float)Convert.ToDouble(variables[38].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture))
+                    if (TargetVariablesFields.Instance.Insertion_sC_LO.Value != (float)Convert.ToDouble(variables[33].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture))
                     {
                         return false;
                     }
 
-                    if (((WritableInt16TargetVariable)TargetVariablesFields.Instance.TemperatureOffset).Value != (short)variables[39].Value)
+                    if (TargetVariablesFields.Instance.Insertion_sD_HI.Value != (float)Convert.ToDouble(variables[34].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture))
                     {
                         return false;
                     }
-                    if (((WritableStringTargetVariable)TargetVariablesFields.Instance.ConverterId).Value.Equals(variables[40].ValAsString) == false)
+                    if (TargetVariablesFields.Instance.Insertion_sD_LO.Value != (float)Convert.ToDouble(variables[35].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture))
                     {
                         return false;
                     }
-                    if (((WritableUInt32TargetVariable)TargetVariablesFields.Instance.ConverterSerialNumber).ValAsString.Equals(variables[41].ValAsString) == false)
+                    if (TargetVariablesFields.Instance.Insertion_Interp_Th.Value != (float)Convert.ToDouble(variables[36].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture))
                     {
                         return false;
                     }
-
-                    if (((WritableStringTargetVariable)TargetVariablesFields.Instance.DeviceName).Value.Equals(variables[42].ValAsString) == false)
+                    if (TargetVariablesFields.Instance.AlignmentCalibrationFactor.Value != (float)Convert.ToDouble(variables[37].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture))
                     {
                         return false;
                     }
-
-                    if (((WritableUInt16TargetVariable)TargetVariablesFields.Instance.PulseLength).Value != (ushort)variables[43].Value)
-                    {
-                        return false;
-                    }
-
-                    if (((WritableByteTargetVariable)TargetVariablesFields.Instance.PulseOutputTechUnit).Value != (byte)variables[44].Value)
+                    if (TargetVariablesFields.Instance.AlignmentOffset.Value != (float)Convert.ToDouble(variables[38].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture))
                     {
                         return false;
                     }
 
-                    if (((WritableUInt16TargetVariable)TargetVariablesFields.Instance.PulseOutputVolume).Value != (ushort)variables[45].Value)
+                    if (TargetVariablesFields.Instance.TemperatureOffset.Value != (short)variables[39].Value)
+                    {
+                        return false;
+                    }
+                    if (TargetVariablesFields.Instance.ConverterId.Value.Equals(variables[40].ValAsString) == false)
+                    {
+                        return false;
+                    }
+                    if (TargetVariablesFields.Instance.ConverterSerialNumber.ValAsString.Equals(variables[41].ValAsString) == false)
                     {
                         return false;
                     }
 
-                    if (((WritableByteTargetVariable)TargetVariablesFields.Instance.CalibrationTemperature).Value != (byte)variables[46].Value)
-                    {
-                        return false;
-                    }
-                    if (((WritableByteTargetVariable)TargetVariablesFields.Instance.CalibrationVoltage).Value != (byte)variables[47].Value)
+                    if (TargetVariablesFields.Instance.DeviceName.Value.Equals(variables[42].ValAsString) == false)
                     {
                         return false;
                     }
 
-                    if (((WritableStringTargetVariable)TargetVariablesFields.Instance.CalibrationDate).Value.Equals(variables[48].ValAsString) == false)
+                    if (TargetVariablesFields.Instance.PulseLength.Value != (ushort)variables[43].Value)
                     {
                         return false;
                     }
 
-                    if (((WritableStringTargetVariable)TargetVariablesFields.Instance.Manufacturer).Value.Equals(variables[49].ValAsString) == false)
+                    if (TargetVariablesFields.Instance.PulseOutputTechUnit.Value != (byte)variables[44].Value)
                     {
                         return false;
                     }
 
-                    if (((WritableStringTargetVariable)TargetVariablesFields.Instance.OtherFeatures).Value.Equals(variables[50].ValAsString) == false)
+                    if (TargetVariablesFields.Instance.PulseOutputVolume.Value != (ushort)variables[45].Value)
                     {
                         return false;
                     }
 
-                    if (((WritableByteTargetVariable)TargetVariablesFields.Instance.EmptyPipeCfg).Value != (byte)variables[51].Value)
+                    if (TargetVariablesFields.Instance.CalibrationTemperature.Value != (byte)variables[46].Value)
                     {
                         return false;
                     }
-                    if (((WritableUInt16TargetVariable)TargetVariablesFields.Instance.EmptyPipeThreshold).Value != (ushort)variables[52].Value)
-                    {
-                        return false;
-                    }
-                    if (((WritableByteTargetVariable)TargetVariablesFields.Instance.EmptyPipeRelease).Value != (byte)variables[53].Value)
-                    {
-                        return false;
-                    }
-                    if (((WritableUInt16TargetVariable)TargetVariablesFields.Instance.EmptyPipeFreq).Value != (ushort)variables[54].Value)
-                    {
-                        return false;
-                    }
-                    if (((WritableByteTargetVariable)TargetVariablesFields.Instance.EmptyPipeFreqFast).Value != (byte)variables[55].Value)
+                    if (TargetVariablesFields.Instance.CalibrationVoltage.Value != (byte)variables[47].Value)
                     {
                         return false;
                     }
 
-                    if (((WritableByteTargetVariable)TargetVariablesFields.Instance.WaterDetectMeasEnable).Value != (byte)variables[56].Value)
-                    {
-                        return false;
-                    }
-                    if (((WritableUInt16TargetVariable)TargetVariablesFields.Instance.WaterDetectMeasThreshold).Value != (ushort)variables[57].Value)
+                    if (TargetVariablesFields.Instance.CalibrationDate.Value.Equals(variables[48].ValAsString) == false)
                     {
                         return false;
                     }
 
-                    if (((WritableByteTargetVariable)TargetVariablesFields.Instance.PressureOption).Value != (byte)variables[64].Value)
+                    if (TargetVariablesFields.Instance.Manufacturer.Value.Equals(variables[49].ValAsString) == false)
                     {
                         return false;
                     }
-                    if (((WritableByteTargetVariable)TargetVariablesFields.Instance.PressureMeasurePeriod).Value != (byte)variables[65].Value)
+
+                    if (TargetVariablesFields.Instance.OtherFeatures.Value.Equals(variables[50].ValAsString) == false)
                     {
                         return false;
                     }
-                    if (((WritableByteTargetVariable)TargetVariablesFields.Instance.EnergyOption).Value != (byte)variables[66].Value)
+
+                    if (TargetVariablesFields.Instance.EmptyPipeCfg.Value != (byte)variables[51].Value)
                     {
                         return false;
                     }
-                    if (((WritableByteTargetVariable)TargetVariablesFields.Instance.TemperatureMeasurePeriod).Value != (byte)variables[67].Value)
+                    if (TargetVariablesFields.Instance.EmptyPipeThreshold.Value != (ushort)variables[52].Value)
                     {
                         return false;
                     }
-                    if (((WritableByteTargetVariable)TargetVariablesFields.Instance.DeltaTempMin).Value != (byte)variables[68].Value)
+                    if (TargetVariablesFields.Instance.EmptyPipeRelease.Value != (byte)variables[53].Value)
                     {
                         return false;
                     }
-                    if (((WritableFloatTargetVariable)TargetVariablesFields.Instance.SpecificHeatCoeffA).Value != (float)Convert.ToDouble(variables[69].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture))
+                    if (TargetVariablesFields.Instance.EmptyPipeFreq.Value != (ushort)variables[54].Value)
                     {
                         return false;
                     }
-                    if (((WritableFloatTargetVariable)TargetVariablesFields.Instance.SpecificHeatCoeffB).Value != (float)Convert.ToDouble(variables[70].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture))
+                    if (TargetVariablesFields.Instance.EmptyPipeFreqFast.Value != (byte)variables[55].Value)
                     {
                         return false;
                     }
-                    if (((WritableFloatTargetVariable)TargetVariablesFields.Instance.SpecificHeatCoeffC).Value != (float)Convert.ToDouble(variables[71].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture))
+
+                    if (TargetVariablesFields.Instance.WaterDetectMeasEnable.Value != (byte)variables[56].Value)
                     {
                         return false;
                     }
-                    if (((WritableFloatTargetVariable)TargetVariablesFields.Instance.SpecificHeatCoeffD).Value != (float)Convert.ToDouble(variables[72].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture))
+                    if (TargetVariablesFields.Instance.WaterDetectMeasThreshold.Value != (ushort)variables[57].Value)
                     {
                         return false;
                     }
-                    if (((WritableFloatTargetVariable)TargetVariablesFields.Instance.DensityCoeffA).Value != (float)Convert.ToDouble(variables[73].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture))
+
+                    if (TargetVariablesFields.Instance.PressureOption.Value != (byte)variables[64].Value)
                     {
                         return false;
                     }
-                    if (((WritableFloatTargetVariable)TargetVariablesFields.Instance.DensityCoeffB).Value != (float)Convert.ToDouble(variables[74].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture))
+                    if (TargetVariablesFields.Instance.PressureMeasurePeriod.Value != (byte)variables[65].Value)
                     {
                         return false;
                     }
-                    if (((WritableFloatTargetVariable)TargetVariablesFields.Instance.DensityCoeffC).Value != (float)Convert.ToDouble(variables[75].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture))
+                    if (TargetVariablesFields.Instance.EnergyOption.Value != (byte)variables[66].Value)
                     {
                         return false;
                     }
-                    if (((WritableFloatTargetVariable)TargetVariablesFields.Instance.DensityCoeffD).Value != (float)Convert.ToDouble(variables[76].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture))
+                    if (TargetVariablesFields.Instance.TemperatureMeasurePeriod.Value != (byte)variables[67].Value)
                     {
                         return false;
                     }
-                    if (((WritableUInt16TargetVariable)TargetVariablesFields.Instance.TimeoutToMain).Value != (ushort)variables[77].Value)
+                    if (TargetVariablesFields.Instance.DeltaTempMin.Value != (byte)variables[68].Value)
                     {
                         return false;
                     }
-                    if (((WritableByteTargetVariable)TargetVariablesFields.Instance.WakeupPoweroff).Value != (byte)variables[78].Value)
+                    if (TargetVariablesFields.Instance.SpecificHeatCoeffA.Value != (float)Convert.ToDouble(variables[69].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture))
                     {
                         return false;
                     }
-                    if (((WritableUInt16TargetVariable)TargetVariablesFields.Instance.PasswordTimeout).Value != (ushort)variables[79].Value)
+                    if (TargetVariablesFields.Instance.SpecificHeatCoeffB.Value != (float)Convert.ToDouble(variables[70].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture))
                     {
                         return false;
                     }
-                    if (((WritableUInt32TargetVariable)TargetVariablesFields.Instance.Password).Value != (uint)variables[80].Value)
+                    if (TargetVariablesFields.Instance.SpecificHeatCoeffC.Value != (float)Convert.ToDouble(variables[71].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture))
                     {
                         return false;
                     }
-                    if (((WritableByteTargetVariable)TargetVariablesFields.Instance.GSM_Installed).Value != (byte)variables[81].Value)
+                    if (TargetVariablesFields.Instance.SpecificHeatCoeffD.Value != (float)Convert.ToDouble(variables[72].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture))
+                    {
+                        return false;
+                    }
+                    if (TargetVariablesFields.Instance.DensityCoeffA.Value != (float)Convert.ToDouble(variables[73].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture))
+                    {
+                        return false;
+                    }
+                    if (TargetVariablesFields.Instance.DensityCoeffB.Value != (float)Convert.ToDouble(variables[74].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture))
+                    {
+                        return false;
+                    }
+                    if (TargetVariablesFields.Instance.DensityCoeffC.Value != (float)Convert.ToDouble(variables[75].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture))
+                    {
+                        return false;
+                    }
+                    if (TargetVariablesFields.Instance.DensityCoeffD.Value != (float)Convert.ToDouble(variables[76].ValAsString.Replace(',', '.'), CultureInfo.InvariantCulture))
+                    {
+                        return false;
+                    }
+                    if (TargetVariablesFields.Instance.TimeoutToMain.Value != (ushort)variables[77].Value)
+                    {
+                        return false;
+                    }
+                    if (TargetVariablesFields.Instance.WakeupPoweroff.Value != (byte)variables[78].Value)
+                    {
+                        return false;
+                    }
+                    if (TargetVariablesFields.Instance.PasswordTimeout.Value != (ushort)variables[79].Value)
+                    {
+                        return false;
+                    }
+                    if (TargetVariablesFields.Instance.Password.Value != variables[80].Value)
+                    {
+                        return false;
+                    }
+                    if (TargetVariablesFields.Instance.GSM_Installed.Value != (byte)variables[81].Value)
                     {
                         return false;
                     }
@@ -1430,7 +1430,7 @@ namespace MC406_user_interface
                     // index 82.
                     if (variables.Count >= 83)
                     {
-                        if (((WritableByteTargetVariable)TargetVariablesFields.Instance.SpecialVisualization).Value != (byte)variables[82].Value)
+                        if (TargetVariablesFields.Instance.SpecialVisualization.Value != (byte)variables[82].Value)
                         {
                             return false;
                         }
@@ -1472,7 +1472,7 @@ namespace MC406_user_interface
         private void SendFlowmeterInfo()
         {
             string mailAddress = "";
-            string subject = "Flowmeter " + ((WritableStringTargetVariable)TargetVariablesFields.Instance.ConverterId).ValAsString
+            string subject = "Flowmeter " + TargetVariablesFields.Instance.ConverterId.ValAsString
                              + " info";
             // %0D%0A is an encoded CR LF line break. %09 is an encoded tab, repeated to line up
             // the values.
@@ -1481,18 +1481,18 @@ namespace MC406_user_interface
             String HTAB2 = "%09%09";
             String HTAB3 = "%09%09%09";
             String body = "CONVERTER -------------------------------------------------------" + LFEED +
-                          "   Model: " + HTAB2 + ((WritableStringTargetVariable)TargetVariablesFields.Instance.DeviceName).ValAsString + LFEED +
-                          "   Part N.: " + HTAB2 + ((WritableStringTargetVariable)TargetVariablesFields.Instance.ConverterId).ValAsString + LFEED +
+                          "   Model: " + HTAB2 + TargetVariablesFields.Instance.DeviceName.ValAsString + LFEED +
+                          "   Part N.: " + HTAB2 + TargetVariablesFields.Instance.ConverterId.ValAsString + LFEED +
                           "   Firmware Ver: " + HTAB +
-                          ((TargetVariable<byte>)TargetVariablesFields.Instance.FwVersion).ValAsString + "." +
-                          ((TargetVariable<byte>)TargetVariablesFields.Instance.FwRevision).ValAsString + LFEED +
+                          TargetVariablesFields.Instance.FwVersion.ValAsString + "." +
+                          TargetVariablesFields.Instance.FwRevision.ValAsString + LFEED +
                           "SENSOR ------------------------------------------------------------" + LFEED +
-                          "   Model: " + HTAB2 + ((WritableStringTargetVariable)TargetVariablesFields.Instance.SensorModel).ValAsString + LFEED +
-                          "   Part N.: " + HTAB2 + ((WritableStringTargetVariable)TargetVariablesFields.Instance.SensorId).ValAsString + LFEED +
+                          "   Model: " + HTAB2 + TargetVariablesFields.Instance.SensorModel.ValAsString + LFEED +
+                          "   Part N.: " + HTAB2 + TargetVariablesFields.Instance.SensorId.ValAsString + LFEED +
                           "CALIBRATION INFO ----------------------------------------------" + LFEED +
-                          "   KA: " + HTAB3 + ((WritableFloatTargetVariable)TargetVariablesFields.Instance.KaRatio).ValAsString + LFEED +
-                          "   Diameter: " + HTAB2 + ((WritableUInt16TargetVariable)TargetVariablesFields.Instance.SensorDiameter).ValAsString + LFEED +
-                          "   Calibration Date: " + HTAB + ((WritableStringTargetVariable)TargetVariablesFields.Instance.CalibrationDate).Value + LFEED + LFEED +
+                          "   KA: " + HTAB3 + TargetVariablesFields.Instance.KaRatio.ValAsString + LFEED +
+                          "   Diameter: " + HTAB2 + TargetVariablesFields.Instance.SensorDiameter.ValAsString + LFEED +
+                          "   Calibration Date: " + HTAB + TargetVariablesFields.Instance.CalibrationDate.Value + LFEED + LFEED +
                           "MC406 User Interface Version---------------------- " + Assembly.GetExecutingAssembly().GetName().Version.ToString(3);
 
             try

@@ -137,7 +137,7 @@ namespace MC406_user_interface
 
                     int serverFwVerRevNumber = serverFwVer * 100 + serverFwRev;
 
-                    int localFwVerRevNumber = ((TargetVariable<byte>)TargetVariablesFields.Instance.FwVersion).Value * 100 + ((TargetVariable<byte>)TargetVariablesFields.Instance.FwRevision).Value;
+                    int localFwVerRevNumber = TargetVariablesFields.Instance.FwVersion.Value * 100 + TargetVariablesFields.Instance.FwRevision.Value;
 
                     if (serverFwVerRevNumber > localFwVerRevNumber)
                     {
