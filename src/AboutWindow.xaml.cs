@@ -60,10 +60,10 @@ namespace MC406_user_interface
                 LocalSWRevisionH = Convert.ToByte(LocalVersion[1]);
                 LocalSWRevisionL = Convert.ToByte(LocalVersion[2]);
 
-                int Atual = (ServerSWVersion * 1000000) + (ServerSWRevisionH * 1000) + ServerSWRevisionL;
-                int Actual = (LocalSWVersion * 1000000) + (LocalSWRevisionH * 1000) + LocalSWRevisionL;
+                int ServerVersionNumber = (ServerSWVersion * 1000000) + (ServerSWRevisionH * 1000) + ServerSWRevisionL;
+                int LocalVersionNumber = (LocalSWVersion * 1000000) + (LocalSWRevisionH * 1000) + LocalSWRevisionL;
 
-                if (Atual > Actual) {
+                if (ServerVersionNumber > LocalVersionNumber) {
                     UpdateMessage.Text = "New Version Avaiable: " + ServerSWVersion + "." + ServerSWRevisionH + "." + ServerSWRevisionL;
                     UpdateMessage.Visibility = Visibility.Visible;
                     ActVersion.Visibility = Visibility.Collapsed;
@@ -118,8 +118,8 @@ namespace MC406_user_interface
             if (!Directory.Exists(destination)) Directory.CreateDirectory(destination);
             try {
                 ZipFile.ExtractToDirectory(source, destination);
-                string Service = "\\MC_User_Interface_" + ServerSWVersion + ServerSWRevisionH + ServerSWRevisionL + "_Setup.Exe";
-                System.Diagnostics.Process.Start(destination + Service);
+                string SetupFile = "\\MC_User_Interface_" + ServerSWVersion + ServerSWRevisionH + ServerSWRevisionL + "_Setup.Exe";
+                System.Diagnostics.Process.Start(destination + SetupFile);
                 Application.Current.Shutdown();
             }
             catch (Exception ex) {

@@ -406,8 +406,8 @@ namespace MC406_user_interface
             {
                 LastGraphPoint = DateTime.Now;
                 XDate xdate = new XDate(LastGraphPoint);
-                flowTUCurve.Label.Text = "Flow rate [ " + CommonResources.Instance.ParDescripionToUnitConverter(TargetVariablesFields.Instance.FlowrateTechUnit.ValAsString) + "/" +
-                CommonResources.Instance.ParDescripionToUnitConverter(TargetVariablesFields.Instance.FlowrateTimeBase.ValAsString) + " ]";
+                flowTUCurve.Label.Text = "Flow rate [ " + CommonResources.Instance.ParDescriptionToUnitConverter(TargetVariablesFields.Instance.FlowrateTechUnit.ValAsString) + "/" +
+                CommonResources.Instance.ParDescriptionToUnitConverter(TargetVariablesFields.Instance.FlowrateTimeBase.ValAsString) + " ]";
 
                 if (GraphFirstPoint)
                 {
@@ -969,8 +969,8 @@ namespace MC406_user_interface
             writer.WriteLine("Sensor {0} [s/n:{1}].", target.SensorModel.ValAsString, target.SensorId.ValAsString);
 
             writer.WriteLine("File created on {0} by {1} v.{2}.", DateTime.Now, Assembly.GetExecutingAssembly().GetName().Name, Assembly.GetExecutingAssembly().GetName().Version.ToString(3));
-            writer.WriteLine("Date" + CommonResources.Instance.GraphSeparator + "m/s" + CommonResources.Instance.GraphSeparator + CommonResources.Instance.ParDescripionToUnitConverter(target.FlowrateTechUnit.ValAsString) + "/" +
-                CommonResources.Instance.ParDescripionToUnitConverter(target.FlowrateTimeBase.ValAsString)+ CommonResources.Instance.GraphSeparator + "%" + CommonResources.Instance.GraphSeparator + "T1 [°C]" +
+            writer.WriteLine("Date" + CommonResources.Instance.GraphSeparator + "m/s" + CommonResources.Instance.GraphSeparator + CommonResources.Instance.ParDescriptionToUnitConverter(target.FlowrateTechUnit.ValAsString) + "/" +
+                CommonResources.Instance.ParDescriptionToUnitConverter(target.FlowrateTimeBase.ValAsString)+ CommonResources.Instance.GraphSeparator + "%" + CommonResources.Instance.GraphSeparator + "T1 [°C]" +
                 CommonResources.Instance.GraphSeparator + "T2 [°C]" + CommonResources.Instance.GraphSeparator + "Pressure [bar]");
         }
 

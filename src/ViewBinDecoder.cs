@@ -540,7 +540,7 @@ namespace MC406_user_interface
 
                     if (CommonResources.Instance.TempUnit == true)
                     {
-                        row.PCBtemperature = CommonResources.Instance.CelsiusToFahreneith(row.PCBtemperature);
+                        row.PCBtemperature = CommonResources.Instance.CelsiusToFahrenheit(row.PCBtemperature);
                     }
 
                     row.BatteryVoltage = logPositionData.Voltage;
